@@ -11,16 +11,16 @@ namespace ZALVETIA.Utilities
 	/// <summary>
 	/// This class contains general purpose utilities.
 	/// </summary>
-	public class ApplicationHelper
+	public class AppMessenger
 	{
 		#region Constructors
 
-		public ApplicationHelper()
+		public AppMessenger()
 		{
 			_strApplicationName = Application.ProductName;
 		}
 
-		public ApplicationHelper(string applicationName)
+		public AppMessenger(string applicationName)
 		{
 			_strApplicationName = applicationName;
 		}
