@@ -132,6 +132,27 @@ namespace ZALVETIA.Utilities
 			}
 		}
 		
+
+		/// <summary>
+		/// Marks a file to be deleted when the program ends.
+		/// </summary>
+		public void addTempFile (string strFile)
+		{
+			if (_tempFiles.Count == 0)
+			{
+				Application.ApplicationExit += new EventHandler (DeleteTempFiles);
+			}
+			_tempFiles.Add (strFile);
+		}
+
+		private void DeleteTempFiles (object sender, EventArgs e)
+		{
+			foreach (string strFile in _tempFiles)
+			{
+				DeleteFile (strFile);
+			}
+		}
+		
 		#endregion
 
 		#region Encryption/Decryption
@@ -577,6 +598,17 @@ namespace ZALVETIA.Utilities
 			}
 		}
 
+		/// <summary>
+		/// The file name a report is exported under unless the user picks another.
+		/// </summary>
+		public string ReportFileName
+		{
+			get
+			{
+				return Path.Combine (Environment.GetFolderPath (Environment.SpecialFolder.Personal), _strApplicationName + " Report.txt");
+			}
+		}
+
 		public string NewLine = System.Environment.NewLine;
 		public string DoubleNewLine = System.Environment.NewLine + System.Environment.NewLine;
 		private string _strApplicationName;
@@ -584,5 +616,6 @@ namespace ZALVETIA.Utilities
 		private int _intLinkStartPosition;
 		private int _intLinkLength;
 		private string _strLinkData;
+		private ArrayList _tempFiles = new ArrayList();
 	}
 }

@@ -62,6 +62,8 @@ namespace ZALVETIA.AccessManager
 		internal static int retryCount;
 		internal static string lineBreak;
 		internal static string doubleLineBreak;
+		internal static AppMessenger Messenger;
+		internal static ConfigStore SettingsStore;
 
 		static AccessManagerCore()
 		{
@@ -317,7 +319,7 @@ namespace ZALVETIA.AccessManager
 				if (string.Compare(currentVersion, latestVersion) < 0)
 				{
 					message = message + LookupResource("5120");
-					if (Messenger.AskQuestion(message, f) == DialogResult.Yes)
+					if (Messenger.ShowMessage(message, f) == DialogResult.Yes)
 					{
 						Cursor cursor = Cursors.WaitCursor;
 						Cursor.Current = cursor;
@@ -402,7 +404,7 @@ namespace ZALVETIA.AccessManager
 				return false;
 			}
 			string message = LookupResource("5150");
-			if (Messenger.AskQuestion(message) == DialogResult.Yes)
+			if (Messenger.ShowMessage(message) == DialogResult.Yes)
 			{
 				Cursor.Current = Cursors.WaitCursor;
 				try
@@ -675,7 +677,17 @@ namespace ZALVETIA.AccessManager
 				}
 			}
 			showUpgradePrompt = false;
-			string hash = FormsAuthentication.HashPasswordForStoringInConfigFile(ownerName.ToUpper() + ownerEmail.ToUpper() + HashSuffix, salt);
+			string hash;
+			try
+			{
+				hash = FormsAuthentication.HashPasswordForStoringInConfigFile(ownerName.ToUpper() + ownerEmail.ToUpper() + HashSuffix, salt);
+			}
+			catch (ArgumentException)
+			{
+				// No key can be checked without a known hash format: the copy stays unlicensed.
+				isEvaluationUser = true;
+				return;
+			}
 			string expectedKey = hash.Substring(0, 5) + "-" + hash.Substring(5, 5) + "-" + hash.Substring(10, 5) + "-" + hash.Substring(15, 5) + "-" + hash.Substring(20, 5);
 			isEvaluationUser = licenseKey != expectedKey || ownerName == "" || ownerEmail == "";
 		}
@@ -683,13 +695,13 @@ namespace ZALVETIA.AccessManager
 		internal static bool PromptForCredentials(Form form)
 		{
 			bool result = false;
-			DataRow row = Messenger.FindRow(DataStore.users, "Username", userName);
+			DataRow row = Messenger.FindRowByValue(DataStore.users, "Username", userName);
 			if (row[string.Intern(StringDecoder.Decode("", 2145022634))].ToString() == "")
 			{
 				return true;
 			}
 			FormInput formInput = new FormInput();
-			formInput.Text = Messenger.Title;
+			formInput.Text = Messenger.ApplicationName;
 			formInput.ThemeName = ThemeName;
 			formInput.PromptLabel.Text = LookupResource("5320") + userName + ".";
 			formInput.InputBox.PasswordChar = passwordChar;

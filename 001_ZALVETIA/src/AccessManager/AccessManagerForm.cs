@@ -32,11 +32,12 @@ namespace ZALVETIA.AccessManager
         private GroupBox groupBox2;
         private Label label2;
         private IContainer components;
+        private AppMessenger cx;
 
         public AccessManagerForm() : base()
         {
             cx = new AppMessenger("Access Manager");
-            a505765b1630d3b0();
+            InitializeComponent();
         }
 
         protected override void Dispose(bool disposing)
@@ -51,13 +52,13 @@ namespace ZALVETIA.AccessManager
         private void AccessManagerForm_Closing(object sender, CancelEventArgs e)
         {
             // The size is saved under "Authenticate" and restored on the next load.
-            b.f4fa4fdb227f2230.b098caeed7930fff("Authenticate", "Width", base.Width);
-            b.f4fa4fdb227f2230.b098caeed7930fff("Authenticate", "Height", base.Height);
+            AccessManagerCore.SettingsStore.SetValue("Authenticate", "Width", base.Width);
+            AccessManagerCore.SettingsStore.SetValue("Authenticate", "Height", base.Height);
         }
 
         private void AccessManagerForm_KeyDown(object sender, KeyEventArgs e)
         {
-            b.az = DateTime.Now;
+            AccessManagerCore.LastActivity = DateTime.Now;
             if (e.Alt == true & e.KeyCode == Keys.F4)
             {
                 e.Handled = true;
@@ -79,7 +80,7 @@ namespace ZALVETIA.AccessManager
 
         private void AccessManagerForm_Load(object sender, EventArgs e)
         {
-            string style = b.aq;
+            string style = AccessManagerCore.ThemeName;
             switch (style)
             {
                 case "Office 2002":
@@ -89,29 +90,29 @@ namespace ZALVETIA.AccessManager
                     toolBar.Renderer = new WhidbeyRenderer();
                     break;
                 case "Media Player":
-                    toolBar.Renderer = new __nabf34f8547faae3c4d572393();
+                    toolBar.Renderer = new MediaPlayerRenderer();
                     break;
             }
             // The stored size is read back here, falling back to 301 by 188 when none has been
             // saved.
-            base.Width = b.f4fa4fdb227f2230.__n47ed21848ada30298d0431f9("Authenticate", "Width", 301);
-            base.Height = b.f4fa4fdb227f2230.__n47ed21848ada30298d0431f9("Authenticate", "Height", 188);
+            base.Width = AccessManagerCore.SettingsStore.GetValue("Authenticate", "Width", 301);
+            base.Height = AccessManagerCore.SettingsStore.GetValue("Authenticate", "Height", 188);
             // Centred only after the size is set, so the centring uses the final size.
             base.CenterToParent();
-            listView.ForeColor = b.av;
-            listView.BackColor = b.aw;
-            listView.Font = b.au;
+            listView.ForeColor = AccessManagerCore.dataForeColor;
+            listView.BackColor = AccessManagerCore.dataBackColor;
+            listView.Font = AccessManagerCore.dataFont;
             // The image list's height sets the row height of the list view. A width of 1 keeps the
             // icon column narrow.
-            imageList.ImageSize = new Size(1, b.de02a229e123c9e3);
-            c.cm(PasswordId);
-            // Rows are copied in table order, so list item i always mirrors c.cc.Rows[i]. Edit and
+            imageList.ImageSize = new Size(1, AccessManagerCore.RowHeight);
+            DataStore.LoadAuthenticate(PasswordId);
+            // Rows are copied in table order, so list item i always mirrors DataStore.authenticate.Rows[i]. Edit and
             // Delete rely on this.
-            for (int index = 0; index < c.cc.Rows.Count; index++)
+            for (int index = 0; index < DataStore.authenticate.Rows.Count; index++)
             {
                 string[] values = new string[2];
-                values[0] = c.cc.Rows[index]["Challenge"].ToString();
-                values[1] = c.cc.Rows[index]["Response"].ToString();
+                values[0] = DataStore.authenticate.Rows[index]["Challenge"].ToString();
+                values[1] = DataStore.authenticate.Rows[index]["Response"].ToString();
                 listView.Items.Add(new ListViewItem(values));
             }
             if (listView.Items.Count > 0)
@@ -138,11 +139,11 @@ namespace ZALVETIA.AccessManager
             {
                 // Clipboard access throws ExternalException when the clipboard cannot be opened,
                 // for example while another process holds it.
-                cx.__n60e32d94aba43943b17ecfc6("Cannot access Clipboard.");
+                cx.ShowMessage("Cannot access Clipboard.");
             }
             catch (Exception ex)
             {
-                cx.__n491125cd90aa44e08e51b695(ex);
+                cx.ShowError(ex);
             }
         }
 
@@ -150,7 +151,7 @@ namespace ZALVETIA.AccessManager
         {
             if (listView.SelectedIndices.Count == 0)
                 return;
-            if (cx.a441e4fac0c52a9e("Are you sure you want to delete this Authentication item?") == DialogResult.Yes)
+            if (cx.ShowMessage("Are you sure you want to delete this Authentication item?") == DialogResult.Yes)
             {
                 // DoEvents lets the wait cursor paint before the delete work runs.
                 Cursor.Current = Cursors.WaitCursor;
@@ -159,8 +160,8 @@ namespace ZALVETIA.AccessManager
                 // matching table row.
                 int index = listView.SelectedIndices[0];
                 listView.Items.RemoveAt(index);
-                c.cc.Rows[index].Delete();
-                c.ct();
+                DataStore.authenticate.Rows[index].Delete();
+                DataStore.SaveAuthenticate();
                 // Selection returns to the first item, so Copy, Edit and Delete keep a target. An
                 // empty list is left with no selection.
                 if (listView.Items.Count > 0)
@@ -177,21 +178,21 @@ namespace ZALVETIA.AccessManager
             if (listView.SelectedIndices.Count == 0)
                 return;
             int index = listView.SelectedIndices[0];
-            NewUserDialog dialog = new NewUserDialog();
-            dialog.Text = cx.__n1ac6c6d2c5b49bf0944a6568;
-            dialog.gu = b.aq;
-            dialog.ee1ea14dc0885c7d.Text = "Edit Challenge phrase.";
-            dialog.gy.Text = listView.Items[index].SubItems[0].Text;
+            FormInput dialog = new FormInput();
+            dialog.Text = cx.ApplicationName;
+            dialog.ThemeName = AccessManagerCore.ThemeName;
+            dialog.PromptLabel.Text = "Edit Challenge phrase.";
+            dialog.InputBox.Text = listView.Items[index].SubItems[0].Text;
             if (dialog.ShowDialog(this) == DialogResult.OK)
             {
-                string challenge = dialog.gy.Text;
+                string challenge = dialog.InputBox.Text;
                 // The same dialog is reused for the second prompt, so the challenge is saved
                 // before its text box is overwritten.
-                dialog.gy.Text = listView.Items[index].SubItems[1].Text;
-                dialog.ee1ea14dc0885c7d.Text = string.Concat("Edit Response phrase for '", challenge, "'.");
+                dialog.InputBox.Text = listView.Items[index].SubItems[1].Text;
+                dialog.PromptLabel.Text = string.Concat("Edit Response phrase for '", challenge, "'.");
                 if (dialog.ShowDialog(this) == DialogResult.OK)
                 {
-                    string response = dialog.gy.Text;
+                    string response = dialog.InputBox.Text;
                     Cursor.Current = Cursors.WaitCursor;
                     Application.DoEvents();
 
@@ -199,9 +200,9 @@ namespace ZALVETIA.AccessManager
                     // changes if either prompt is cancelled.
                     listView.Items[index].SubItems[0].Text = challenge;
                     listView.Items[index].SubItems[1].Text = response;
-                    c.cc.Rows[index]["Challenge"] = challenge;
-                    c.cc.Rows[index]["Response"] = response;
-                    c.ct();
+                    DataStore.authenticate.Rows[index]["Challenge"] = challenge;
+                    DataStore.authenticate.Rows[index]["Response"] = response;
+                    DataStore.SaveAuthenticate();
                     Cursor.Current = Cursors.Default;
                 }
             }
@@ -210,7 +211,7 @@ namespace ZALVETIA.AccessManager
 
         private void HelpButton_Click(object sender, EventArgs e)
         {
-            b.bl(this, "Use Authentication.html");
+            AccessManagerCore.OpenHelp(this, "Use Authentication.html");
         }
 
         private void AddButton_Click(object sender, EventArgs e)
@@ -219,30 +220,30 @@ namespace ZALVETIA.AccessManager
             // one lands at index 3.
             int index = listView.Items.Count;
 
-            NewUserDialog dialog = new NewUserDialog();
-            dialog.Text = cx.__n1ac6c6d2c5b49bf0944a6568;
-            dialog.gu = b.aq;
-            dialog.ee1ea14dc0885c7d.Text = "Enter a Challenge phrase.";
+            FormInput dialog = new FormInput();
+            dialog.Text = cx.ApplicationName;
+            dialog.ThemeName = AccessManagerCore.ThemeName;
+            dialog.PromptLabel.Text = "Enter a Challenge phrase.";
             if (dialog.ShowDialog(this) == DialogResult.OK)
             {
-                string challenge = dialog.gy.Text;
-                dialog.ee1ea14dc0885c7d.Text = string.Concat("Enter a Response to the phrase '", challenge, "'.");
+                string challenge = dialog.InputBox.Text;
+                dialog.PromptLabel.Text = string.Concat("Enter a Response to the phrase '", challenge, "'.");
                 // Cleared so the response prompt does not start with the challenge text in it.
-                dialog.gy.Text = "";
+                dialog.InputBox.Text = "";
                 if (dialog.ShowDialog(this) == DialogResult.OK)
                 {
-                    string response = dialog.gy.Text;
+                    string response = dialog.InputBox.Text;
                     Cursor.Current = Cursors.WaitCursor;
                     Application.DoEvents();
                     listView.Items.Add(new ListViewItem(new string[] { challenge, response }));
-                    DataRow row = c.cc.NewRow();
-                    row["AuthenticateID"] = c.cn("AuthenticateID", "Authenticate");
+                    DataRow row = DataStore.authenticate.NewRow();
+                    row["AuthenticateID"] = DataStore.NextId("AuthenticateID", "Authenticate");
                     row["PasswordID"] = PasswordId;
                     row["Challenge"] = challenge;
                     row["Response"] = response;
                     row["NotesHighlight"] = false;
-                    c.cc.Rows.Add(row);
-                    c.ct();
+                    DataStore.authenticate.Rows.Add(row);
+                    DataStore.SaveAuthenticate();
                     if (listView.Items.Count > 0)
                     {
                         listView.Items[index].Focused = true;
@@ -269,7 +270,7 @@ namespace ZALVETIA.AccessManager
                     // back once the drag ends. This requires the form to have an owner.
                     FormWindowState ownerState = base.Owner.WindowState;
                     bool ownerVisible = base.Owner.Visible;
-                    if (b.f4fa4fdb227f2230.__n47ed21848ada30298d0431f9("Options", "MinimisePassword", false))
+                    if (AccessManagerCore.SettingsStore.GetValue("Options", "MinimisePassword", false))
                     {
                         // The option defaults to false. The owner is minimised only if it was
                         // visible, so a hidden owner is never touched.
@@ -295,11 +296,11 @@ namespace ZALVETIA.AccessManager
         private void ListView_Resize(object sender, EventArgs e)
         {
             base.SuspendLayout();
-            double freeWidth = listView.Width - b.aa9e5ed339229810;
+            double freeWidth = listView.Width - AccessManagerCore.scrollBarExtent;
             int secondWidth = (int)(freeWidth / 2.5);
             // This reads the second column's current width, before it is updated below. Given a
             // 300-wide list with 20 subtracted, the second column becomes (int)(280 / 2.5) = 112.
-            int firstWidth = (int)(listView.Width - b.aa9e5ed339229810 - columnHeader2.Width);
+            int firstWidth = (int)(listView.Width - AccessManagerCore.scrollBarExtent - columnHeader2.Width);
             // The panels follow the column edges, so they resize together with the columns.
             this.panel1.Width = firstWidth + 3;
             this.panel2.Left = firstWidth + 10;

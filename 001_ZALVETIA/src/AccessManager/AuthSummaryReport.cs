@@ -8,7 +8,7 @@ namespace ZALVETIA.AccessManager
     public partial class AuthSummaryReport : ActiveReport
     {
         private PageHeader pageHeader = null;
-        private Label titleLabel = null;
+        internal Label titleLabel = null;
         private Line headerLine = null;
         private TextBox headerTextBox = null;
         private TextBox countTextBox = null;

@@ -34,6 +34,9 @@ namespace ZALVETIA.AccessManager
         private static VistaDB.VistaDBCommandBuilder usersBuilder;
         private static VistaDB.VistaDBDataAdapter systemAdapter;
         private static VistaDB.VistaDBCommandBuilder systemBuilder;
+        private static ZALVETIA.Utilities.AppMessenger be;
+        private static System.Collections.Hashtable csvColumnMap;
+        private static System.Collections.Hashtable xmlColumnMap;
 
         static DataStore()
         {
@@ -58,10 +61,10 @@ namespace ZALVETIA.AccessManager
             }
             else
             {
-                databasePath = AccessManagerCore.SettingsStore.__n47ed21848ada30298d0431f9("Main", "DataSource", (System.Windows.Forms.Application.StartupPath + @"\AccessManager.xdb"));
+                databasePath = AccessManagerCore.SettingsStore.GetValue("Main", "DataSource", (System.Windows.Forms.Application.StartupPath + @"\AccessManager.xdb"));
                 if (System.IO.File.Exists(databasePath) == false)
                 {
-                    if (be.a441e4fac0c52a9e(AccessManagerCore.LookupResource("5210") + AccessManagerCore.doubleLineBreak + databasePath) == System.Windows.Forms.DialogResult.No)
+                    if (be.ShowMessage(AccessManagerCore.LookupResource("5210") + AccessManagerCore.doubleLineBreak + databasePath) == System.Windows.Forms.DialogResult.No)
                     {
                         initialized = true;
                         return;
@@ -76,7 +79,7 @@ namespace ZALVETIA.AccessManager
                         if (openFileDialog.ShowDialog() == System.Windows.Forms.DialogResult.OK)
                         {
                             databasePath = openFileDialog.FileName;
-                            AccessManagerCore.SettingsStore.b098caeed7930fff("Main", "DataSource", databasePath);
+                            AccessManagerCore.SettingsStore.SetValue("Main", "DataSource", databasePath);
                         }
                         else
                         {
@@ -89,8 +92,8 @@ namespace ZALVETIA.AccessManager
 
             connection.ConnectionString = ConnectionString;
 
-            dataAccess.__neaef2e4a56e62ad3f4bc7862 = Utilities.DataAccess.__n597b93e67a163ca4902afacc.VistaDB;
-            dataAccess.__nc962f79104b154eb90287fff = ConnectionString;
+            dataAccess.Provider = Utilities.DataAccess.DataProvider.VistaDB;
+            dataAccess.ConnectionString = ConnectionString;
 
             dataSet.Tables.Add("Passwords");
             dataSet.Tables.Add("Authenticate");
@@ -129,19 +132,19 @@ namespace ZALVETIA.AccessManager
                 if (e.IsErrorCodePresent(VistaDB.VistaDBErrorCodes.DatabaseVersionMismatch) == true)
                 {
                     string message = AccessManagerCore.LookupResource("5220");
-                    if (be.a441e4fac0c52a9e(message) == System.Windows.Forms.DialogResult.Yes)
+                    if (be.ShowMessage(message) == System.Windows.Forms.DialogResult.Yes)
                     {
                         connection.Close();
                         if (PackDatabase() == true)
                         {
                             System.Windows.Forms.Cursor.Current = System.Windows.Forms.Cursors.Default;
-                            be.__n60e32d94aba43943b17ecfc6(AccessManagerCore.LookupResource("5230"));
+                            be.ShowMessage(AccessManagerCore.LookupResource("5230"));
                         }
                     }
                 }
                 else
                 {
-                    be.__n60e32d94aba43943b17ecfc6(AccessManagerCore.LookupResource("5240") + " (" + e.ErrorCode(0).errorCode + ")");
+                    be.ShowMessage(AccessManagerCore.LookupResource("5240") + " (" + e.ErrorCode(0).errorCode + ")");
                 }
 
                 initialized = true;
@@ -149,7 +152,7 @@ namespace ZALVETIA.AccessManager
             }
             catch (Exception e)
             {
-                be.__n491125cd90aa44e08e51b695(e);
+                be.ShowError(e);
             }
 
             #endregion
@@ -216,7 +219,7 @@ namespace ZALVETIA.AccessManager
             }
             catch (Exception ex)
             {
-                be.__n491125cd90aa44e08e51b695(ex);
+                be.ShowError(ex);
             }
         }
 
@@ -235,12 +238,12 @@ namespace ZALVETIA.AccessManager
             }
             catch (VistaDB.VistaDBException e)
             {
-                be.__n60e32d94aba43943b17ecfc6(AccessManagerCore.LookupResource("5280") + " (" + e.ErrorCode(0).errorCode + ")");
+                be.ShowMessage(AccessManagerCore.LookupResource("5280") + " (" + e.ErrorCode(0).errorCode + ")");
                 return false;
             }
             catch (Exception ex)
             {
-                be.__n491125cd90aa44e08e51b695(ex);
+                be.ShowError(ex);
                 return false;
             }
         }
@@ -256,7 +259,7 @@ namespace ZALVETIA.AccessManager
         /// </summary>
         internal static bool SetUserEncryption(string userName)
         {
-            System.Data.DataRow dRow = be.__n9fb392ccf074cb63308bc123(users, "Username", userName);
+            System.Data.DataRow dRow = be.FindRowByValue(users, "Username", userName);
             if (dRow == null)
             {
                 return false;
@@ -301,7 +304,7 @@ namespace ZALVETIA.AccessManager
 		{
             int passwordId;
             int.TryParse(s_PasswordID, out passwordId);
-            dataAccess.ccec46d48c413a05(@"SELECT * FROM [Audit] WHERE PasswordID=" + passwordId);
+            dataAccess.ExecuteNonQuery(@"SELECT * FROM [Audit] WHERE PasswordID=" + passwordId);
 		}
 
         /// <summary>
@@ -328,7 +331,7 @@ namespace ZALVETIA.AccessManager
             }
             catch (Exception e)
             {
-                be.__n491125cd90aa44e08e51b695(e);
+                be.ShowError(e);
             }
         }
 
@@ -339,7 +342,7 @@ namespace ZALVETIA.AccessManager
         /// <param name="s_Table">The name of the indicated table</param>
         internal static int NextId(string s_Column, string s_Table)
 		{
-            object keyVal = dataAccess.bf4296f9b3316961(@"SELECT MAX(" + s_Column + @") FROM " + s_Table);
+            object keyVal = dataAccess.ExecuteScalar(@"SELECT MAX(" + s_Column + @") FROM " + s_Table);
             if (keyVal == null || keyVal == System.DBNull.Value)
 			{
 				keyVal = 1;
@@ -363,7 +366,7 @@ namespace ZALVETIA.AccessManager
         {
             #region Prepare Map
 
-            if (n.aom == null)
+            if (csvColumnMap == null)
             {
                 var columnMap = new System.Collections.Hashtable(44, 0.5f);
 
@@ -389,7 +392,7 @@ namespace ZALVETIA.AccessManager
                 columnMap.Add("AccessedBy", 19);
                 columnMap.Add("AccessedCount", 20);
 
-                n.aom = columnMap;
+                csvColumnMap = columnMap;
             }
 
             #endregion
@@ -422,7 +425,7 @@ namespace ZALVETIA.AccessManager
 
             if (b_ValidFile == false)
             {
-                be.__n60e32d94aba43943b17ecfc6(AccessManagerCore.LookupResource("5290") + AccessManagerCore.doubleLineBreak + s_filename);
+                be.ShowMessage(AccessManagerCore.LookupResource("5290") + AccessManagerCore.doubleLineBreak + s_filename);
                 sr_IE.Close();
                 return 0;
             }
@@ -446,12 +449,12 @@ namespace ZALVETIA.AccessManager
                 string[] fieldValues = s_Buffer.Split('¬');
                 if (fieldValues.Length != fieldMap.Length)
                 {
-                    be.__n60e32d94aba43943b17ecfc6(AccessManagerCore.LookupResource("5300") + AccessManagerCore.doubleLineBreak + fieldValues[0].ToString());
+                    be.ShowMessage(AccessManagerCore.LookupResource("5300") + AccessManagerCore.doubleLineBreak + fieldValues[0].ToString());
                     continue;
                 }
 
 				if (b_preventDupes == true || 
-                    be.__n9fb392ccf074cb63308bc123(passwords, "Title", fieldValues[n_titleIndex]) == null)
+                    be.FindRowByValue(passwords, "Title", fieldValues[n_titleIndex]) == null)
 				{
                     System.Data.DataRow dRow = passwords.NewRow();
 
@@ -460,7 +463,7 @@ namespace ZALVETIA.AccessManager
                     {
                         b_OK = true;
 
-                        object mapIndex = n.aom[fieldMap[i]];
+                        object mapIndex = csvColumnMap[fieldMap[i]];
                         if (mapIndex == null)
                         {
                             b_OK = false;
@@ -502,7 +505,7 @@ namespace ZALVETIA.AccessManager
                                 break;
 
                             case 8:
-                                dRow["ExpiryDate"] = be.__n923e8eb3f2b870f48033066a(fieldValues[i]);
+                                dRow["ExpiryDate"] = be.ConvertToDateOrNull(fieldValues[i]);
                                 break;
 
                             case 9:
@@ -522,7 +525,7 @@ namespace ZALVETIA.AccessManager
                                 break;
 
                             case 13:
-                                dRow["CreatedDate"] = be.__n923e8eb3f2b870f48033066a(fieldValues[i]);
+                                dRow["CreatedDate"] = be.ConvertToDateOrNull(fieldValues[i]);
                                 break;
 
                             case 14:
@@ -530,7 +533,7 @@ namespace ZALVETIA.AccessManager
                                 break;
 
                             case 15:
-                                dRow["ModifiedDate"] = be.__n923e8eb3f2b870f48033066a(fieldValues[i]);
+                                dRow["ModifiedDate"] = be.ConvertToDateOrNull(fieldValues[i]);
                                 break;
 
                             case 16:
@@ -542,7 +545,7 @@ namespace ZALVETIA.AccessManager
                                 break;
 
                             case 18:
-                                dRow["AccessedDate"] = be.__n923e8eb3f2b870f48033066a(fieldValues[i]);
+                                dRow["AccessedDate"] = be.ConvertToDateOrNull(fieldValues[i]);
                                 break;
 
                             case 19:
@@ -627,7 +630,7 @@ namespace ZALVETIA.AccessManager
                         if (b_OK == false && dRow["Type"].ToString() != "")
                         {
                             System.Data.DataRow newDR = lookup.NewRow();
-                            newDR["LookupID"] = be.__n6b363f7e1f3a23ef4dac5516(lookup, "LookupID");
+                            newDR["LookupID"] = be.GetNextIdentifier(lookup, "LookupID");
                             newDR["TableName"] = "Passwords";
                             newDR["FieldName"] = "Type";
                             newDR["FieldValue"] = dRow["Type"].ToString();
@@ -664,7 +667,7 @@ namespace ZALVETIA.AccessManager
         {
             #region Prepare Map
 
-            if (n.aon == null)
+            if (xmlColumnMap == null)
             {
                 var fieldMap = new System.Collections.Hashtable(42, 0.5f);
 
@@ -689,7 +692,7 @@ namespace ZALVETIA.AccessManager
                 fieldMap.Add("AccessedDate", 18);
                 fieldMap.Add("AccessedBy", 19);
 
-                n.aon = fieldMap;
+                xmlColumnMap = fieldMap;
             }
 
             #endregion
@@ -712,7 +715,7 @@ namespace ZALVETIA.AccessManager
             for (int i = 0; i < dtPasswordsImport.Rows.Count; i++)
 			{
 				if (b_preventDupes == true || 
-					be.__n9fb392ccf074cb63308bc123(dtPasswordsCurrent, "Title", dtPasswordsImport.Rows[i]["Title"].ToString()) == null)
+					be.FindRowByValue(dtPasswordsCurrent, "Title", dtPasswordsImport.Rows[i]["Title"].ToString()) == null)
 				{
                     drNewPwd = dtPasswordsCurrent.NewRow();
 
@@ -726,7 +729,7 @@ namespace ZALVETIA.AccessManager
 
                         b_OK = true;
 
-                        object mapIndex = n.aon[dtPasswordsImport.Columns[j].ColumnName];
+                        object mapIndex = xmlColumnMap[dtPasswordsImport.Columns[j].ColumnName];
                         if (mapIndex == null)
                         {
                             b_OK = false;
@@ -889,7 +892,7 @@ namespace ZALVETIA.AccessManager
                         if (b_OK == false && drNewPwd["Type"].ToString() != "")
                         {
                             System.Data.DataRow newDR = lookup.NewRow();
-                            newDR["LookupID"] = be.__n6b363f7e1f3a23ef4dac5516(lookup, "LookupID");
+                            newDR["LookupID"] = be.GetNextIdentifier(lookup, "LookupID");
                             newDR["TableName"] = "Passwords";
                             newDR["FieldName"] = "Type";
                             newDR["FieldValue"] = drNewPwd["Type"].ToString();
@@ -936,7 +939,7 @@ namespace ZALVETIA.AccessManager
             databasePath = s_filename;
             connection.ConnectionString = ConnectionString;
 
-			dataAccess.__nc962f79104b154eb90287fff = ConnectionString;
+			dataAccess.ConnectionString = ConnectionString;
         }
 
         /// <summary>
@@ -971,7 +974,7 @@ namespace ZALVETIA.AccessManager
             }
             catch (Exception ex)
             {
-                be.__n491125cd90aa44e08e51b695(ex);
+                be.ShowError(ex);
             }
 		}
         #endregion
@@ -991,7 +994,7 @@ namespace ZALVETIA.AccessManager
             }
             catch (Exception e)
             {
-                be.__n491125cd90aa44e08e51b695(e);
+                be.ShowError(e);
             }
         }
         #endregion
@@ -1011,7 +1014,7 @@ namespace ZALVETIA.AccessManager
 			}
 			catch (Exception e)
 			{
-				be.__n491125cd90aa44e08e51b695(e);
+				be.ShowError(e);
 			}
         }
         #endregion
@@ -1032,11 +1035,11 @@ namespace ZALVETIA.AccessManager
                 }
                 catch (System.Data.DBConcurrencyException)
                 {
-                    be.__n60e32d94aba43943b17ecfc6(AccessManagerCore.LookupResource("5310"));
+                    be.ShowMessage(AccessManagerCore.LookupResource("5310"));
                 }
                 catch (Exception e)
                 {
-                    be.__n491125cd90aa44e08e51b695(e);
+                    be.ShowError(e);
                 }
             }
         }
@@ -1055,11 +1058,11 @@ namespace ZALVETIA.AccessManager
                 }
                 catch (System.Data.DBConcurrencyException)
                 {
-                    be.__n60e32d94aba43943b17ecfc6(AccessManagerCore.LookupResource("5310"));
+                    be.ShowMessage(AccessManagerCore.LookupResource("5310"));
                 }
                 catch (Exception e)
                 {
-                    be.__n491125cd90aa44e08e51b695(e);
+                    be.ShowError(e);
                 }
             }
         }
@@ -1078,11 +1081,11 @@ namespace ZALVETIA.AccessManager
                 }
                 catch (System.Data.DBConcurrencyException)
                 {
-                    be.__n60e32d94aba43943b17ecfc6(AccessManagerCore.LookupResource("5310"));
+                    be.ShowMessage(AccessManagerCore.LookupResource("5310"));
                 }
                 catch (Exception e)
                 {
-                    be.__n491125cd90aa44e08e51b695(e);
+                    be.ShowError(e);
                 }
             }
         }
@@ -1101,11 +1104,11 @@ namespace ZALVETIA.AccessManager
                 }
                 catch (System.Data.DBConcurrencyException)
                 {
-                    be.__n60e32d94aba43943b17ecfc6(AccessManagerCore.LookupResource("5310"));
+                    be.ShowMessage(AccessManagerCore.LookupResource("5310"));
                 }
                 catch (Exception e)
                 {
-                    be.__n491125cd90aa44e08e51b695(e);
+                    be.ShowError(e);
                 }
             }
         }
@@ -1119,7 +1122,7 @@ namespace ZALVETIA.AccessManager
 		{
 			try
 			{
-				System.Data.DataRow drSysItem = be.__n9fb392ccf074cb63308bc123(systemItems, "Item", s_Item);
+				System.Data.DataRow drSysItem = be.FindRowByValue(systemItems, "Item", s_Item);
 				if (drSysItem != null)
 				{
 					drSysItem["Data"] = s_Value;
@@ -1128,7 +1131,7 @@ namespace ZALVETIA.AccessManager
 				else
 				{
 					System.Data.DataRow drNew = systemItems.NewRow();
-					drNew["SystemID"] = be.__n6b363f7e1f3a23ef4dac5516(systemItems, "SystemID");
+					drNew["SystemID"] = be.GetNextIdentifier(systemItems, "SystemID");
 					drNew["Item"] = s_Item;
 					drNew["Data"] = s_Value;
 					systemItems.Rows.Add(drNew);
@@ -1139,7 +1142,7 @@ namespace ZALVETIA.AccessManager
 			}
 			catch (Exception e)
 			{
-				be.__n491125cd90aa44e08e51b695(e);
+				be.ShowError(e);
 			}
         }
         #endregion

@@ -30,6 +30,7 @@ namespace ZALVETIA.AccessManager
         private Label m_lblLastBackupData;
         private Label m_lblTitle;
         private ToolTip m_ttFiles;
+        private AppMessenger m_messenger;
         private System.ComponentModel.IContainer components;
 
         public FormBackup()
@@ -67,15 +68,15 @@ namespace ZALVETIA.AccessManager
             const string SECTION = "Backup";
             ConfigStore m_cfile = AccessManagerCore.SettingsStore;
 
-            m_cfile.Write(SECTION, "UseLocation1", m_chkUse1.Checked);
+            m_cfile.SetValue(SECTION, "UseLocation1", m_chkUse1.Checked);
 
-            m_cfile.Write(SECTION, "Path1", m_tbxBackupFolder1.Text);
+            m_cfile.SetValue(SECTION, "Path1", m_tbxBackupFolder1.Text);
 
-            m_cfile.Write(SECTION, "UseLocation2", m_chkUse2.Checked);
+            m_cfile.SetValue(SECTION, "UseLocation2", m_chkUse2.Checked);
 
-            m_cfile.Write(SECTION, "Path2", m_tbxBackupFolder2.Text);
+            m_cfile.SetValue(SECTION, "Path2", m_tbxBackupFolder2.Text);
 
-            m_cfile.Write(SECTION, "BackupOnClosing", m_chkOnClosing.Checked);
+            m_cfile.SetValue(SECTION, "BackupOnClosing", m_chkOnClosing.Checked);
 
             // Joins the files with '|', e.g. "a.mdb", "b.config" gives "a.mdb|b.config". Windows
             // file names cannot contain '|', so Load can split on it.
@@ -90,7 +91,7 @@ namespace ZALVETIA.AccessManager
                 s = s.Substring(0,s.Length-1);
             }
 
-            m_cfile.Write(SECTION, "Files", s);
+            m_cfile.SetValue(SECTION, "Files", s);
         }
 
 
@@ -132,11 +133,11 @@ namespace ZALVETIA.AccessManager
                     m_toolBarTop.Renderer = new TD.SandBar.WhidbeyRenderer();
                     break;
                 case "Media Player":
-                    m_toolBarTop.Renderer = new StylizedExtender();
+                    m_toolBarTop.Renderer = new MediaPlayerRenderer();
                     break;
             }
 
-            System.Data.DataRow dr = m_messenger.GetItem(DataStore.systemItems,"Item",SECTION);
+            System.Data.DataRow dr = m_messenger.FindRowByValue(DataStore.systemItems,"Item",SECTION);
 
             // Shows the stored last-backup text, or a resource text when no backup has been
             // recorded.
@@ -145,7 +146,7 @@ namespace ZALVETIA.AccessManager
             char separator = '|';
             string sFiles;
 
-            sFiles = m_cfile.Read(SECTION1, "Files", "");
+            sFiles = m_cfile.GetValue(SECTION1, "Files", "");
             // With nothing stored, the list starts with the database and the application's config
             // file.
             if (sFiles == "")
@@ -166,21 +167,21 @@ namespace ZALVETIA.AccessManager
 
 
 
-            if (m_cfile.Read(SECTION1, "UseLocation2",false))
+            if (m_cfile.GetValue(SECTION1, "UseLocation2",false))
                 m_chkUse2.Checked = true;
             else
                 m_chkUse2.Checked = false;
 
-            if (m_cfile.Read(SECTION1, "UseLocation1",true))
+            if (m_cfile.GetValue(SECTION1, "UseLocation1",true))
                 m_chkUse1.Checked = true;
             else
                 m_chkUse1.Checked = false;
 
             // These defaults apply only when no path has been saved yet.
-            this.m_tbxBackupFolder1.Text = m_cfile.Read(SECTION1,"Path1","E:\\Backup\\");
-            this.m_tbxBackupFolder2.Text = m_cfile.Read(SECTION1,"Path2","A:\\Backup\\");
+            this.m_tbxBackupFolder1.Text = m_cfile.GetValue(SECTION1,"Path1","E:\\Backup\\");
+            this.m_tbxBackupFolder2.Text = m_cfile.GetValue(SECTION1,"Path2","A:\\Backup\\");
 
-            if (m_cfile.Read(SECTION1, "BackupOnClosing", false))
+            if (m_cfile.GetValue(SECTION1, "BackupOnClosing", false))
                 this.m_chkOnClosing.Checked = true;
             else
                 this.m_chkOnClosing.Checked = false;
@@ -228,20 +229,20 @@ namespace ZALVETIA.AccessManager
             // A backup needs at least one file, and a path for every checked location.
             if (m_lbxFiles.Items.Count == 0)
             {
-                m_messenger.MsgBox(AccessManagerCore.LookupResource("1220"));
+                m_messenger.ShowMessage(AccessManagerCore.LookupResource("1220"));
                 return;
             }
 
             if (m_tbxBackupFolder1.Text == "" && this.m_chkUse1.Checked)
             {
-                m_messenger.MsgBox(AccessManagerCore.LookupResource("1230"));
+                m_messenger.ShowMessage(AccessManagerCore.LookupResource("1230"));
                 m_tbxBackupFolder1.Focus();
                 return;
             }
 
             if (m_tbxBackupFolder2.Text == "" && this.m_chkUse2.Checked)
             {
-                m_messenger.MsgBox(AccessManagerCore.LookupResource("1240"));
+                m_messenger.ShowMessage(AccessManagerCore.LookupResource("1240"));
                 m_tbxBackupFolder2.Focus();
                 return;
             }
@@ -258,13 +259,13 @@ namespace ZALVETIA.AccessManager
 
             // The choices are stored before BackupFiles runs, because that call takes no
             // arguments.
-            m_cfile.Write(SECTION, "UseLocation1", m_chkUse1.Checked);
+            m_cfile.SetValue(SECTION, "UseLocation1", m_chkUse1.Checked);
 
-            m_cfile.Write(SECTION, "Path1", m_tbxBackupFolder1.Text);
+            m_cfile.SetValue(SECTION, "Path1", m_tbxBackupFolder1.Text);
 
-            m_cfile.Write(SECTION, "UseLocation2", m_chkUse2.Checked);
+            m_cfile.SetValue(SECTION, "UseLocation2", m_chkUse2.Checked);
 
-            m_cfile.Write(SECTION, "Path2", m_tbxBackupFolder2.Text);
+            m_cfile.SetValue(SECTION, "Path2", m_tbxBackupFolder2.Text);
 
 
 
@@ -278,13 +279,13 @@ namespace ZALVETIA.AccessManager
                 s = s.Substring(0,s.Length-1);
             }
 
-            m_cfile.Write(SECTION, "Files", s);
+            m_cfile.SetValue(SECTION, "Files", s);
 
             // An empty string means success. Anything else is shown as the error text.
             string sError = AccessManagerCore.BackupFiles();
 
                 if (sError != "")
-                      m_messenger.MsgBox(sError);
+                      m_messenger.ShowMessage(sError);
 
             // Closing writes the settings again, and also stores BackupOnClosing.
             this.Close();
@@ -296,14 +297,14 @@ namespace ZALVETIA.AccessManager
             // These are the same path checks as OK, but Cancel does not start a backup.
             if (m_tbxBackupFolder1.Text == "" && this.m_chkUse1.Checked)
             {
-                m_messenger.MsgBox(AccessManagerCore.LookupResource("1230"));
+                m_messenger.ShowMessage(AccessManagerCore.LookupResource("1230"));
                 m_tbxBackupFolder1.Focus();
                 return;
             }
 
             if (m_tbxBackupFolder2.Text == "" && this.m_chkUse2.Checked)
             {
-                m_messenger.MsgBox(AccessManagerCore.LookupResource("1240"));
+                m_messenger.ShowMessage(AccessManagerCore.LookupResource("1240"));
                 m_tbxBackupFolder2.Focus();
                 return;
             }
@@ -377,12 +378,12 @@ namespace ZALVETIA.AccessManager
         {
             if (m_lbxFiles.Items.Count == 0)
             {
-                m_messenger.MsgBox(AccessManagerCore.LookupResource("1250"));
+                m_messenger.ShowMessage(AccessManagerCore.LookupResource("1250"));
                 return;
             }
 
             // The user must confirm before anything is removed.
-            if (m_messenger.MsgBoxYesNo(AccessManagerCore.LookupResource("1260")) == DialogResult.No)
+            if (m_messenger.ShowMessage(AccessManagerCore.LookupResource("1260")) == DialogResult.No)
                 return;
 
             int i = m_lbxFiles.SelectedIndex;

@@ -9,7 +9,6 @@ using System.Drawing.Drawing2D;
 using System.Data;
 using System.Data.SqlClient;
 using System.Security.Cryptography;
-using SystemTools;
 using System.Security.Principal;
 using ZALVETIA.Utilities;
 
@@ -469,7 +468,7 @@ namespace ZALVETIA.AccessManager
 					this.tbCommand.Renderer = new TD.SandBar.WhidbeyRenderer();
 					break;
 				case "Media Player":
-					this.tbCommand.Renderer = new ZALVETIA.Utilities.OfficeMediaPlayerRenderer();
+					this.tbCommand.Renderer = new ZALVETIA.Utilities.MediaPlayerRenderer();
 					break;
 			}
 			#endregion
@@ -485,14 +484,14 @@ namespace ZALVETIA.AccessManager
 				lblName.Text = Path.GetFileName(DataStore.databasePath);
 				lblLocation.Text = Path.GetDirectoryName(Path.GetFullPath(DataStore.databasePath));
 				DataRow oRow;
-				oRow = csDB.GetRow(DataStore.systemItems, "Item", "LastFailedLogon");
+				oRow = csDB.FindRowByValue(DataStore.systemItems, "Item", "LastFailedLogon");
 				lblLastFailedLogon.Text = oRow != null? oRow["Data"].ToString() : "Not known";
-				oRow = csDB.GetRow(DataStore.systemItems, "Item", "LastImport");
+				oRow = csDB.FindRowByValue(DataStore.systemItems, "Item", "LastImport");
 				lblLastImport.Text = oRow != null? oRow["Data"].ToString() : "Not known";
-				oRow = csDB.GetRow(DataStore.systemItems, "Item", "LastExport");
+				oRow = csDB.FindRowByValue(DataStore.systemItems, "Item", "LastExport");
 				lblLastExport.Text = oRow != null? oRow["Data"].ToString() : "Not known";
 				lblSize.Text = (System.Convert.ToInt32(oDatabase.Length/1024)).ToString("#,###");
-				oRow = csDB.GetRow(DataStore.systemItems, "Item", "DatabaseVersion");
+				oRow = csDB.FindRowByValue(DataStore.systemItems, "Item", "DatabaseVersion");
 				if(oRow != null)
 					lblVersion.Text = oRow["Data"].ToString();
 				lblTotalUsers.Text = datbas.ExecuteScalar("SELECT COUNT(DISTINCT LOGON) FROM USERS").ToString();
@@ -506,11 +505,11 @@ namespace ZALVETIA.AccessManager
 			}
 			catch(System.InvalidOperationException)
 			{
-				csDB.ShowErrorMessage(AccessManagerCore.LookupResource("1410"));
+				csDB.ShowMessage(AccessManagerCore.LookupResource("1410"));
 			}
 			catch(Exception ex)
 			{
-				csDB.ShowExceptionMessage (ex);
+				csDB.ShowError(ex);
 			}
 		}
 

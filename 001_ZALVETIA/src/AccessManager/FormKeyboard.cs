@@ -82,6 +82,7 @@ namespace ZALVETIA.AccessManager
 		private Label label_display;
 		internal ButtonItem ToggleWindowItem;
 		private CheckBox checkbox_OnTop;
+		private ZALVETIA.Utilities.AppMessenger oStandardLibrary;
 		private System.ComponentModel.Container components = null;
 
 		///<summary>
@@ -118,8 +119,8 @@ namespace ZALVETIA.AccessManager
 		{
 			// The options are saved on closing so that the load handler can restore them next
 			// time; both default to true when nothing has been saved yet.
-			AccessManagerCore.SettingsStore.WriteProfileString("Keyboard", "CharactersVisible", checkbox_show.Checked);
-			AccessManagerCore.SettingsStore.WriteProfileString("Keyboard", "WindowOnTop", checkbox_OnTop.Checked);
+			AccessManagerCore.SettingsStore.SetValue("Keyboard", "CharactersVisible", checkbox_show.Checked);
+			AccessManagerCore.SettingsStore.SetValue("Keyboard", "WindowOnTop", checkbox_OnTop.Checked);
 			((System.Windows.Forms.Form)this.Owner).Visible= true;
 		}
 
@@ -179,8 +180,8 @@ namespace ZALVETIA.AccessManager
 					break;
 			}
 
-			checkbox_show.Checked= AccessManagerCore.SettingsStore.GetProfileBool("Keyboard", "CharactersVisible", true);
-			checkbox_OnTop.Checked= AccessManagerCore.SettingsStore.GetProfileBool("Keyboard", "WindowOnTop", true);
+			checkbox_show.Checked= AccessManagerCore.SettingsStore.GetValue("Keyboard", "CharactersVisible", true);
+			checkbox_OnTop.Checked= AccessManagerCore.SettingsStore.GetValue("Keyboard", "WindowOnTop", true);
 			Cursor cursor0;
 			// The drag cursor is read from a file beside the executable, and the Cursor
 			// constructor throws if that file cannot be opened.
@@ -558,11 +559,11 @@ namespace ZALVETIA.AccessManager
 			}
 			catch (System.Runtime.InteropServices.ExternalException)
 			{
-				oStandardLibrary.Feedback(AccessManagerCore.LookupResource("0010"));
+				oStandardLibrary.ShowMessage(AccessManagerCore.LookupResource("0010"));
 			}
 			catch (Exception error0)
 			{
-				oStandardLibrary.ReportError(error0);
+				oStandardLibrary.ShowError(error0);
 			}
 		}
 
@@ -581,11 +582,11 @@ namespace ZALVETIA.AccessManager
 			}
 			catch (System.Runtime.InteropServices.ExternalException)
 			{
-				oStandardLibrary.Feedback(AccessManagerCore.LookupResource("0010"));
+				oStandardLibrary.ShowMessage(AccessManagerCore.LookupResource("0010"));
 			}
 			catch (Exception error0)
 			{
-				oStandardLibrary.ReportError(error0);
+				oStandardLibrary.ShowError(error0);
 			}
 		}
 

@@ -16,6 +16,7 @@ namespace ZALVETIA.AccessManager
 		private System.Windows.Forms.Label lblInfo;
 		private System.Windows.Forms.RadioButton optThisPassword;
 		private System.Windows.Forms.RadioButton optAllPasswords;
+		private ZALVETIA.Utilities.AppMessenger wd;
 		/// <summary>
 		///	Required designer variable.
 		/// </summary>
@@ -95,8 +96,7 @@ namespace ZALVETIA.AccessManager
 			// tbCommand
 			// 
 			this.tbCommand.Dock = System.Windows.Forms.DockStyle.Bottom;
-			this.tbCommand.Guid = new System.Guid(string.Intern(
-				"???????????yyyy-yyyy-yyyy-yyyy-yyyyyyyyyyyy????????"));
+			this.tbCommand.Guid = System.Guid.NewGuid();
 			this.tbCommand.Items.AddRange(new TD.SandBar.ToolbarItemBase[] {
 																  this.btnOK,
 																  this.btnCancel,
@@ -228,7 +228,7 @@ namespace ZALVETIA.AccessManager
 		{
 			// Every key press counts as user activity, so the shared last-activity time is
 			// refreshed before any other handling.
-			AccessManagerCore.lastActivity = System.DateTime.Now;
+			AccessManagerCore.LastActivity = System.DateTime.Now;
 			// Alt+F4 and Enter both run the OK path rather than closing the dialog. KeyPreview
 			// lets the form see these keys even when the text box has focus.
 			if ((e.Alt && e.KeyCode == System.Windows.Forms.Keys.F4) || 
@@ -253,7 +253,7 @@ namespace ZALVETIA.AccessManager
 			System.EventArgs e)
 		{
 			// Any other renderer name leaves the toolbar's default renderer in place.
-			switch (ZALVETIA.AccessManager.AccessManagerCore.rendererName)
+			switch (ZALVETIA.AccessManager.AccessManagerCore.ThemeName)
 			{
 				case "Office 2002":
 					tbCommand.Renderer = new TD.SandBar.Office2002Renderer();
@@ -262,7 +262,7 @@ namespace ZALVETIA.AccessManager
 					tbCommand.Renderer = new TD.SandBar.WhidbeyRenderer();
 					break;
 				case "Media Player":
-					tbCommand.Renderer = new ZALVETIA.Utilities.__nabf34f8547faae3c4d572393();
+					tbCommand.Renderer = new ZALVETIA.Utilities.MediaPlayerRenderer();
 					break;
 			}
 			// OwnerRow must be assigned before the form is shown, because its Owner value is read
@@ -287,18 +287,18 @@ namespace ZALVETIA.AccessManager
 			// lookup.
 			if (txtNewOwner.Text ==  "")
 			{
-				wd.__n60e32d94aba43943b17ecfc6 (
+				wd.ShowMessage (
 					AccessManagerCore.LookupResource("2810"));
 				txtNewOwner.Focus ();
 				return;
 			}
 			// The new owner must match a Username in the users table. A null result is treated as
 			// an unknown user, and the dialog stays open.
-			if (wd.__n9fb392ccf074cb63308bc123 (
+			if (wd.FindRowByValue(
 				ZALVETIA.AccessManager.DataStore.users, "Username", txtNewOwner.Text
 				) == null)
 			{
-				wd.__n60e32d94aba43943b17ecfc6 (txtNewOwner.Text + 
+				wd.ShowMessage (txtNewOwner.Text + 
 					AccessManagerCore.LookupResource ("2820"));
 				return;
 			}
@@ -323,7 +323,7 @@ namespace ZALVETIA.AccessManager
 					"2830") + lblCurrentOwner.Text + "?";
 
 				// If the user declines, nothing is changed, but the dialog still closes with OK.
-				if (wd.a441e4fac0c52a9e (question) == 
+				if (wd.ShowMessage (question) == 
 					System.Windows.Forms.DialogResult.Yes)
 				{
 					ZALVETIA.AccessManager.DataStore.ReassignOwner(lblCurrentOwner.Text, txtNewOwner.Text);

@@ -74,6 +74,7 @@ namespace ZALVETIA.AccessManager
 		private PictureBox			picCopyDocument;
 		private PictureBox			picGenerateDocument;
 		private System.ComponentModel.IContainer components;
+		private ZALVETIA.Utilities.AppMessenger messenger;
 
 		#endregion
 
@@ -122,7 +123,7 @@ namespace ZALVETIA.AccessManager
 
 		private void FormPassword_KeyDown(object sender, KeyEventArgs e)
 		{
-			AccessManagerCore.lastActivity = DateTime.Now;
+			AccessManagerCore.LastActivity = DateTime.Now;
 
 			// Handle keyboard shortcuts.
 			if ((e.Alt && e.KeyCode == Keys.F4) || (e.KeyCode == Keys.Enter && ActiveControl.Name != "txtNotes"))
@@ -147,7 +148,7 @@ namespace ZALVETIA.AccessManager
 
 		private void FormPassword_Load(object sender, EventArgs e)
 		{
-			switch (AccessManagerCore.rendererName)
+			switch (AccessManagerCore.ThemeName)
 			{
 				case "Office 2002":
 					toolbarMain.Renderer					= new Office2002Renderer();
@@ -224,7 +225,7 @@ namespace ZALVETIA.AccessManager
 			txtNotes.Font						= AccessManagerCore.dataFont;
 
 			// Populate type combobox with saved types.
-			DataView			v				= new DataView(DataStore.lookup, "FieldID = 2010", "FieldValue", DataViewRowState.CurrentRows);
+			DataView			v				= new DataView(DataStore.lookup, "TableName='Passwords' AND FieldName='Type'", "FieldValue", DataViewRowState.CurrentRows);
 
 			for (int i = 0; i < v.Count; i++)
 			{
@@ -276,7 +277,7 @@ namespace ZALVETIA.AccessManager
 		private void btnAuthentication_Click(object sender, EventArgs e)
 		{
 			// Open the authentication form for this password.
-			FormAuthenticate			frmDocuments	= new FormAuthenticate();
+			AccessManagerForm			frmDocuments	= new AccessManagerForm();
 
 			frmDocuments.Text					= frmDocuments.Text + " - " + txtTitle.Text;
 			frmDocuments.PasswordId				= CurrentRecord["PasswordID"].ToString();
@@ -338,7 +339,7 @@ namespace ZALVETIA.AccessManager
 			CurrentRecord["Password"]			= txtPassword.Text;
 			CurrentRecord["Passphrase"]			= txtPassphrase.Text;
 			CurrentRecord["Document"]			= txtDocument.Text;
-			CurrentRecord["ExpiryDate"]			= messenger.ToDateValue(txtExpires.Text);
+			CurrentRecord["ExpiryDate"]			= messenger.ConvertToDateOrNull(txtExpires.Text);
 			CurrentRecord["Type"]				= TypeCombo.Text;
 			CurrentRecord["Notes"]				= txtNotes.Text;
 			CurrentRecord["NotesHighlight"]		= chkHighlight.Checked;
@@ -384,7 +385,7 @@ namespace ZALVETIA.AccessManager
 			CurrentRecord["Passphrase"]			= txtPassphrase.Text;
 			CurrentRecord["Document"]			= txtDocument.Text;
 
-			CurrentRecord["ExpiryDate"]			= messenger.ToDateValue(txtExpires.Text);
+			CurrentRecord["ExpiryDate"]			= messenger.ConvertToDateOrNull(txtExpires.Text);
 			CurrentRecord["Type"]				= TypeCombo.Text;
 			CurrentRecord["Notes"]				= txtNotes.Text;
 			CurrentRecord["NotesHighlight"]		= chkHighlight.Checked;
@@ -425,11 +426,11 @@ namespace ZALVETIA.AccessManager
 			// Hide the close button.
 			rpt.closeButton.Visible			= false;
 			rpt.Icon						= this.Icon;
-			rpt.themeName					= AccessManagerCore.rendererName;
+			rpt.themeName					= AccessManagerCore.ThemeName;
 			rpt.exportFileName				= messenger.ReportFileName;
 			rpt.report						= ds;
 
-			AccessManagerCore.lastActivity = System.DateTime.Now;
+			AccessManagerCore.LastActivity = System.DateTime.Now;
 			rpt.ShowDialog(this);
 
 			Cursor.Current					= Cursors.Default;
@@ -524,7 +525,7 @@ namespace ZALVETIA.AccessManager
 
 		private void bitemTools_Options_Click(object sender, EventArgs e)
 		{
-			messenger.CenterForm(this, Owner);
+			messenger.CenterFormOverOwner(this, Owner);
 		}
 
 
@@ -569,7 +570,7 @@ namespace ZALVETIA.AccessManager
 				if (txtDocument.Text != dlgOpenFile.FileName && this.txtDocument.Text != "")
 				{
 					// Ask the user what to do.
-					if (messenger.AskQuestion(AccessManagerCore.LookupResource("3100")) == DialogResult.No)
+					if (messenger.ShowMessage(AccessManagerCore.LookupResource("3100")) == DialogResult.No)
 					{
 						return;
 					}
@@ -580,7 +581,7 @@ namespace ZALVETIA.AccessManager
 					// Verify the original encrypted file intentionally being replaced.
 					string		question		= AccessManagerCore.LookupResource("3110");
 
-					if (messenger.AskQuestion(question) == DialogResult.Yes)
+					if (messenger.ShowMessage(question) == DialogResult.Yes)
 					{
 						picGenerateDocument_Click(sender, e);
 					}
@@ -598,14 +599,14 @@ namespace ZALVETIA.AccessManager
 		{
 			ZALVETIA.Utilities.FormCalendar	frm				= new ZALVETIA.Utilities.FormCalendar();
 
-			frm.textBox				= this.txtExpires;
+			frm.DateTextBox				= this.txtExpires;
 
-			frm.currentCulture		= AccessManagerCore.dateFormat;
+			frm.DateFormat		= AccessManagerCore.dateFormat;
 
 			if (messenger.IsDate(this.txtExpires.Text))
 			{
 				// Select the date of the existing expiry date.
-				frm.monthCalendar.SelectionStart	= System.Convert.ToDateTime(txtExpires.Text);
+				frm.MonthView.SelectionStart	= System.Convert.ToDateTime(txtExpires.Text);
 			}
 
 			// Set calendar location to under the txtExpires control in screen coordinates.
@@ -639,7 +640,7 @@ namespace ZALVETIA.AccessManager
 				// Confirm decryption of the encrypted file.
 				string							question	= AccessManagerCore.LookupResource("3130");
 
-				if (messenger.AskQuestion(question) == DialogResult.No)
+				if (messenger.ShowMessage(question) == DialogResult.No)
 				{
 					return;
 				}
@@ -760,7 +761,7 @@ namespace ZALVETIA.AccessManager
 		{
 			picOpenDocument.BackColor									= AccessManagerCore.headingColor;
 
-			if (messenger.IsMouseOver(picOpenDocument, e) == true)
+			if (messenger.IsMouseInside(picOpenDocument, e) == true)
 			{
 				btnAuthentication_Click(sender, e);
 			}

@@ -12,7 +12,7 @@ namespace ZALVETIA.AccessManager
 		private DataAccess dataAccess;
 		private bool OwnerKeyBeforeForm;
 		private bool OwnerAllowEvaluationBeforeForm;
-		private ToolBar toolBarMain;
+		private TD.SandBar.ToolBar toolBarMain;
 		private ButtonItem buttonOK;
 		private ButtonItem buttonCancel;
 		private ButtonItem buttonHelp;
@@ -23,6 +23,7 @@ namespace ZALVETIA.AccessManager
 		private TextBox textBoxName;
 		private Label labelName;
 		private ButtonItem buttonClear;
+		private AppMessenger UpdateUtils;
 		private System.ComponentModel.Container components;
 
 		public FormRegister()
@@ -44,7 +45,7 @@ namespace ZALVETIA.AccessManager
 
 		private void FormRegister_KeyDown(object sender, KeyEventArgs e)
 		{
-			AccessManagerCore.lastActivity = DateTime.Now;
+			AccessManagerCore.LastActivity = DateTime.Now;
 			if (e.Alt && (e.KeyCode == Keys.F4) || (e.KeyCode == Keys.Enter))
 			{
 				e.Handled = true;
@@ -64,7 +65,7 @@ namespace ZALVETIA.AccessManager
 
 		private void FormRegister_Load(object sender, EventArgs e)
 		{
-			switch (AccessManagerCore.rendererName)
+			switch (AccessManagerCore.ThemeName)
 			{
 				case "Office 2002":
 					this.toolBarMain.Renderer = new Office2002Renderer();
@@ -75,7 +76,7 @@ namespace ZALVETIA.AccessManager
 					break;
 
 				case "Media Player":
-					this.toolBarMain.Renderer = new MediaToolRenderer();
+					this.toolBarMain.Renderer = new MediaPlayerRenderer();
 					break;
 			}
 			this.textBoxName.Text = AccessManagerCore.ownerName;
@@ -110,7 +111,7 @@ namespace ZALVETIA.AccessManager
 			AccessManagerCore.ValidateLicense();
 			if ((AccessManagerCore.isEvaluationUser && (this.textBoxKey.Text != "")))
 			{
-				this.UpdateUtils.Tracing(AccessManagerCore.LookupResource("5740"));
+				this.UpdateUtils.ShowMessage(AccessManagerCore.LookupResource("5740"));
 				return;
 			}
 			if ((AccessManagerCore.showUpgradePrompt != this.OwnerAllowEvaluationBeforeForm) || (AccessManagerCore.isEvaluationUser != this.OwnerKeyBeforeForm))
@@ -119,19 +120,19 @@ namespace ZALVETIA.AccessManager
 				{
 					AccessManagerCore.isEvaluationUser = this.OwnerKeyBeforeForm;
 					AccessManagerCore.showUpgradePrompt = this.OwnerAllowEvaluationBeforeForm;
-					this.UpdateUtils.Tracing(AccessManagerCore.LookupResource("5750"));
+					this.UpdateUtils.ShowMessage(AccessManagerCore.LookupResource("5750"));
 					return;
 				}
 				FormProgress progress = new FormProgress();
 				progress.ShowDialog(this);
-				this.UpdateUtils.Tracing(AccessManagerCore.LookupResource("3310"));
+				this.UpdateUtils.ShowMessage(AccessManagerCore.LookupResource("3310"));
 				DataStore.SavePasswords();
 				AccessManagerCore.SettingsStore.Save();
 				Application.Exit();
 			}
-			AccessManagerCore.SettingsStore.WriteValue("Main", "OwnerName", this.textBoxName.Text);
-			AccessManagerCore.SettingsStore.WriteValue("Main", "OwnerEmail", this.textBoxEmail.Text);
-			AccessManagerCore.SettingsStore.WriteValue("Main", string.Intern(ResourceText.Decode("", 1235534221)), this.textBoxKey.Text);
+			AccessManagerCore.SettingsStore.SetValue("Main", "OwnerName", this.textBoxName.Text);
+			AccessManagerCore.SettingsStore.SetValue("Main", "OwnerEmail", this.textBoxEmail.Text);
+			AccessManagerCore.SettingsStore.SetValue("Main", string.Intern(StringDecoder.Decode("", 1235534221)), this.textBoxKey.Text);
 			AccessManagerCore.SettingsStore.Save();
 			base.Close();
 		}

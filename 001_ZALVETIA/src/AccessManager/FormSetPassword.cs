@@ -48,7 +48,7 @@ namespace ZALVETIA.AccessManager
 		}
 		private void FormSetPassword_KeyDown(object sender, System.Windows.Forms.KeyEventArgs e)
 		{
-			AccessManagerCore.lastActivity=System.DateTime.Now;
+			AccessManagerCore.LastActivity=System.DateTime.Now;
 			if ((e.Alt==true && e.KeyCode==Keys.F4 || e.KeyCode==Keys.Enter) )
 			{
 				e.Handled=true;
@@ -68,7 +68,7 @@ namespace ZALVETIA.AccessManager
 		}
 		private void FormSetPassword_Load(object sender, System.EventArgs e)
 		{
-			switch(AccessManagerCore.rendererName)
+			switch(AccessManagerCore.ThemeName)
 			{
 				case "Office 2002":
 					tbrMenu.Renderer = new TD.SandBar.Office2002Renderer(); 
@@ -86,8 +86,8 @@ namespace ZALVETIA.AccessManager
 			ttiHints.SetToolTip(picMailLink, AccessManagerCore.LookupResource("2240"));
 			ttiHints.SetToolTip(picKBaseLink, AccessManagerCore.LookupResource("2240"));
 			// Enable/Disable tooltips
-			ttiHints.Active=AccessManagerCore.SettingsStore.ReadBoolean("Options","ShowTooltips",true);
-			drowUser=acmLocal.GetDataRow(DataStore.users, "Username", AccessManagerCore.userName);
+			ttiHints.Active=AccessManagerCore.SettingsStore.GetValue("Options","ShowTooltips",true);
+			drowUser=acmLocal.FindRowByValue(DataStore.users, "Username", AccessManagerCore.userName);
 			if (drowUser["Password"].ToString()=="")
 			{
 				// File is unprotected, deactivate controls
@@ -122,25 +122,25 @@ namespace ZALVETIA.AccessManager
 			DataRow drowPassword;
 			if (drowUser==null)
 			{
-				acmLocal.Inform(AccessManagerCore.LookupResource("3610") + AccessManagerCore.doubleLineBreak + AccessManagerCore.userName);
+				acmLocal.ShowMessage(AccessManagerCore.LookupResource("3610") + AccessManagerCore.doubleLineBreak + AccessManagerCore.userName);
 				return;
 			}
 			if (txtNew.Text=="<None>" || txtNew.Text=="<Leer>")
 			{
 				// Disabled password used when locked
-				acmLocal.Inform(AccessManagerCore.LookupResource("3620"));
+				acmLocal.ShowMessage(AccessManagerCore.LookupResource("3620"));
 				return;
 			}
 			else if (txtPassword.Text!=drowUser["Password"].ToString())
 			{
 				// invalid password, tell user
-				acmLocal.Inform(AccessManagerCore.LookupResource("3630"));
+				acmLocal.ShowMessage(AccessManagerCore.LookupResource("3630"));
 				this.txtPassword.Focus();
 				return;
 			}
 			if (txtNew.Text != txtConfirm.Text)
 			{
-				acmLocal.Inform(AccessManagerCore.LookupResource("3640"));
+				acmLocal.ShowMessage(AccessManagerCore.LookupResource("3640"));
 				this.txtNew.Focus();
 				return;
 			}

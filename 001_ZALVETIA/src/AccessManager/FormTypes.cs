@@ -35,7 +35,7 @@ namespace ZALVETIA.AccessManager
 		}
 		private void FormTypes_KeyDown(object sender, System.Windows.Forms.KeyEventArgs e)
 		{
-			AccessManagerCore.lastActivity=System.DateTime.Now;
+			AccessManagerCore.LastActivity=System.DateTime.Now;
 			if ((e.Alt==true && e.KeyCode==Keys.F4) || e.KeyCode==Keys.Escape)
 			{
 				e.Handled=true;
@@ -49,7 +49,7 @@ namespace ZALVETIA.AccessManager
 		}
 		private void FormTypes_Load(object sender, System.EventArgs e)
 		{
-			switch(AccessManagerCore.rendererName)
+			switch(AccessManagerCore.ThemeName)
 			{
 				case "Office 2002":
 					tbrMenu.Renderer = new TD.SandBar.Office2002Renderer(); 
@@ -80,43 +80,43 @@ namespace ZALVETIA.AccessManager
 		{
 			// Add a new unique Type
 			ZALVETIA.Utilities.FormInput frmInput = new ZALVETIA.Utilities.FormInput();
-			frmInput.Text=acmLocal.Caption;
-			frmInput.strRenderer=AccessManagerCore.rendererName;
-			frmInput.txtInput.MaxLength=50;
-			frmInput.lblOk.Text=AccessManagerCore.LookupResource("3810");
+			frmInput.Text=acmLocal.ApplicationName;
+			frmInput.ThemeName=AccessManagerCore.ThemeName;
+			frmInput.InputBox.MaxLength=50;
+			frmInput.PromptLabel.Text=AccessManagerCore.LookupResource("3810");
 			if (frmInput.ShowDialog (this) == DialogResult.OK)
 			{
 				// OK was pressed
-				if (frmInput.txtInput.Text=="")
+				if (frmInput.InputBox.Text=="")
 				{
 					return;
 				}
 				// test that value does not alredy exist
 				for (int intExisting = 0; intExisting < dataViewTypes.Count; intExisting++)
 				{
-					if(dataViewTypes[intExisting]["FieldValue"].ToString().ToLower()==frmInput.txtInput.Text.ToLower())
+					if(dataViewTypes[intExisting]["FieldValue"].ToString().ToLower()==frmInput.InputBox.Text.ToLower())
 					{
-						acmLocal.Inform(AccessManagerCore.LookupResource("5770") + acmLocal.doubleLineBreak + frmInput.txtInput.Text);
+						acmLocal.ShowMessage(AccessManagerCore.LookupResource("5770") + acmLocal.DoubleNewLine + frmInput.InputBox.Text);
 						return;
 					}
 				}
 				Cursor.Current = Cursors.WaitCursor;
 				// value does not exist, proceed to .addnew, write
 				DataRow drowType = DataStore.lookup.NewRow(); 
-				drowType["LookupID"]=acmLocal.GetAutonum(DataStore.lookup,"LookupID");
+				drowType["LookupID"]=acmLocal.GetNextIdentifier(DataStore.lookup,"LookupID");
 				drowType["TableName"]="Passwords";
 				drowType["FieldName"]="Type";
-				drowType["FieldValue"]=frmInput.txtInput.Text;
+				drowType["FieldValue"]=frmInput.InputBox.Text;
 				DataStore.lookup.Rows.Add(drowType); 
 				// Save changes to Data set
 				DataStore.SaveLookup();
-				lstTypes.Items.Add(frmInput.txtInput.Text);
+				lstTypes.Items.Add(frmInput.InputBox.Text);
 				ListTypes();
 				// Now find it in list and select it
 				int intCInclude = 0;
 				for(intCInclude=0;intCInclude<lstTypes.Items.Count;intCInclude++)
 				{
-					if(lstTypes.Items[intCInclude].ToString()==frmInput.txtInput.Text)
+					if(lstTypes.Items[intCInclude].ToString()==frmInput.InputBox.Text)
 					{
 						lstTypes.SelectedIndex=intCInclude;
 						break;
@@ -138,10 +138,10 @@ namespace ZALVETIA.AccessManager
 			// First check that atleast one item left in listbox after deletion
 			if(lstTypes.Items.Count==1)
 			{
-				acmLocal.Inform(AccessManagerCore.LookupResource("3820"));
+				acmLocal.ShowMessage(AccessManagerCore.LookupResource("3820"));
 				return;
 			}
-			if(acmLocal.ConfirmOK(AccessManagerCore.LookupResource("3830"))==DialogResult.Yes)
+			if(acmLocal.ShowMessage(AccessManagerCore.LookupResource("3830"))==DialogResult.Yes)
 			{
 				int intItem =lstTypes.SelectedIndex;
 				Cursor.Current = Cursors.WaitCursor;

@@ -18,6 +18,7 @@ namespace ZALVETIA.AccessManager
         private ButtonItem buttonItem3;
         private ButtonItem buttonItem4;
         private Label captionLabel;
+        private AppMessenger messenger;
         private System.ComponentModel.Container components;
 
         public FormUsers()
@@ -40,7 +41,7 @@ namespace ZALVETIA.AccessManager
 
         private void FormUsers_KeyDown(object sender, KeyEventArgs e)
         {
-            AccessManagerCore.lastActivity = DateTime.Now;
+            AccessManagerCore.LastActivity = DateTime.Now;
             if ((e.Alt && (e.KeyCode == Keys.F4)) || (e.KeyCode == Keys.Escape))
             {
                 e.Handled = true;
@@ -55,9 +56,9 @@ namespace ZALVETIA.AccessManager
 
         private void FormUsers_Load(object sender, EventArgs e)
         {
-            if (AccessManagerCore.rendererName != null)
+            if (AccessManagerCore.ThemeName != null)
             {
-                switch (AccessManagerCore.rendererName)
+                switch (AccessManagerCore.ThemeName)
                 {
                     case "Office 2002":
                         this.toolBar.Renderer = new Office2002Renderer();
@@ -68,7 +69,7 @@ namespace ZALVETIA.AccessManager
                         break;
 
                     case "Media Player":
-                        this.toolBar.Renderer = new __nabf34f8547faae3c4d572393();
+                        this.toolBar.Renderer = new MediaPlayerRenderer();
                         break;
                 }
             }
@@ -87,8 +88,8 @@ namespace ZALVETIA.AccessManager
             }
             // Connection settings are applied after the list is filled, so a failure here leaves
             // the list already shown.
-            this.dataAccess.__neaef2e4a56e62ad3f4bc7862 = DataAccess.__n597b93e67a163ca4902afacc.Cascade;
-            this.dataAccess.__nc962f79104b154eb90287fff = DataStore.ConnectionString;
+            this.dataAccess.Provider = DataAccess.DataProvider.VistaDB;
+            this.dataAccess.ConnectionString = DataStore.ConnectionString;
         }
 
         /// <summary>
@@ -98,23 +99,23 @@ namespace ZALVETIA.AccessManager
         private void AddUser(object sender, EventArgs e)
         {
             FormInput input = new FormInput();
-            input.Text = this.messenger.__n1ac6c6d2c5b49bf0944a6568;
-            input.gl = AccessManagerCore.rendererName;
+            input.Text = this.messenger.ApplicationName;
+            input.ThemeName = AccessManagerCore.ThemeName;
             // Caps the name at 50 characters before the dialog opens.
-            input.gp.MaxLength = 50;
-            input.ee1ea14dc0885c7d.Text = AccessManagerCore.LookupResource("4010");
+            input.InputBox.MaxLength = 50;
+            input.PromptLabel.Text = AccessManagerCore.LookupResource("4010");
             if (input.ShowDialog(this) == DialogResult.OK)
             {
-                if (input.gp.Text == "")
+                if (input.InputBox.Text == "")
                 {
                     return;
                 }
                 // Checks the sorted view, which holds every current user row, not the list box.
                 for (int i = 0; i < this.userView.Count; i++)
                 {
-                    if (this.userView[i]["Username"].ToString().ToLower() == input.gp.Text.ToLower())
+                    if (this.userView[i]["Username"].ToString().ToLower() == input.InputBox.Text.ToLower())
                     {
-                        this.messenger.__n60e32d94aba43943b17ecfc6(AccessManagerCore.LookupResource("4020") + AccessManagerCore.doubleLineBreak + input.gp.Text);
+                        this.messenger.ShowMessage(AccessManagerCore.LookupResource("4020") + AccessManagerCore.doubleLineBreak + input.InputBox.Text);
                         return;
                     }
                 }
@@ -124,17 +125,17 @@ namespace ZALVETIA.AccessManager
                 // failed save leaves the list as it was.
                 DataRow row = DataStore.users.NewRow();
                 row["UserID"] = DataStore.NextId("UserID", "Users");
-                row["Username"] = input.gp.Text;
+                row["Username"] = input.InputBox.Text;
                 DataStore.users.Rows.Add(row);
                 DataStore.SaveUsers();
                 // The new name is appended at the end of the list, not at its sorted place, until
                 // the form is reopened.
-                this.userList.Items.Add(input.gp.Text);
+                this.userList.Items.Add(input.InputBox.Text);
                 // Selects the new entry by exact, case-sensitive match; with no break, the last
                 // match wins.
                 for (int j = 0; j < this.userList.Items.Count; j++)
                 {
-                    if (this.userList.Items[j].ToString() == input.gp.Text)
+                    if (this.userList.Items[j].ToString() == input.InputBox.Text)
                     {
                         this.userList.SelectedIndex = j;
                     }
@@ -156,9 +157,9 @@ namespace ZALVETIA.AccessManager
             // confirmation is asked.
             if (this.userList.Text == "Administrator")
             {
-                this.messenger.__n60e32d94aba43943b17ecfc6(AccessManagerCore.LookupResource("4030"));
+                this.messenger.ShowMessage(AccessManagerCore.LookupResource("4030"));
             }
-            else if (this.messenger.a441e4fac0c52a9e(AccessManagerCore.LookupResource("4040")) == DialogResult.Yes)
+            else if (this.messenger.ShowMessage(AccessManagerCore.LookupResource("4040")) == DialogResult.Yes)
             {
                 Cursor.Current = Cursors.WaitCursor;
                 // Single quotes are doubled because the name is placed inside a quoted string
@@ -168,7 +169,7 @@ namespace ZALVETIA.AccessManager
                 {
                     // Access entries are removed first; if this throws, the user row is left
                     // untouched and the error is shown.
-                    this.dataAccess.ccec46d48c413a05(string.Intern(StringDecoder.ec5d71957db1024a("썭쩫텯𩝱\uE65F\uED37\uF45Aﮃɽॸဨ\u1755ṣ╲Ɐ㍰㩥䅥䡔你嘊崾搬欦爰礠翸蜤蹉锽鰱ꌻꧦ넀럠뻤", 1601356585)) + m + "'");
+                    this.dataAccess.ExecuteNonQuery(string.Intern(StringDecoder.Decode("썭쩫텯𩝱\uE65F\uED37\uF45Aﮃɽॸဨ\u1755ṣ╲Ɐ㍰㩥䅥䡔你嘊崾搬欦爰礠翸蜤蹉锽鰱ꌻꧦ넀럠뻤", 1601356585)) + m + "'");
                     int index = this.userList.SelectedIndex;
                     // Find relies on the view being sorted on Username; -1 means no row, and the
                     // delete is then skipped while the list entry is still removed.
@@ -192,7 +193,7 @@ namespace ZALVETIA.AccessManager
                 }
                 catch (Exception exception)
                 {
-                    this.messenger.__n491125cd90aa44e08e51b695(exception);
+                    this.messenger.ShowError(exception);
                 }
                 Cursor.Current = Cursors.Default;
             }

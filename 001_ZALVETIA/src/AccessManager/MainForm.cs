@@ -10,12 +10,12 @@ namespace ZALVETIA.AccessManager
 	public partial class MainForm : Form
 	{
 		private AppMessenger messenger = new AppMessenger("Access Manager");
-		private SessionState sessionState = new SessionState();
+		private DataAccess sessionState = new DataAccess();
 
 		private bool originalEditionFlag = false;
 		private bool originalOnlineFlag = false;
 
-		private ToolBar toolBar;
+		private TD.SandBar.ToolBar toolBar;
 		private ButtonItem okButton;
 		private ButtonItem cancelButton;
 		private ButtonItem helpButton;
@@ -45,7 +45,7 @@ namespace ZALVETIA.AccessManager
 
 		private void MainForm_KeyDown(object sender, KeyEventArgs e)
 		{
-            b.az = DateTime.Now;
+            AccessManagerCore.LastActivity = DateTime.Now;
 			if ((e.Alt && e.KeyCode == Keys.F4) || e.KeyCode == Keys.Enter)
 			{
  				e.Handled = true; 
@@ -66,18 +66,18 @@ namespace ZALVETIA.AccessManager
 
 		private void MainForm_Load(object sender, EventArgs e)
 		{
-			switch (b.aq)
+			switch (AccessManagerCore.ThemeName)
 			{
 				case "Office 2002": toolBar.Renderer = new Office2002Renderer();break;
                 case "Whidbey": toolBar.Renderer = new WhidbeyRenderer(); break;
-                case "Media Player": toolBar.Renderer = new __nabf34f8547faae3c4d572393(); break;
+                case "Media Player": toolBar.Renderer = new MediaPlayerRenderer(); break;
 			}
 
-			ownerNameTextBox.Text = b.d09b55ce29619cd8;
-			ownerEmailTextBox.Text = b.al;
-			sendPasswordTextBox.Text = b.bc9e3adc0349f2be;
-			originalEditionFlag = b.f2a80adeaa3fb7b9;
-			originalOnlineFlag = b.f677d53c6676c7c4;
+			ownerNameTextBox.Text = AccessManagerCore.ownerName;
+			ownerEmailTextBox.Text = AccessManagerCore.ownerEmail;
+			sendPasswordTextBox.Text = AccessManagerCore.licenseKey;
+			originalEditionFlag = AccessManagerCore.isEvaluationUser;
+			originalOnlineFlag = AccessManagerCore.showUpgradePrompt;
 		}
 
 		private void Cancel_Click(object sender, EventArgs e)
@@ -94,47 +94,47 @@ namespace ZALVETIA.AccessManager
 
 		private void Help_Click(object sender, EventArgs e)
 		{
-			b.bl(this, @"Upgrade to the Professional edition.html");
+			AccessManagerCore.OpenHelp(this, @"Upgrade to the Professional edition.html");
 		}
 
 		private void Ok_Click(object sender, EventArgs e)
 		{
-			b.d09b55ce29619cd8 = ownerNameTextBox.Text;
-			b.al = ownerEmailTextBox.Text;
-			b.bc9e3adc0349f2be = sendPasswordTextBox.Text;
-            b.bo();
+			AccessManagerCore.ownerName = ownerNameTextBox.Text;
+			AccessManagerCore.ownerEmail = ownerEmailTextBox.Text;
+			AccessManagerCore.licenseKey = sendPasswordTextBox.Text;
+            AccessManagerCore.ValidateLicense();
 
-			if (b.f2a80adeaa3fb7b9 && sendPasswordTextBox.Text != "")
+			if (AccessManagerCore.isEvaluationUser && sendPasswordTextBox.Text != "")
 			{
-                messenger.__n60e32d94aba43943b17ecfc6("Subscribe to the Professional edition.");
+                messenger.ShowMessage("Subscribe to the Professional edition.");
 				return;
 			}
 
-			if (b.f677d53c6676c7c4 != originalOnlineFlag || b.f2a80adeaa3fb7b9 != originalEditionFlag)
+			if (AccessManagerCore.showUpgradePrompt != originalOnlineFlag || AccessManagerCore.isEvaluationUser != originalEditionFlag)
 			{
-				if (b.f677d53c6676c7c4 && !b.bh())
+				if (AccessManagerCore.showUpgradePrompt && !AccessManagerCore.RefreshEvaluationInfo())
 				{
-					b.f2a80adeaa3fb7b9 = originalEditionFlag;
-					b.f677d53c6676c7c4 = originalOnlineFlag;
-	                messenger.__n60e32d94aba43943b17ecfc6("Cannot access web server.");
+					AccessManagerCore.isEvaluationUser = originalEditionFlag;
+					AccessManagerCore.showUpgradePrompt = originalOnlineFlag;
+	                messenger.ShowMessage("Cannot access web server.");
 	                return;
 				}
 
-				p updateForm = new p();
-				updateForm.a38a559dfd186572.Text = "Updating, please wait...";
+				FormProgress updateForm = new FormProgress();
+				updateForm.MessageLabel.Text = "Updating, please wait...";
 				updateForm.ShowDialog(this);
-				messenger.__n60e32d94aba43943b17ecfc6("Please re-start Access Manager to complete the update process.");
-				c.efa6dac5e2154c3a();
+				messenger.ShowMessage("Please re-start Access Manager to complete the update process.");
+				DataStore.SavePasswords();
 
-				b.f4fa4fdb227f2230.__n8ae1a1800185ec653a52db75();
+				AccessManagerCore.SettingsStore.Save();
 				Application.Exit();
 			}
 
-            b.f4fa4fdb227f2230.b098caeed7930fff("Main", "OwnerName", ownerNameTextBox.Text);
-            b.f4fa4fdb227f2230.b098caeed7930fff("Main", "OwnerEmail", ownerEmailTextBox.Text);
-            b.f4fa4fdb227f2230.b098caeed7930fff("Main", "SendPassword", sendPasswordTextBox.Text);
+            AccessManagerCore.SettingsStore.SetValue("Main", "OwnerName", ownerNameTextBox.Text);
+            AccessManagerCore.SettingsStore.SetValue("Main", "OwnerEmail", ownerEmailTextBox.Text);
+            AccessManagerCore.SettingsStore.SetValue("Main", "SendPassword", sendPasswordTextBox.Text);
 
-            b.f4fa4fdb227f2230.__n8ae1a1800185ec653a52db75();
+            AccessManagerCore.SettingsStore.Save();
 
 			Close();
 		}

@@ -13,7 +13,7 @@ namespace ZALVETIA.AccessManager
         private AppMessenger messenger;
 		private DataRow userRow;
 
-		private ToolBar toolBar;
+		private TD.SandBar.ToolBar toolBar;
 		private ButtonItem okButton;
 		private ButtonItem cancelButton;
 		private TextBox currentPasswordTextBox;
@@ -53,7 +53,7 @@ namespace ZALVETIA.AccessManager
 
 		private void MasterPasswordForm_KeyDown(object sender, KeyEventArgs e)
 		{
-            b.az = DateTime.Now;
+            AccessManagerCore.LastActivity = DateTime.Now;
 			if ((e.Alt && e.KeyCode == Keys.F4) || e.KeyCode == Keys.Enter)
 			{
 				e.Handled = true;
@@ -73,15 +73,15 @@ namespace ZALVETIA.AccessManager
 
 		private void MasterPasswordForm_Load(object sender, EventArgs e)
 		{
-			switch (b.aq)
+			switch (AccessManagerCore.ThemeName)
 			{
 				case "Office 2002": toolBar.Renderer = new Office2002Renderer();break;
 				case "Whidbey": toolBar.Renderer = new WhidbeyRenderer();break;
-				case "Media Player": toolBar.Renderer = new __nabf34f8547faae3c4d572393();break;
+				case "Media Player": toolBar.Renderer = new MediaPlayerRenderer();break;
 			}
 			
-			toolTip.Active = b.f4fa4fdb227f2230.__n47ed21848ada30298d0431f9("Options", "ShowTooltips", true);
-			userRow = messenger.__n9fb392ccf074cb63308bc123(c.cd, "Username", b.an);
+			toolTip.Active = AccessManagerCore.SettingsStore.GetValue("Options", "ShowTooltips", true);
+			userRow = messenger.FindRowByValue(DataStore.users, "Username", AccessManagerCore.userName);
 			
 			if (userRow["Master Password"].ToString() == "")
 			{
@@ -90,7 +90,7 @@ namespace ZALVETIA.AccessManager
 				currentPasswordTextBox.Enabled = false;
 			}
 			
-			if (b.f2a80adeaa3fb7b9)
+			if (AccessManagerCore.isEvaluationUser)
 			{
 				currentPasswordPicture.Visible = false;
 				newPasswordPicture.Visible = false;
@@ -98,7 +98,7 @@ namespace ZALVETIA.AccessManager
 			}
 			else
 			{
-				Text += " - " + b.an;
+				Text += " - " + AccessManagerCore.userName;
 			}
 		}
 		
@@ -109,40 +109,40 @@ namespace ZALVETIA.AccessManager
 
 		private void Help_Click(object sender, EventArgs e)
 		{
-			b.bl(this, @"Set the Master Password.html");
+			AccessManagerCore.OpenHelp(this, @"Set the Master Password.html");
 		}
 
 		private void Ok_Click(object sender, EventArgs e)
 		{
 			if (userRow == null)
 			{
-                messenger.__n60e32d94aba43943b17ecfc6("Cannot find user '" + b.an + "'.");
+                messenger.ShowMessage("Cannot find user '" + AccessManagerCore.userName + "'.");
 				return;
 			}
 
 			if (newPasswordTextBox.Text == "<None>")
 			{
-                messenger.__n60e32d94aba43943b17ecfc6("Master Password cannot be '<None>'.");
+                messenger.ShowMessage("Master Password cannot be '<None>'.");
 				return;
 			}
 
 			if (userRow["Master Password"].ToString() != currentPasswordTextBox.Text)
 			{
-                messenger.__n60e32d94aba43943b17ecfc6("Incorrect password.");
+                messenger.ShowMessage("Incorrect password.");
 				currentPasswordTextBox.Focus();
 				return;
 			}
 
 			if (newPasswordTextBox.Text != confirmPasswordTextBox.Text)
 			{
-                messenger.__n60e32d94aba43943b17ecfc6("Confirm Master Password do not match.");
+                messenger.ShowMessage("Confirm Master Password do not match.");
 				newPasswordTextBox.Focus();
 				return;
 			}
 
 			Cursor.Current = Cursors.WaitCursor;
 			userRow["Master Password"] = newPasswordTextBox.Text;
-			c.cv();
+			DataStore.SaveUsers();
 
 			Cursor.Current = Cursors.Default;
 			Close();
@@ -150,17 +150,17 @@ namespace ZALVETIA.AccessManager
 
 		private void ConfirmPassword_Enter(object sender, EventArgs e)
 		{
-			b.f308566922444543(this, confirmPasswordTextBox, "Confirm Master Password");
+			AccessManagerCore.ShowKeyboard(this, confirmPasswordTextBox, "Confirm Master Password");
 		}
 
 		private void CurrentPassword_Enter(object sender, EventArgs e)
 		{
-			b.f308566922444543(this, currentPasswordTextBox, "Current Master Password");
+			AccessManagerCore.ShowKeyboard(this, currentPasswordTextBox, "Current Master Password");
 		}
 
 		private void NewPassword_Enter(object sender, EventArgs e)
 		{
-			b.f308566922444543(this, newPasswordTextBox, "New Master Password");
+			AccessManagerCore.ShowKeyboard(this, newPasswordTextBox, "New Master Password");
 
 		}
 

@@ -11,11 +11,11 @@ namespace ZALVETIA.AccessManager
 	public partial class UserManagerForm : Form
 	{
 	    private AppMessenger messenger = new AppMessenger("Access Manager");
-	    private SessionState sessionState = new SessionState();
+	    private DataAccess sessionState = new DataAccess();
 		private DataView usersView;
 		internal bool UsersChanged = false;
 
-		private ToolBar toolBar;
+		private TD.SandBar.ToolBar toolBar;
 		private ButtonItem helpButton;
 		private ListBox usersListBox;
 		private ButtonItem addButton;
@@ -41,7 +41,7 @@ namespace ZALVETIA.AccessManager
 
 		private void UserManagerForm_KeyDown(object sender, KeyEventArgs e)
 		{
-            b.az = DateTime.Now;
+            AccessManagerCore.LastActivity = DateTime.Now;
 			if ((e.Alt && e.KeyCode == Keys.F4) || e.KeyCode == Keys.Escape)
 			{
 				e.Handled = true;
@@ -57,14 +57,14 @@ namespace ZALVETIA.AccessManager
 
 		private void UserManagerForm_Load(object sender, EventArgs e)
 		{
-			switch (b.aq)
+			switch (AccessManagerCore.ThemeName)
 			{
 				case "Office 2002": toolBar.Renderer = new Office2002Renderer();break;
 				case "Whidbey": toolBar.Renderer = new WhidbeyRenderer();break;
-				case "Media Player": toolBar.Renderer = new __nabf34f8547faae3c4d572393();break;
+				case "Media Player": toolBar.Renderer = new MediaPlayerRenderer();break;
 			}
 			
-			usersView = new DataView(c.cd, "", "Username", DataViewRowState.CurrentRows);
+			usersView = new DataView(DataStore.users, "", "Username", DataViewRowState.CurrentRows);
 
 			for (int i = 0; i < usersView.Count; i++)
 			{
@@ -76,31 +76,31 @@ namespace ZALVETIA.AccessManager
 				usersListBox.SelectedIndex = 0;
 			}
 
-			sessionState.__neaef2e4a56e62ad3f4bc7862 = SessionState.__n597b93e67a163ca4902afacc.__na333b500d2b534c3efbe3c28;
-			sessionState.__nc962f79104b154eb90287fff = c.a08165dc28b1288a;
+			sessionState.Provider = DataAccess.DataProvider.VistaDB;
+			sessionState.ConnectionString = DataStore.ConnectionString;
 		}
 
 		private void Add_Click(object sender, EventArgs e)
 		{
-			NewUserDialog dialog = new NewUserDialog();
-			dialog.Text = messenger.__n1ac6c6d2c5b49bf0944a6568;
+			FormInput dialog = new FormInput();
+			dialog.Text = messenger.ApplicationName;
 
-			dialog.gu = b.aq;
+			dialog.ThemeName = AccessManagerCore.ThemeName;
 
-			dialog.gy.MaxLength = 50;
+			dialog.InputBox.MaxLength = 50;
 
-			dialog.ee1ea14dc0885c7d.Text = "Enter a name for the new user.";
+			dialog.PromptLabel.Text = "Enter a name for the new user.";
 
 			if (dialog.ShowDialog(this) == DialogResult.OK)
 			{
-				if (dialog.gy.Text == "")
+				if (dialog.InputBox.Text == "")
 					return;
 
 				for (int r = 0; r < usersView.Count; r++)
 				{
-					if (usersView[r]["Username"].ToString().ToLower() == dialog.gy.Text.ToLower())
+					if (usersView[r]["Username"].ToString().ToLower() == dialog.InputBox.Text.ToLower())
 					{
-                        messenger.__n60e32d94aba43943b17ecfc6("The user '" + dialog.gy.Text + "' already exists.");
+                        messenger.ShowMessage("The user '" + dialog.InputBox.Text + "' already exists.");
 						return;
 					}
 				}
@@ -108,17 +108,17 @@ namespace ZALVETIA.AccessManager
 				Application.DoEvents();
 				Cursor.Current = Cursors.WaitCursor;
 
-				DataRow row = c.cd.NewRow();
-				row["UserID"] = c.cn("UserID", "Users");
-				row["Username"] = dialog.gy.Text;
-				c.cd.Rows.Add(row);
-				c.cv();
+				DataRow row = DataStore.users.NewRow();
+				row["UserID"] = DataStore.NextId("UserID", "Users");
+				row["Username"] = dialog.InputBox.Text;
+				DataStore.users.Rows.Add(row);
+				DataStore.SaveUsers();
 
-				usersListBox.Items.Add(dialog.gy.Text);
+				usersListBox.Items.Add(dialog.InputBox.Text);
 
 				for (int r = 0; r < usersListBox.Items.Count; r++)
 				{
-					if (usersListBox.Items[r].ToString() == dialog.gy.Text)
+					if (usersListBox.Items[r].ToString() == dialog.InputBox.Text)
 					{
 						usersListBox.SelectedIndex = r;
 					}
@@ -141,14 +141,14 @@ namespace ZALVETIA.AccessManager
 
 			if (selectedName == "Administrator")
 			{
-				messenger.__n60e32d94aba43943b17ecfc6("Cannot delete the user 'Administrator'.");
+				messenger.ShowMessage("Cannot delete the user 'Administrator'.");
 				return;
 			}
 
 			string question = "Deleting this user will also delete all the passwords that they own.  Are you sure you want to delete this user?";
 
 
-			if (messenger.a441e4fac0c52a9e(question) != DialogResult.Yes) { return; }
+			if (messenger.ShowMessage(question) != DialogResult.Yes) { return; }
 
 			Cursor.Current = Cursors.WaitCursor;
 
@@ -156,12 +156,12 @@ namespace ZALVETIA.AccessManager
 
 			try
 			{
-				sessionState.ccec46d48c413a05("AccessID in (SELECT AccessID FROM Users INNER JOIN Passwords ON Passwords.UserID = Users.UserID WHERE Username = '" + userName.Replace("'", "''") + "'");
+				sessionState.ExecuteNonQuery("AccessID in (SELECT AccessID FROM Users INNER JOIN Passwords ON Passwords.UserID = Users.UserID WHERE Username = '" + userName.Replace("'", "''") + "'");
 
 				int selectedIndex = usersListBox.SelectedIndex;
 
 				usersView[selectedIndex].Delete();
-				c.cv();
+				DataStore.SaveUsers();
 
 				usersListBox.Items.RemoveAt(selectedIndex);
 
@@ -175,7 +175,7 @@ namespace ZALVETIA.AccessManager
 			}
 			catch (Exception error)
 			{
-				messenger.__n491125cd90aa44e08e51b695(error);
+				messenger.ShowError(error);
 			}
 
 			Cursor.Current = Cursors.Default;
@@ -184,7 +184,7 @@ namespace ZALVETIA.AccessManager
 
 		private void Help_Click(object sender, EventArgs e)
 		{
-			b.bl(this, @"Setup and manage users.html");
+			AccessManagerCore.OpenHelp(this, @"Setup and manage users.html");
 		}
 	}
 }

@@ -20,12 +20,13 @@ namespace ZALVETIA.Utilities
 		private ButtonItem ButtonViewNextPage;
 		private ButtonItem ButtonViewLastPage;
 		private ButtonItem ButtonFileExport;
-		private ToolBar ToolBarViewer;
+		private TD.SandBar.ToolBar ToolBarViewer;
 		private ButtonItem ButtonFileClose;
 		private ButtonItem ButtonViewZoomOut;
 		private ButtonItem ButtonViewZoomIn;
 		internal ButtonItem closeButton;
 		private Label LabelReportPages;
+		private AppMessenger Tracer;
 		private System.ComponentModel.IContainer components;
 
 		public FormReport()
@@ -72,10 +73,10 @@ namespace ZALVETIA.Utilities
 					break;
 
 				case "Media Player":
-					this.ToolBarViewer.Renderer = new MediaToolRenderer();
+					this.ToolBarViewer.Renderer = new MediaPlayerRenderer();
 					break;
 			}
-			this.report.SetLicense(string.Intern(ResourceText.Decode("\uFAE9ǽࣴ\u0FF6᛬᷺ⓩ⮢㋂㧨䃞䟗仩嗕峟掖檪燍磕翇蚈趫铄鮸ꋃ꧃낪랸뺨애첉펮\uDA9B\uE160\uE875\uEF72\uF658ﵩѷ୰ቌ᥍⁉❃⹖㕀㰽䌺䨽儼堳弪昮浐瑎笤舥褣逞霨鸤ꔹ갱댫먰섗젙켦헽\uDCFF\uE3FC\uEB0D", 2068511383)));
+			this.report.SetLicense(string.Intern(StringDecoder.Decode("\uFAE9ǽࣴ\u0FF6᛬᷺ⓩ⮢㋂㧨䃞䟗仩嗕峟掖檪燍磕翇蚈趫铄鮸ꋃ꧃낪랸뺨애첉펮\uDA9B\uE160\uE875\uEF72\uF658ﵩѷ୰ቌ᥍⁉❃⹖㕀㰽䌺䨽儼堳弪昮浐瑎笤舥褣逞霨鸤ꔹ갱댫먰섗젙켦헽\uDCFF\uE3FC\uEB0D", 2068511383)));
 			this.report.Run();
 			this.reportViewer.Document = this.report.Document;
 			this.reportViewer.Visible = false;
@@ -106,21 +107,21 @@ namespace ZALVETIA.Utilities
 		{
 			FormInput form = new FormInput();
 			form.Text = this.exportFileName;
-			form.FormName = this.themeName;
-			form.LabelMessage.Text = this.LabelReportPages.Text;
+			form.ThemeName = this.themeName;
+			form.PromptLabel.Text = this.LabelReportPages.Text;
 			if (form.ShowDialog(this) != DialogResult.OK)
 			{
 				return;
 			}
-			if (!this.Tracer.IsNumeric(form.TextBoxInput.Text))
+			if (!this.Tracer.IsDigitsOnly(form.InputBox.Text))
 			{
-				form.TextBoxInput.Text = "1";
+				form.InputBox.Text = "1";
 			}
-			if ((Convert.ToInt32(form.TextBoxInput.Text) > this.reportViewer.Document.Pages.Count))
+			if ((Convert.ToInt32(form.InputBox.Text) > this.reportViewer.Document.Pages.Count))
 			{
-				form.TextBoxInput.Text = this.reportViewer.Document.Pages.Count.ToString();
+				form.InputBox.Text = this.reportViewer.Document.Pages.Count.ToString();
 			}
-			this.reportViewer.ReportViewer.CurrentPage = Convert.ToInt32(form.TextBoxInput.Text);
+			this.reportViewer.ReportViewer.CurrentPage = Convert.ToInt32(form.InputBox.Text);
 		}
 
 		private void ButtonViewLastPage_Click(object sender, EventArgs e)

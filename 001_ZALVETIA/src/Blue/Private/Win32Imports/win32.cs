@@ -102,6 +102,14 @@ namespace Blue.Private.Win32Imports
 			/// Notifies a window that the user pressed a key that translates to a WM_CHAR message.
 			/// </summary>
 			public const int KeyDown = 0x0100;
+			/// <summary>
+			/// Posted to the window with the keyboard focus when a key is released.
+			/// </summary>
+			public const int KeyUp = 0x0101;
+			/// <summary>
+			/// Posted when a key press has been translated into a character.
+			/// </summary>
+			public const int Char = 0x0102;
 		}
 
 		/// <summary>
