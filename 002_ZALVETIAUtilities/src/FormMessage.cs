@@ -11,7 +11,7 @@ namespace ZALVETIA.Utilities
 	/// </summary>
 	public class FormMessage : Form
 	{
-		internal LinkLabel lbl;
+		internal MessageLabel lbl;
 		internal MenuBar barMenu;
 		internal ButtonItem tbOk;
 		internal ButtonItem tbYes;
@@ -26,7 +26,7 @@ namespace ZALVETIA.Utilities
 		#region Windows Form Designer generated code
 		private void InitializeComponent()
 		{
-			this.lbl = new LinkLabel();
+			this.lbl = new MessageLabel();
 			this.barMenu = new MenuBar();
 			this.barButtons = new TD.SandBar.ToolBar();
 			this.tbOk = new ButtonItem();
@@ -36,11 +36,11 @@ namespace ZALVETIA.Utilities
 			// 
 			// lbl
 			// 
-			this.lbl.Dock = DockStyle.Fill;
+			this.lbl.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
 			this.lbl.LinkArea = new LinkArea(0, 0);
+			this.lbl.Location = new System.Drawing.Point(10, 10);
 			this.lbl.Name = "lbl";
-			this.lbl.Padding = new Padding(10);
-			this.lbl.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
+			this.lbl.Size = new System.Drawing.Size(360, 122);
 			this.lbl.LinkClicked += new LinkLabelLinkClickedEventHandler(this.lbl_LinkClicked);
 			// 
 			// barMenu
@@ -76,7 +76,7 @@ namespace ZALVETIA.Utilities
 			// 
 			// FormMessage
 			// 
-			this.ClientSize = new System.Drawing.Size(360, 140);
+			this.ClientSize = new System.Drawing.Size(380, 170);
 			this.Controls.Add(this.lbl);
 			this.Controls.Add(this.barButtons);
 			this.Controls.Add(this.barMenu);
@@ -103,6 +103,15 @@ namespace ZALVETIA.Utilities
 		private void tbNo_Activate(object sender, EventArgs e)
 		{
 			this.DialogResult = DialogResult.No;
+		}
+
+		/// <summary>
+		/// The message text. Mono draws no text in a LinkLabel aligned other than top left, so the
+		/// alignment that callers ask for is kept aside and the text stays top left.
+		/// </summary>
+		internal class MessageLabel : LinkLabel
+		{
+			public new System.Drawing.ContentAlignment TextAlign { get; set; }
 		}
 
 		private void lbl_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
