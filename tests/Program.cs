@@ -1,0 +1,150 @@
+using System.Collections;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Reflection;
+using System.Windows.Forms;
+using ZALVETIA.AccessManager;
+using ZALVETIA.Utilities;
+
+namespace AccessManager.Tests
+{
+	/// <summary>
+	/// Starts the program's own code the way Main does, on a fresh database made from the schema.
+	/// </summary>
+	internal static class Program
+	{
+		private static bool opened;
+
+		/// <summary>
+		/// The program keeps its files beside the running exe, which for the tests is the test
+		/// host's folder: the tests put what the program needs there and take it away at the end.
+		/// </summary>
+		public static void Start()
+		{
+			string database = Path.Combine(Application.StartupPath, "AccessManager.xdb");
+			string cursor = Path.Combine(Application.StartupPath, "DragDrop.cur");
+			File.Delete(database);
+			ProcessStartInfo sqlite = new ProcessStartInfo("sqlite3", "\"" + database + "\"");
+			sqlite.UseShellExecute = false;
+			sqlite.RedirectStandardInput = true;
+			using (Process process = Process.Start(sqlite))
+			{
+				process.StandardInput.Write(File.ReadAllText(Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, "AccessManager.sql")));
+				process.StandardInput.Close();
+				process.WaitForExit();
+			}
+			AccessManagerCore.isEvaluationUser = true;
+			if (!opened)
+			{
+				File.Copy(Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, "DragDrop.cur"), cursor, true);
+				System.AppDomain.CurrentDomain.DomainUnload += delegate
+				{
+					File.Delete(database);
+					File.Delete(cursor);
+					File.Delete(Path.Combine(Application.StartupPath, "AccessManager.config"));
+				};
+				AccessManagerCore.LoadSettings();
+				DataStore.OpenDatabase();
+				opened = true;
+			}
+			DataStore.LoadAll();
+		}
+	}
+
+	/// <summary>
+	/// Answers the modal dialogs the program shows, and presses its buttons.
+	/// </summary>
+	internal static class Ui
+	{
+		public static readonly List<string> Messages = new List<string>();
+		private static Timer timer;
+
+		/// <summary>
+		/// Answers the dialogs shown from now on, in order; one shown when no answer is left is
+		/// cancelled. The texts of the messages are kept in Messages.
+		/// </summary>
+		public static void Answer(params System.Action<Form>[] answers)
+		{
+			if (timer != null)
+			{
+				timer.Dispose();
+			}
+			Messages.Clear();
+			Queue<System.Action<Form>> queue = new Queue<System.Action<Form>>(answers);
+			List<Form> handled = new List<Form>();
+			timer = new Timer();
+			timer.Interval = 50;
+			timer.Tick += delegate
+			{
+				handled.RemoveAll(delegate(Form form) { return !form.Visible; });
+				foreach (Form form in new ArrayList(Application.OpenForms))
+				{
+					if (form.Modal && form.Visible && !handled.Contains(form))
+					{
+						handled.Add(form);
+						if (form is FormMessage)
+						{
+							Messages.Add(((FormMessage)form).lbl.Text);
+						}
+						if (queue.Count > 0)
+						{
+							queue.Dequeue()(form);
+						}
+						else
+						{
+							form.DialogResult = DialogResult.Cancel;
+						}
+					}
+				}
+			};
+			timer.Start();
+		}
+
+		public static System.Action<Form> Reply(DialogResult result)
+		{
+			return delegate(Form form) { form.DialogResult = result; };
+		}
+
+		public static System.Action<Form> Type(string text)
+		{
+			return delegate(Form form)
+			{
+				((FormInput)form).InputBox.Text = text;
+				form.DialogResult = DialogResult.OK;
+			};
+		}
+
+		/// <summary>
+		/// The value of a form's field, such as one of its controls.
+		/// </summary>
+		public static T Get<T>(object owner, string field)
+		{
+			return (T)owner.GetType().GetField(field, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(owner);
+		}
+
+		/// <summary>
+		/// Clicks a button, a toolbar button or a menu item of a form by the field that holds it.
+		/// </summary>
+		public static void Press(object owner, string field)
+		{
+			object item = Get<object>(owner, field);
+			if (item is ToolStripItem)
+			{
+				((ToolStripItem)item).PerformClick();
+			}
+			else
+			{
+				((Button)item).PerformClick();
+			}
+		}
+
+		/// <summary>
+		/// Runs one of a form's handlers, for those that no control of its own raises.
+		/// </summary>
+		public static void Call(object owner, string handler, params object[] arguments)
+		{
+			owner.GetType().GetMethod(handler, BindingFlags.Instance | BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public).Invoke(owner, arguments);
+		}
+	}
+}
