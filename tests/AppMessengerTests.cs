@@ -71,5 +71,59 @@ namespace AccessManager.Tests
 
 			Directory.Delete(folder, true);
 		}
+
+		[Fact]
+		public void CopyDirectoryCopiesSubfoldersOnlyWhenAskedTo()
+		{
+			string folder = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());
+			string source = Path.Combine(folder, "source");
+			Directory.CreateDirectory(Path.Combine(source, "sub"));
+			File.WriteAllText(Path.Combine(source, "a.txt"), "top");
+			File.WriteAllText(Path.Combine(source, "sub", "b.txt"), "inner");
+
+			messenger.CopyDirectory(source, Path.Combine(folder, "flat"), false);
+			messenger.CopyDirectory(source, Path.Combine(folder, "deep"), true);
+			Assert.Equal("top", File.ReadAllText(Path.Combine(folder, "flat", "a.txt")));
+			Assert.False(Directory.Exists(Path.Combine(folder, "flat", "sub")));
+			Assert.Equal("top", File.ReadAllText(Path.Combine(folder, "deep", "a.txt")));
+			Assert.Equal("inner", File.ReadAllText(Path.Combine(folder, "deep", "sub", "b.txt")));
+
+			Directory.Delete(folder, true);
+		}
+
+		[Fact]
+		public void ShredFileOverwritesTheBytesAndKeepsTheLength()
+		{
+			string file = Path.GetTempFileName();
+			byte[] content = new byte[64];
+			File.WriteAllBytes(file, content);
+
+			Assert.True(messenger.ShredFile(file, 2));
+			byte[] shredded = File.ReadAllBytes(file);
+			Assert.Equal(content.Length, shredded.Length);
+			Assert.NotEqual(content, shredded);
+
+			File.Delete(file);
+		}
+
+		[Fact]
+		public void RegistryValuesReadBackAsWrittenAndTheDefaultWhenMissing()
+		{
+			const string application = "AccessManager.Tests";
+			try
+			{
+				messenger.WriteRegistryValue(application, "Section", "Text", "value");
+				messenger.WriteRegistryValue(application, "Section", "Number", 42);
+				messenger.WriteRegistryValue(application, "Section", "Flag", true);
+				Assert.Equal("value", messenger.ReadRegistryValue(application, "Section", "Text", "none"));
+				Assert.Equal(42, messenger.ReadRegistryValue(application, "Section", "Number", 0));
+				Assert.True(messenger.ReadRegistryValue(application, "Section", "Flag", false));
+				Assert.Equal("none", messenger.ReadRegistryValue(application, "Section", "Missing", "none"));
+			}
+			finally
+			{
+				Microsoft.Win32.Registry.CurrentUser.DeleteSubKeyTree("Software\\Callaria-Software\\" + application, false);
+			}
+		}
 	}
 }
