@@ -198,6 +198,7 @@ namespace ZALVETIA.AccessManager
 			this.btiHelp.Icon = ((System.Drawing.Icon)(resources.GetObject("d10611392ea6cd9b.Icon")));
 			this.btiHelp.Shortcuts.AddRange(new System.Windows.Forms.Keys[] {
 																						 System.Windows.Forms.Keys.F1});
+			this.btiHelp.Click += new System.EventHandler(this.barHelp_Click);
 			// 
 			// barOpen
 			// 
