@@ -466,7 +466,6 @@ namespace ZALVETIA.AccessManager
                         object mapIndex = csvColumnMap[fieldMap[i]];
                         if (mapIndex == null)
                         {
-                            b_OK = false;
                             continue;
                         }
 
@@ -611,6 +610,16 @@ namespace ZALVETIA.AccessManager
                             dRow["AccessedCount"] = 1;
                         }
 
+                        if (dRow["Shared"] == System.DBNull.Value)
+                        {
+                            dRow["Shared"] = false;
+                        }
+
+                        if (dRow["NotesHighlight"] == System.DBNull.Value)
+                        {
+                            dRow["NotesHighlight"] = false;
+                        }
+
                         passwords.Rows.Add(dRow);
                         SavePasswords();
 
@@ -732,7 +741,6 @@ namespace ZALVETIA.AccessManager
                         object mapIndex = xmlColumnMap[dtPasswordsImport.Columns[j].ColumnName];
                         if (mapIndex == null)
                         {
-                            b_OK = false;
                             continue;
                         }
 
@@ -871,6 +879,16 @@ namespace ZALVETIA.AccessManager
                         if (drNewPwd["AccessedCount"] == System.DBNull.Value || drNewPwd["AccessedCount"] == null)
 						{
 							drNewPwd["AccessedCount"] = 1;
+						}
+
+                        if (drNewPwd["Shared"] == System.DBNull.Value)
+						{
+							drNewPwd["Shared"] = false;
+						}
+
+                        if (drNewPwd["NotesHighlight"] == System.DBNull.Value)
+						{
+							drNewPwd["NotesHighlight"] = false;
 						}
 
 						dtPasswordsCurrent.Rows.Add(drNewPwd);
