@@ -84,7 +84,7 @@ namespace AccessManager.Tests
 				ListView list = Ui.Get<ListView>(main, "listPasswords");
 				Assert.Equal(new[] { "Bank", "New Password", "Plain" }, new[] { list.Items[0].Text, list.Items[1].Text, list.Items[2].Text });
 
-				// The imported entry opens as FormMain opens an entry.
+				// An imported entry (the file has no NotesHighlight column) opens as FormMain opens an entry.
 				Form opened = null;
 				Ui.Answer(delegate(Form form) { opened = form; form.DialogResult = DialogResult.Cancel; });
 				list.Items[2].Selected = true;
