@@ -292,8 +292,9 @@ namespace ZALVETIA.AccessManager
 
 		private void Close(object sender, EventArgs e)
 		{
-			// Hide the edit form.
-			this.Hide();
+			// End the edit form without saving. Mono leaves the owner disabled when a modal form
+			// is only hidden, so the dialog is ended through its result.
+			this.DialogResult					= DialogResult.Cancel;
 		}
 
 
