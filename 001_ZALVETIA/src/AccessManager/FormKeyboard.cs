@@ -333,7 +333,7 @@ namespace ZALVETIA.AccessManager
 
 		private void buttonDigit7_Click(object sender, System.EventArgs e)
 		{
-			onButtonClick(buttonDigit7.Text);
+			onButtonClick(buttonDigit7.Text.Replace("&&", "&"));
 		}
 
 		private void buttonDigit8_Click(object sender, System.EventArgs e)
