@@ -113,7 +113,7 @@ namespace ZALVETIA.Utilities
 			{
 				return;
 			}
-			if (!this.Tracer.IsDigitsOnly(form.InputBox.Text))
+			if (form.InputBox.Text == "" || !this.Tracer.IsDigitsOnly(form.InputBox.Text))
 			{
 				form.InputBox.Text = "1";
 			}
