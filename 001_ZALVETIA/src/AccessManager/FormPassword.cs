@@ -406,12 +406,12 @@ namespace ZALVETIA.AccessManager
 			if (AccessManagerCore.isEvaluationUser)
 			{
 				// Free version.
-				ds.titleLabel.Text			= string.Concat(ds.titleLabel.Text, " Free Edition version ", AccessManagerCore.baseVersion);
+				ds.ReportStart				+= delegate { ds.titleLabel.Text = string.Concat(ds.titleLabel.Text, " Free Edition version ", AccessManagerCore.baseVersion); };
 			}
 			else
 			{
 				// Professional version.
-				ds.titleLabel.Text			= string.Concat(ds.titleLabel.Text, " Professional Edition version ", AccessManagerCore.baseVersion, " licensed to ", AccessManagerCore.ownerName);
+				ds.ReportStart				+= delegate { ds.titleLabel.Text = string.Concat(ds.titleLabel.Text, " Professional Edition version ", AccessManagerCore.baseVersion, " licensed to ", AccessManagerCore.ownerName); };
 			}
 
 			DataRow[]						dra		= new DataRow[1];
@@ -868,7 +868,7 @@ namespace ZALVETIA.AccessManager
 				// Trim .enc from the filename.
 				newPath							= sourcePath.Substring(0, sourcePath.Length - 4);
 
-				if (messenger.DecryptFile(sourcePath, newPath, AccessManagerCore.legacyValue, AccessManagerCore.placeholderText))
+				if (messenger.DecryptFile(sourcePath, newPath, DataStore.cipherKey, DataStore.initVector))
 				{
 					messenger.DeleteFile(sourcePath);
 					this.txtDocument.Text				= newPath;
@@ -887,7 +887,7 @@ namespace ZALVETIA.AccessManager
 			{
 				newPath								= string.Concat(sourcePath, ".enc");
 
-				if (messenger.EncryptFile(sourcePath, newPath, AccessManagerCore.legacyValue, AccessManagerCore.placeholderText))
+				if (messenger.EncryptFile(sourcePath, newPath, DataStore.cipherKey, DataStore.initVector))
 				{
 					messenger.DeleteFile(sourcePath);
 					this.txtDocument.Text				= newPath;
