@@ -13,28 +13,6 @@ namespace AccessManager.Tests
 {
 	public class AdministrationTests
 	{
-		/// <summary>
-		/// Clicks an item of one of the main window's menus, by its text.
-		/// </summary>
-		private static void Menu(FormMain main, string menu, string text)
-		{
-			foreach (ToolStripItem item in Ui.Get<ToolStripMenuItem>(main, menu).DropDownItems)
-			{
-				if (item.Text == text)
-				{
-					item.PerformClick();
-				}
-			}
-		}
-
-		/// <summary>
-		/// An answer that works a dialog once it is running: the steps run from its own message loop.
-		/// </summary>
-		private static System.Action<Form> Run(System.Action<Form> steps)
-		{
-			return delegate(Form form) { form.BeginInvoke(new MethodInvoker(delegate { steps(form); })); };
-		}
-
 		private static void Set(Form form, string field, string text)
 		{
 			Ui.Get<Control>(form, field).Text = text;
@@ -58,7 +36,7 @@ namespace AccessManager.Tests
 			Program.Start();
 			using (FormMain main = Main())
 			{
-				Ui.Answer(Run(delegate(Form users)
+				Ui.Answer(Ui.Later(delegate(Form users)
 				{
 					Ui.Press(users, "buttonItem2");
 					Ui.Press(users, "buttonItem2");
@@ -69,7 +47,7 @@ namespace AccessManager.Tests
 					Ui.Press(users, "buttonItem3");
 					users.Close();
 				}), Ui.Type("Bob"), Ui.Type(""), Ui.Type("bob"), Ui.Reply(DialogResult.OK), Ui.Reply(DialogResult.OK), Ui.Reply(DialogResult.Yes));
-				Menu(main, "menuTools", "&Users...");
+				Ui.Menu(main, "menuTools", "&Users...");
 			}
 			Assert.Equal(4, Ui.Messages.Count);
 			Assert.Equal(Text("4020") + AccessManagerCore.doubleLineBreak + "bob", Ui.Messages[0]);
@@ -89,13 +67,13 @@ namespace AccessManager.Tests
 			object[] offered = null;
 			using (FormMain main = Main())
 			{
-				Ui.Answer(Run(delegate(Form types)
+				Ui.Answer(Ui.Later(delegate(Form types)
 				{
 					Ui.Press(types, "btiNew");
 					Ui.Press(types, "btiNew");
 					types.Close();
 				}), Ui.Type("Crypto"), Ui.Type("crypto"));
-				Menu(main, "menuTools", "&Types...");
+				Ui.Menu(main, "menuTools", "&Types...");
 				Assert.Equal(new string[] { Text("5770") + AccessManagerCore.doubleLineBreak + "crypto" }, Ui.Messages.ToArray());
 
 				Ui.Answer(delegate(Form entry)
@@ -109,7 +87,7 @@ namespace AccessManager.Tests
 				Ui.Call(main, "listPasswords_ItemActivate", main, System.EventArgs.Empty);
 				Assert.Equal(new object[] { "Bank Account", "Computer", "Crypto", "E-mail", "General", "Web Site" }, offered);
 
-				Ui.Answer(Run(delegate(Form types)
+				Ui.Answer(Ui.Later(delegate(Form types)
 				{
 					for (int i = 0; i < 6; i++)
 					{
@@ -117,7 +95,7 @@ namespace AccessManager.Tests
 					}
 					types.Close();
 				}), Ui.Reply(DialogResult.Yes), Ui.Reply(DialogResult.Yes), Ui.Reply(DialogResult.Yes), Ui.Reply(DialogResult.Yes), Ui.Reply(DialogResult.Yes));
-				Menu(main, "menuTools", "&Types...");
+				Ui.Menu(main, "menuTools", "&Types...");
 			}
 			Assert.Equal(Text("3820"), Ui.Messages[5]);
 			DataStore.LoadAll();
@@ -130,7 +108,7 @@ namespace AccessManager.Tests
 			Program.Start();
 			using (FormMain main = Main())
 			{
-				Ui.Answer(Run(delegate(Form form)
+				Ui.Answer(Ui.Later(delegate(Form form)
 				{
 					Set(form, "txtNew", "<None>");
 					Set(form, "txtConfirm", "<None>");
@@ -140,12 +118,12 @@ namespace AccessManager.Tests
 					Set(form, "txtConfirm", "abc");
 					Ui.Press(form, "btiClose");
 				}));
-				Menu(main, "menuTools", "&Master Password...");
+				Ui.Menu(main, "menuTools", "&Master Password...");
 				Assert.Equal(new string[] { Text("3620"), Text("3640") }, Ui.Messages.ToArray());
 				DataStore.ReloadUsers();
 				Assert.Equal("abc", DataStore.users.Rows[0]["Password"]);
 
-				Ui.Answer(Run(delegate(Form form)
+				Ui.Answer(Ui.Later(delegate(Form form)
 				{
 					Set(form, "txtPassword", "abd");
 					Set(form, "txtNew", "xyz");
@@ -153,7 +131,7 @@ namespace AccessManager.Tests
 					Ui.Press(form, "btiClose");
 					form.Close();
 				}));
-				Menu(main, "menuTools", "&Master Password...");
+				Ui.Menu(main, "menuTools", "&Master Password...");
 			}
 			Assert.Equal(Text("3630"), Ui.Messages[0]);
 			DataStore.ReloadUsers();
@@ -180,7 +158,7 @@ namespace AccessManager.Tests
 			int moved = (int)DataStore.passwordView[1]["PasswordID"];
 			using (FormMain main = Main())
 			{
-				Ui.Answer(Run(delegate(Form form)
+				Ui.Answer(Ui.Later(delegate(Form form)
 				{
 					Ui.Press(form, "btnOK");
 					Set(form, "txtNewOwner", "Zed");
@@ -189,7 +167,7 @@ namespace AccessManager.Tests
 					Ui.Press(form, "btnOK");
 				}));
 				Ui.Get<ListView>(main, "listPasswords").Items[1].Selected = true;
-				Menu(main, "menuTools", "Change &Owner...");
+				Ui.Menu(main, "menuTools", "Change &Owner...");
 				Assert.Equal(new string[] { Text("2810"), "Zed" + Text("2820") }, Ui.Messages.ToArray());
 				DataStore.LoadAll();
 				foreach (DataRow row in DataStore.passwords.Rows)
@@ -197,14 +175,14 @@ namespace AccessManager.Tests
 					Assert.Equal((int)row["PasswordID"] == moved ? "Bob" : "Administrator", row["Owner"]);
 				}
 
-				Ui.Answer(Run(delegate(Form form)
+				Ui.Answer(Ui.Later(delegate(Form form)
 				{
 					Set(form, "txtNewOwner", "Bob");
 					Ui.Get<RadioButton>(form, "optAllPasswords").Checked = true;
 					Ui.Press(form, "btnOK");
 				}), Ui.Reply(DialogResult.Yes));
 				Ui.Get<ListView>(main, "listPasswords").Items[DataStore.passwordView[0]["Owner"].ToString() == "Bob" ? 1 : 0].Selected = true;
-				Menu(main, "menuTools", "Change &Owner...");
+				Ui.Menu(main, "menuTools", "Change &Owner...");
 			}
 			Assert.Equal(new string[] { Text("2830") + "Administrator?" }, Ui.Messages.ToArray());
 			DataStore.LoadAll();
@@ -228,7 +206,7 @@ namespace AccessManager.Tests
 					shown = System.Array.ConvertAll(fields, delegate(string field) { return Ui.Get<Label>(form, field).Text; });
 					form.Close();
 				});
-				Menu(main, "menuTools", "&Database Properties...");
+				Ui.Menu(main, "menuTools", "&Database Properties...");
 			}
 			Assert.Empty(Ui.Messages);
 			Assert.Equal(new string[] { "AccessManager.xdb", Application.StartupPath, shown[2], "2.0", "1", "Administrator", "1", "0", "1", "Not known", "Not known", "Not known" }, shown);
@@ -254,7 +232,7 @@ namespace AccessManager.Tests
 			{
 				using (FormMain main = Main())
 				{
-					Ui.Answer(Run(delegate(Form form)
+					Ui.Answer(Ui.Later(delegate(Form form)
 					{
 						Ui.Get<CheckBox>(form, "m_chkUse1").Checked = true;
 						Set(form, "m_tbxBackupFolder1", first);
@@ -263,7 +241,7 @@ namespace AccessManager.Tests
 						Ui.Get<CheckBox>(form, "m_chkOnClosing").Checked = true;
 						Ui.Press(form, "m_btnOK");
 					}));
-					Menu(main, "menuFile", "&Backup...");
+					Ui.Menu(main, "menuFile", "&Backup...");
 					Assert.Equal(new string[] { Text("5050") }, Ui.Messages.ToArray());
 					Assert.Equal(first + "\\", settings.GetValue("Backup", "Path1", ""));
 					Assert.Equal(second + "\\", settings.GetValue("Backup", "Path2", ""));
@@ -283,7 +261,7 @@ namespace AccessManager.Tests
 						shown = Ui.Get<Label>(form, "m_lblLastBackup").Text;
 						form.Close();
 					});
-					Menu(main, "menuFile", "&Backup...");
+					Ui.Menu(main, "menuFile", "&Backup...");
 					Assert.Equal(last, shown);
 
 					Ui.Answer();
@@ -311,7 +289,7 @@ namespace AccessManager.Tests
 			settings.SetValue("Backup", "UseLocation2", false);
 			using (FormMain main = Main())
 			{
-				Ui.Answer(Run(delegate(Form form)
+				Ui.Answer(Ui.Later(delegate(Form form)
 				{
 					Set(form, "m_tbxBackupFolder1", "");
 					Ui.Press(form, "m_btnOK");
@@ -326,7 +304,7 @@ namespace AccessManager.Tests
 					Ui.Press(form, "m_btnOK");
 					form.Close();
 				}), Ui.Reply(DialogResult.OK), Ui.Reply(DialogResult.OK), Ui.Reply(DialogResult.Yes), Ui.Reply(DialogResult.Yes));
-				Menu(main, "menuFile", "&Backup...");
+				Ui.Menu(main, "menuFile", "&Backup...");
 			}
 			Assert.Equal(new string[] { Text("1230"), Text("1240"), Text("1260"), Text("1260"), Text("1250"), Text("1220") }, Ui.Messages.ToArray());
 			Assert.Equal("", settings.GetValue("Backup", "Files", "x"));
@@ -357,7 +335,7 @@ namespace AccessManager.Tests
 			{
 				using (FormMain main = Main())
 				{
-					Ui.Answer(Run(delegate(Form form)
+					Ui.Answer(Ui.Later(delegate(Form form)
 					{
 						Set(form, "textBoxName", "Ann Owner");
 						Set(form, "textBoxEmail", "ann@example.org");
@@ -366,7 +344,7 @@ namespace AccessManager.Tests
 						Set(form, "textBoxKey", "");
 						Ui.Press(form, "buttonOK");
 					}));
-					Menu(main, "menuHelp", "&Register...");
+					Ui.Menu(main, "menuHelp", "&Register...");
 				}
 				Assert.Equal(new string[] { Text("5740") }, Ui.Messages.ToArray());
 				Assert.True(AccessManagerCore.isEvaluationUser);
@@ -425,7 +403,7 @@ namespace AccessManager.Tests
 			try
 			{
 				Ui.Answer(answers);
-				Menu(main, "menuHelp", "Check for &Updates");
+				Ui.Menu(main, "menuHelp", "Check for &Updates");
 			}
 			finally
 			{
@@ -474,12 +452,12 @@ namespace AccessManager.Tests
 				for (int i = 0; i < buttons.GetLength(0); i++)
 				{
 					string button = buttons[i, 2];
-					Ui.Answer(Run(delegate(Form form)
+					Ui.Answer(Ui.Later(delegate(Form form)
 					{
 						Ui.Press(form, button);
 						form.Close();
 					}));
-					Menu(main, buttons[i, 0], buttons[i, 1]);
+					Ui.Menu(main, buttons[i, 0], buttons[i, 1]);
 					reported += Ui.Messages.FindAll(delegate(string message) { return message == Text("5730"); }).Count;
 				}
 			}

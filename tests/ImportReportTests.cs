@@ -2,10 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.IO;
-using System.Reflection;
-using System.Runtime.ExceptionServices;
 using System.Windows.Forms;
-using TD.SandBar;
 using Xunit;
 using ZALVETIA.AccessManager;
 using ZALVETIA.Utilities;
@@ -27,25 +24,6 @@ namespace AccessManager.Tests
 			return path;
 		}
 
-		/// <summary>
-		/// Answers the file dialog (under Mono a form whose owner is the dialog) as a user does:
-		/// types the file name and presses Open.
-		/// </summary>
-		private static Action<Form> Open(string path)
-		{
-			return delegate(Form form)
-			{
-				object dialog = form.GetType().GetField("owner", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
-				((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(dialog)).Text = path;
-				((Button)typeof(FileDialog).GetField("openSaveButton", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(dialog)).PerformClick();
-			};
-		}
-
-		private static ToolStripItem MenuItem(FormMain main, string menu, int index)
-		{
-			return Ui.Get<MenuButtonItem>(main, menu).Items[index];
-		}
-
 		private static DataRow Entry(string title)
 		{
 			DataRow[] rows = DataStore.passwords.Select("Title = '" + title + "'");
@@ -65,8 +43,8 @@ namespace AccessManager.Tests
 			{
 				main.Show();
 				// No to importing titles already there; OK to the wrong-line and count messages.
-				Ui.Answer(Open(csv), Ui.Reply(DialogResult.No), Ui.Reply(DialogResult.OK), Ui.Reply(DialogResult.OK));
-				MenuItem(main, "menuFile", 1).PerformClick();
+				Ui.Answer(Ui.OpenFile(csv), Ui.Reply(DialogResult.No), Ui.Reply(DialogResult.OK), Ui.Reply(DialogResult.OK));
+				Ui.Menu(main, "menuFile", "&Import...");
 
 				Assert.Equal(AccessManagerCore.LookupResource("5300") + AccessManagerCore.doubleLineBreak + "Short", Ui.Messages[1]);
 				Assert.Equal("2 entries imported.", Ui.Messages[2]);
@@ -106,8 +84,8 @@ namespace AccessManager.Tests
 			{
 				main.Show();
 				// Yes to importing titles already there.
-				Ui.Answer(Open(xml), Ui.Reply(DialogResult.Yes), Ui.Reply(DialogResult.OK));
-				MenuItem(main, "menuFile", 1).PerformClick();
+				Ui.Answer(Ui.OpenFile(xml), Ui.Reply(DialogResult.Yes), Ui.Reply(DialogResult.OK));
+				Ui.Menu(main, "menuFile", "&Import...");
 
 				Assert.Equal("2 entries imported.", Ui.Messages[1]);
 				DataRow mail = Entry("Mail");
@@ -146,32 +124,13 @@ namespace AccessManager.Tests
 		/// Opens a report from the main window's Reports menu and runs check on the shown FormReport,
 		/// then closes it; the dialogs the check opens are answered in order.
 		/// </summary>
-		private static void ShowReport(FormMain main, int index, Action<FormReport> check, params Action<Form>[] dialogs)
+		private static void ShowReport(FormMain main, string report, Action<FormReport> check, params Action<Form>[] dialogs)
 		{
-			Exception failure = null;
 			List<Action<Form>> answers = new List<Action<Form>>();
-			answers.Add(delegate(Form form)
-			{
-				form.BeginInvoke((MethodInvoker)delegate
-				{
-					try
-					{
-						check((FormReport)form);
-					}
-					catch (Exception e)
-					{
-						failure = e;
-					}
-					form.Close();
-				});
-			});
+			answers.Add(Ui.Later(delegate(Form form) { check((FormReport)form); }));
 			answers.AddRange(dialogs);
 			Ui.Answer(answers.ToArray());
-			MenuItem(main, "menuReports", index).PerformClick();
-			if (failure != null)
-			{
-				ExceptionDispatchInfo.Capture(failure).Throw();
-			}
+			Ui.Menu(main, "menuReports", report);
 		}
 
 		/// <summary>
@@ -224,7 +183,7 @@ namespace AccessManager.Tests
 			{
 				main.Show();
 				// Password list: each entry with its authentication items; two pages to move through.
-				ShowReport(main, 0, delegate(FormReport form)
+				ShowReport(main, "&Password List", delegate(FormReport form)
 				{
 					Assert.Equal(2, form.reportViewer.Document.Pages.Count);
 					AssertPage(form, 0, "Password List", 15, footer);
@@ -263,7 +222,7 @@ namespace AccessManager.Tests
 				});
 
 				// User list by username, access status by expiry date, inactive passwords by last access.
-				ShowReport(main, 1, delegate(FormReport form)
+				ShowReport(main, "&User List", delegate(FormReport form)
 				{
 					AssertPage(form, 0, "User List", 15, footer);
 					Assert.Equal("Title".PadRight(31) + "Username".PadRight(25) + "Password".PadRight(27) + "Owner", Lines(form, 0)[1]);
@@ -271,7 +230,7 @@ namespace AccessManager.Tests
 					Assert.StartsWith("Beta".PadRight(31) + "amy", Lines(form, 0)[4]);
 					Assert.StartsWith("Alpha".PadRight(31) + "zed", Lines(form, 0)[17]);
 				});
-				ShowReport(main, 2, delegate(FormReport form)
+				ShowReport(main, "&Access Status", delegate(FormReport form)
 				{
 					AssertPage(form, 0, "Access Status", 15, footer);
 					Assert.Equal("Title".PadRight(31) + "Type".PadRight(16) + "Expiry Date".PadRight(17) + "Username".PadRight(19) + "Owner", Lines(form, 0)[1]);
@@ -279,7 +238,7 @@ namespace AccessManager.Tests
 					Assert.Equal("Beta".PadRight(47) + new DateTime(2030, 1, 1).ToString("ddd dd-MMM-yyyy").PadRight(17) + "amy".PadRight(19) + "Administrator", Lines(form, 0)[4]);
 					Assert.StartsWith("Alpha", Lines(form, 0)[5]);
 				});
-				ShowReport(main, 3, delegate(FormReport form)
+				ShowReport(main, "&Inactive Passwords", delegate(FormReport form)
 				{
 					List<string> lines = Lines(form, 0);
 					AssertPage(form, 0, "Inactive Passwords", 2, footer);

@@ -3,8 +3,6 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Data;
 using System.IO;
-using System.Reflection;
-using System.Runtime.ExceptionServices;
 using System.Windows.Forms;
 using TD.SandBar;
 using Xunit;
@@ -15,8 +13,6 @@ namespace AccessManager.Tests
 {
 	public class PasswordEntryTests
 	{
-		private static Exception failure;
-
 		[Fact]
 		public void NewEntryIsOpenedEditedAndSavedFromTheMainWindow()
 		{
@@ -98,7 +94,7 @@ namespace AccessManager.Tests
 			{
 				FromMainWindow(delegate(Form form)
 				{
-					Answer(delegate(Form dialog)
+					Ui.Answer(delegate(Form dialog)
 					{
 						Ui.Get<CheckBox>(dialog, "chkMixedCase").Checked = false;
 						Ui.Get<CheckBox>(dialog, "chkNumeric").Checked = false;
@@ -179,7 +175,7 @@ namespace AccessManager.Tests
 			FromMainWindow(delegate(Form form)
 			{
 				ItemCollection tools = Ui.Get<MenuButtonItem>(form, "MenuItemTools").Items;
-				Answer(delegate(Form keyboard)
+				Ui.Answer(delegate(Form keyboard)
 				{
 					Ui.Get<CheckBox>(keyboard, "checkbox_show").Checked = false;
 					foreach (string key in new[] { "buttonShift", "buttonDigit7", "buttonA", "buttonCapsLock", "buttonB", "buttonCapsLock", "buttonC", "buttonSpace", "buttonD", "buttonBackspace" })
@@ -194,7 +190,7 @@ namespace AccessManager.Tests
 					Ui.Press(keyboard, "buttonOk");
 				});
 				tools[3].PerformClick();
-				Answer(delegate(Form keyboard)
+				Ui.Answer(delegate(Form keyboard)
 				{
 					Ui.Press(keyboard, "buttonA");
 					Ui.Press(keyboard, "buttonClear");
@@ -203,7 +199,7 @@ namespace AccessManager.Tests
 					Ui.Press(keyboard, "buttonOk");
 				});
 				tools[2].PerformClick();
-				Answer(delegate(Form keyboard)
+				Ui.Answer(delegate(Form keyboard)
 				{
 					Ui.Press(keyboard, "buttonE");
 					Ui.Press(keyboard, "buttonCancel");
@@ -226,7 +222,7 @@ namespace AccessManager.Tests
 				DropDownMenuItem links = Ui.Get<DropDownMenuItem>(form, "popupLinks");
 				links.DropDown.Close();
 				Assert.Equal(new[] { "http://bank.example", "bob@example.org" }, new[] { links.Items[0].Text, links.Items[1].Text });
-				Answer();
+				Ui.Answer();
 				links.Items[0].PerformClick();
 				Assert.Equal(new[] { AccessManagerCore.LookupResource("0400") }, Ui.Messages);
 
@@ -270,15 +266,10 @@ namespace AccessManager.Tests
 				FromMainWindow(delegate(Form form)
 				{
 					TextBox document = Ui.Get<TextBox>(form, "txtDocument");
-					Answer(delegate(Form dialog)
-					{
-						FileDialog files = (FileDialog)dialog.GetType().GetField("owner", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(dialog);
-						((ComboBox)Field(files, "fileNameComboBox")).Text = path;
-						((Button)Field(files, "openSaveButton")).PerformClick();
-					});
+					Ui.Answer(Ui.OpenFile(path));
 					Ui.Press(form, "btnOpenFileDialog");
 					Assert.Equal(path, document.Text);
-					Answer();
+					Ui.Answer();
 					Ui.Press(form, "bitemAccessDocumentNow");
 					Assert.Equal(new[] { AccessManagerCore.LookupResource("3140") + AccessManagerCore.doubleLineBreak + path }, Ui.Messages);
 					Ui.Press(form, "bitemEncryptDocument");
@@ -309,18 +300,18 @@ namespace AccessManager.Tests
 			{
 				FromMainWindow(delegate(Form form)
 				{
-					Answer(Later(delegate(Form items)
+					Ui.Answer(Ui.Later(delegate(Form items)
 					{
-						Answer(Twice("Mother's name?", "Smith"));
+						Ui.Answer(Ui.Type("Mother's name?"), Ui.Type("Smith"));
 						Ui.Press(items, "buttonItem1");
-						Answer(Twice("First pet?", "Rex"));
+						Ui.Answer(Ui.Type("First pet?"), Ui.Type("Rex"));
 						Ui.Press(items, "buttonItem1");
-						Answer(Twice("First pet?", "Fido"));
+						Ui.Answer(Ui.Type("First pet?"), Ui.Type("Fido"));
 						Ui.Press(items, "buttonItem2");
 						Ui.Press(items, "buttonItem4");
 						Assert.Equal("Fido", Clipboard.GetText());
 						Ui.Get<ListView>(items, "listView").Items[0].Selected = true;
-						Answer(Ui.Reply(DialogResult.Yes));
+						Ui.Answer(Ui.Reply(DialogResult.Yes));
 						Ui.Press(items, "buttonItem3");
 						Assert.Equal(1, Ui.Get<ListView>(items, "listView").Items.Count);
 					}));
@@ -347,7 +338,7 @@ namespace AccessManager.Tests
 			FromMainWindow(delegate(Form form)
 			{
 				Ui.Get<RichTextBox>(form, "txtNotes").Text = new string('x', 6000);
-				Answer(Later(delegate(Form report)
+				Ui.Answer(Ui.Later(delegate(Form report)
 				{
 					DataDynamics.ActiveReports.Viewer.ReportViewer viewer = ((FormReport)report).reportViewer.ReportViewer;
 					Assert.StartsWith(AccessManagerCore.LookupResource("5410") + " Free Edition version ", ((FormReport)report).reportViewer.Document.Pages[0].Lines[0]);
@@ -359,19 +350,19 @@ namespace AccessManager.Tests
 					}
 					Ui.Press(report, "ButtonViewZoomIn");
 					zoom = viewer.Zoom;
-					Answer(Ui.Type("2"));
+					Ui.Answer(Ui.Type("2"));
 					Ui.Call(report, "ButtonViewGoToPage_Click", null, EventArgs.Empty);
 					pages.Add(viewer.CurrentPage);
-					Answer(Ui.Type(""));
+					Ui.Answer(Ui.Type(""));
 					Ui.Call(report, "ButtonViewGoToPage_Click", null, EventArgs.Empty);
 					pages.Add(viewer.CurrentPage);
-					Answer(delegate(Form dialog)
+					Ui.Answer(delegate(Form dialog)
 					{
 						print = dialog.Text;
 						dialog.DialogResult = DialogResult.Cancel;
 					});
 					Ui.Press(report, "ButtonFilePrint");
-					Answer(delegate(Form export)
+					Ui.Answer(delegate(Form export)
 					{
 						Ui.Get<TextBox>(export, "TextBoxFileName").Text = path;
 						Ui.Press(export, "ButtonOK");
@@ -399,88 +390,13 @@ namespace AccessManager.Tests
 		/// </summary>
 		private static void FromMainWindow(Action<Form> steps)
 		{
-			failure = null;
 			using (FormMain main = new FormMain())
 			{
 				main.Show();
 				Ui.Get<ListView>(main, "listPasswords").Items[0].Selected = true;
-				Ui.Answer(Later(steps));
+				Ui.Answer(Ui.Later(steps));
 				Ui.Call(main, "listPasswords_ItemActivate", null, EventArgs.Empty);
 			}
-			if (failure != null)
-			{
-				ExceptionDispatchInfo.Capture(failure).Throw();
-			}
-		}
-
-		/// <summary>
-		/// Answers a dialog by running the steps from its own message loop (so the dialogs they open
-		/// can be answered in turn), then closes it if they left it open.
-		/// </summary>
-		private static Action<Form> Later(Action<Form> steps)
-		{
-			return delegate(Form form)
-			{
-				form.BeginInvoke((MethodInvoker)delegate
-				{
-					try
-					{
-						steps(form);
-					}
-					catch (Exception e)
-					{
-						failure = failure ?? e;
-					}
-					if (form.Visible)
-					{
-						form.DialogResult = DialogResult.Cancel;
-					}
-				});
-			};
-		}
-
-		/// <summary>
-		/// Answers a FormInput that is shown twice in a row, as Add and Edit show it.
-		/// </summary>
-		private static Action<Form> Twice(string first, string second)
-		{
-			return delegate(Form form)
-			{
-				FormInput input = (FormInput)form;
-				EventHandler again = null;
-				again = delegate
-				{
-					if (input.Visible)
-					{
-						input.VisibleChanged -= again;
-						input.BeginInvoke((MethodInvoker)delegate { Ui.Type(second)(input); });
-					}
-				};
-				input.VisibleChanged += again;
-				Ui.Type(first)(input);
-			};
-		}
-
-		/// <summary>
-		/// Ui.Answer for the dialogs a dialog opens: the dialogs already open are left to their steps.
-		/// </summary>
-		private static void Answer(params Action<Form>[] answers)
-		{
-			List<Action<Form>> all = new List<Action<Form>>();
-			foreach (Form open in Application.OpenForms)
-			{
-				if (open.Modal && open.Visible)
-				{
-					all.Add(delegate { });
-				}
-			}
-			all.AddRange(answers);
-			Ui.Answer(all.ToArray());
-		}
-
-		private static object Field(object owner, string name)
-		{
-			return typeof(FileDialog).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(owner);
 		}
 
 		private static object[] Options(params object[] values)

@@ -1,8 +1,10 @@
+using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Reflection;
+using System.Runtime.ExceptionServices;
 using System.Windows.Forms;
 using ZALVETIA.AccessManager;
 using ZALVETIA.Utilities;
@@ -30,15 +32,15 @@ namespace AccessManager.Tests
 			sqlite.RedirectStandardInput = true;
 			using (Process process = Process.Start(sqlite))
 			{
-				process.StandardInput.Write(File.ReadAllText(Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, "AccessManager.sql")));
+				process.StandardInput.Write(File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "AccessManager.sql")));
 				process.StandardInput.Close();
 				process.WaitForExit();
 			}
 			AccessManagerCore.isEvaluationUser = true;
 			if (!opened)
 			{
-				File.Copy(Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, "DragDrop.cur"), cursor, true);
-				System.AppDomain.CurrentDomain.DomainUnload += delegate
+				File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "DragDrop.cur"), cursor, true);
+				AppDomain.CurrentDomain.DomainUnload += delegate
 				{
 					File.Delete(database);
 					File.Delete(cursor);
@@ -59,30 +61,40 @@ namespace AccessManager.Tests
 	{
 		public static readonly List<string> Messages = new List<string>();
 		private static Timer timer;
+		private static Exception failure;
 
 		/// <summary>
-		/// Answers the dialogs shown from now on, in order; one shown when no answer is left is
-		/// cancelled. The texts of the messages are kept in Messages.
+		/// Answers the dialogs shown from now on, in order (the dialogs already open are left to the
+		/// steps that run them); one shown when no answer is left is cancelled. The texts of the
+		/// messages are kept in Messages.
 		/// </summary>
-		public static void Answer(params System.Action<Form>[] answers)
+		public static void Answer(params Action<Form>[] answers)
 		{
 			if (timer != null)
 			{
 				timer.Dispose();
 			}
 			Messages.Clear();
-			Queue<System.Action<Form>> queue = new Queue<System.Action<Form>>(answers);
+			Queue<Action<Form>> queue = new Queue<Action<Form>>(answers);
 			List<Form> handled = new List<Form>();
+			foreach (Form form in Application.OpenForms)
+			{
+				if (form.Modal && form.Visible)
+				{
+					handled.Add(form);
+				}
+			}
 			timer = new Timer();
 			timer.Interval = 50;
 			timer.Tick += delegate
 			{
-				handled.RemoveAll(delegate(Form form) { return !form.Visible; });
 				foreach (Form form in new ArrayList(Application.OpenForms))
 				{
 					if (form.Modal && form.Visible && !handled.Contains(form))
 					{
 						handled.Add(form);
+						// A dialog shown again, as FormInput is for a second question, is answered again.
+						form.VisibleChanged += delegate { if (!form.Visible) handled.Remove(form); };
 						if (form is FormMessage)
 						{
 							Messages.Add(((FormMessage)form).lbl.Text);
@@ -101,12 +113,12 @@ namespace AccessManager.Tests
 			timer.Start();
 		}
 
-		public static System.Action<Form> Reply(DialogResult result)
+		public static Action<Form> Reply(DialogResult result)
 		{
 			return delegate(Form form) { form.DialogResult = result; };
 		}
 
-		public static System.Action<Form> Type(string text)
+		public static Action<Form> Type(string text)
 		{
 			return delegate(Form form)
 			{
@@ -116,11 +128,59 @@ namespace AccessManager.Tests
 		}
 
 		/// <summary>
+		/// Answers a file dialog (under Mono a form that holds the dialog) as a user does: types the
+		/// file name and presses Open.
+		/// </summary>
+		public static Action<Form> OpenFile(string path)
+		{
+			return delegate(Form form)
+			{
+				FileDialog dialog = Get<FileDialog>(form, "owner");
+				Get<ComboBox>(dialog, "fileNameComboBox").Text = path;
+				Get<Button>(dialog, "openSaveButton").PerformClick();
+			};
+		}
+
+		/// <summary>
+		/// Answers a dialog by running the steps from its own message loop, so that the dialogs they
+		/// open are answered in turn, and ends it if they leave it open. What the steps throw is
+		/// thrown again by the Press, Call or Menu that opened the dialog.
+		/// </summary>
+		public static Action<Form> Later(Action<Form> steps)
+		{
+			return delegate(Form form)
+			{
+				form.BeginInvoke((MethodInvoker)delegate
+				{
+					try
+					{
+						steps(form);
+					}
+					catch (Exception e)
+					{
+						failure = failure ?? e;
+					}
+					if (form.Visible)
+					{
+						form.DialogResult = DialogResult.Cancel;
+					}
+				});
+			};
+		}
+
+		/// <summary>
 		/// The value of a form's field, such as one of its controls.
 		/// </summary>
 		public static T Get<T>(object owner, string field)
 		{
-			return (T)owner.GetType().GetField(field, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(owner);
+			for (Type type = owner.GetType(); ; type = type.BaseType)
+			{
+				FieldInfo info = type.GetField(field, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
+				if (info != null)
+				{
+					return (T)info.GetValue(owner);
+				}
+			}
 		}
 
 		/// <summary>
@@ -137,6 +197,22 @@ namespace AccessManager.Tests
 			{
 				((Button)item).PerformClick();
 			}
+			Check();
+		}
+
+		/// <summary>
+		/// Clicks the item of one of a form's menus that has the text given.
+		/// </summary>
+		public static void Menu(Form form, string menu, string text)
+		{
+			foreach (ToolStripItem item in Get<ToolStripMenuItem>(form, menu).DropDownItems)
+			{
+				if (item.Text == text)
+				{
+					item.PerformClick();
+				}
+			}
+			Check();
 		}
 
 		/// <summary>
@@ -145,6 +221,17 @@ namespace AccessManager.Tests
 		public static void Call(object owner, string handler, params object[] arguments)
 		{
 			owner.GetType().GetMethod(handler, BindingFlags.Instance | BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public).Invoke(owner, arguments);
+			Check();
+		}
+
+		private static void Check()
+		{
+			Exception thrown = failure;
+			failure = null;
+			if (thrown != null)
+			{
+				ExceptionDispatchInfo.Capture(thrown).Throw();
+			}
 		}
 	}
 }
