@@ -59,8 +59,8 @@ CREATE TABLE Audit (
 	PasswordID INT
 );
 
--- Names that given SQL uses for the tables above
-CREATE VIEW Users AS SELECT UserID, Username, Username AS LOGON FROM [User];
+-- Names that given SQL uses: USERS has a row for each private entry (LOGON its owner), STANDARD_PASSWORDS one for each shared entry
+CREATE VIEW Users AS SELECT PasswordID, Owner AS LOGON FROM Passwords WHERE Shared = 0;
 CREATE VIEW STANDARD_PASSWORDS AS SELECT PasswordID, PasswordID AS ENKRYPTKEY FROM Passwords WHERE Shared = 1;
 
 INSERT INTO [User] (UserID, Username, Password) VALUES (1, 'Administrator', '');

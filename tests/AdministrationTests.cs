@@ -197,6 +197,13 @@ namespace AccessManager.Tests
 		public void DatabasePropertiesFillsEveryFieldFromTheDatabase()
 		{
 			Program.Start();
+			// With the first entry: two private entries of Administrator, one of Bob, one shared.
+			DataStore.AddDefaultEntry();
+			DataStore.AddDefaultEntry();
+			DataStore.AddDefaultEntry();
+			DataStore.passwords.Rows[1]["Owner"] = "Bob";
+			DataStore.passwords.Rows[2]["Shared"] = true;
+			DataStore.SavePasswords();
 			string[] shown = null;
 			string[] fields = { "lblName", "lblLocation", "lblSize", "lblVersion", "lblTotalUsers", "lblCurrentUser", "lblPrivatePasswords", "lblSharedPasswords", "lblTotalPasswords", "lblLastFailedLogon", "lblLastImport", "lblLastExport" };
 			using (FormMain main = Main())
@@ -209,7 +216,7 @@ namespace AccessManager.Tests
 				Ui.Menu(main, "menuTools", "&Database Properties...");
 			}
 			Assert.Empty(Ui.Messages);
-			Assert.Equal(new string[] { "AccessManager.xdb", Application.StartupPath, shown[2], "2.0", "1", "Administrator", "1", "0", "1", "Not known", "Not known", "Not known" }, shown);
+			Assert.Equal(new string[] { "AccessManager.xdb", Application.StartupPath, shown[2], "2.0", "2", "Administrator", "3", "1", "4", "Not known", "Not known", "Not known" }, shown);
 			Assert.Equal((new FileInfo(DataStore.databasePath).Length / 1024).ToString("#,###"), shown[2]);
 		}
 
