@@ -334,10 +334,12 @@ namespace AccessManager.Tests
 		}
 
 		[Fact]
-		public void RegisterRefusesAKeyThatDoesNotValidateAndSavesOwnerAndEmail()
+		public void RegisterRefusesAKeyThatDoesNotValidateAndTheEvaluationAndSavesOwnerAndEmail()
 		{
 			Program.Start();
 			ConfigStore settings = AccessManagerCore.SettingsStore;
+			IWebProxy proxy = WebRequest.DefaultWebProxy;
+			TcpListener listener = UpdateServer("2.0", true);
 			try
 			{
 				using (FormMain main = Main())
@@ -348,19 +350,28 @@ namespace AccessManager.Tests
 						Set(form, "textBoxEmail", "ann@example.org");
 						Set(form, "textBoxKey", "ABCDE-FGHIJ-KLMNO-PQRST-UVWXY");
 						Ui.Press(form, "buttonOK");
+						// The evaluation registration: the update-server stand-in has no evaluation file for it.
+						Set(form, "textBoxName", "Evaluation User");
+						Set(form, "textBoxEmail", "eval@vendor.example");
 						Set(form, "textBoxKey", "");
+						Ui.Press(form, "buttonOK");
+						Set(form, "textBoxName", "Ann Owner");
+						Set(form, "textBoxEmail", "ann@example.org");
 						Ui.Press(form, "buttonOK");
 					}));
 					Ui.Menu(main, "menuHelp", "&Register...");
 				}
-				Assert.Equal(new string[] { Text("5740") }, Ui.Messages.ToArray());
+				Assert.Equal(new string[] { Text("5740"), Text("5750") }, Ui.Messages.ToArray());
 				Assert.True(AccessManagerCore.isEvaluationUser);
+				Assert.False(AccessManagerCore.showUpgradePrompt);
 				ConfigStore saved = new ConfigStore("AccessManager", "", "");
 				Assert.Equal("Ann Owner", saved.GetValue("Main", "OwnerName", ""));
 				Assert.Equal("ann@example.org", saved.GetValue("Main", "OwnerEmail", ""));
 			}
 			finally
 			{
+				WebRequest.DefaultWebProxy = proxy;
+				listener.Stop();
 				AccessManagerCore.ownerName = "";
 				AccessManagerCore.ownerEmail = "";
 				AccessManagerCore.licenseKey = "";
@@ -371,42 +382,49 @@ namespace AccessManager.Tests
 		}
 
 		/// <summary>
-		/// Stands in for the update server: a local port set as the program's web proxy answers each
-		/// request with the update file giving the version asked for, or "not found" for none. A null
-		/// version leaves nothing listening on the port.
+		/// Stands in for the update server: a local port set as the program's web proxy answers a
+		/// request with the file of stubs/UpdateServer that it asks for, giving the version asked for,
+		/// or "not found" when there is no such file or no version. Without listen nothing listens on
+		/// the port. The caller stops the listener and puts the proxy back.
 		/// </summary>
-		private static void CheckForUpdates(FormMain main, string version, bool listen, params System.Action<Form>[] answers)
+		private static TcpListener UpdateServer(string version, bool listen)
 		{
 			TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
 			listener.Start();
-			IWebProxy proxy = WebRequest.DefaultWebProxy;
 			WebRequest.DefaultWebProxy = new WebProxy("http://127.0.0.1:" + ((IPEndPoint)listener.LocalEndpoint).Port);
 			if (!listen)
 			{
 				listener.Stop();
+				return listener;
 			}
-			else
+			Thread server = new Thread(delegate()
 			{
-				string file = Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, "../../../../stubs/UpdateServer/Updates/AMUpdate.xml");
-				byte[] body = Encoding.UTF8.GetBytes(File.ReadAllText(file).Replace("<CurrentVersion>2.0<", "<CurrentVersion>" + version + "<"));
-				Thread server = new Thread(delegate()
+				try
 				{
-					try
+					using (Socket client = listener.AcceptSocket())
 					{
-						using (Socket client = listener.AcceptSocket())
-						{
-							client.Receive(new byte[8192]);
-							client.Send(Encoding.ASCII.GetBytes((version == null ? "HTTP/1.0 404 Not Found" : "HTTP/1.0 200 OK") + "\r\nContent-Length: " + body.Length + "\r\nConnection: close\r\n\r\n"));
-							client.Send(body);
-						}
+						byte[] request = new byte[8192];
+						string url = Encoding.ASCII.GetString(request, 0, client.Receive(request)).Split(' ')[1];
+						string file = Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, "../../../../stubs/UpdateServer" + new System.Uri(url).AbsolutePath);
+						bool found = version != null && File.Exists(file);
+						byte[] body = Encoding.UTF8.GetBytes(found ? File.ReadAllText(file).Replace("<CurrentVersion>2.0<", "<CurrentVersion>" + version + "<") : "");
+						client.Send(Encoding.ASCII.GetBytes((found ? "HTTP/1.0 200 OK" : "HTTP/1.0 404 Not Found") + "\r\nContent-Length: " + body.Length + "\r\nConnection: close\r\n\r\n"));
+						client.Send(body);
 					}
-					catch (SocketException)
-					{
-					}
-				});
-				server.IsBackground = true;
-				server.Start();
-			}
+				}
+				catch (SocketException)
+				{
+				}
+			});
+			server.IsBackground = true;
+			server.Start();
+			return listener;
+		}
+
+		private static void CheckForUpdates(FormMain main, string version, bool listen, params System.Action<Form>[] answers)
+		{
+			IWebProxy proxy = WebRequest.DefaultWebProxy;
+			TcpListener listener = UpdateServer(version, listen);
 			try
 			{
 				Ui.Answer(answers);
