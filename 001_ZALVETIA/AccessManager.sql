@@ -59,8 +59,9 @@ CREATE TABLE Audit (
 	PasswordID INT
 );
 
--- Names that given SQL uses: USERS has a row for each private entry (LOGON its owner), STANDARD_PASSWORDS one for each shared entry
-CREATE VIEW Users AS SELECT PasswordID, Owner AS LOGON FROM Passwords WHERE Shared = 0;
+-- Names that given SQL uses. Users: the user ids (for the next UserID), then a row for each private
+-- entry with its owner as LOGON. STANDARD_PASSWORDS: a row for each shared entry.
+CREATE VIEW Users AS SELECT UserID, NULL AS LOGON FROM [User] UNION ALL SELECT NULL, Owner FROM Passwords WHERE Shared = 0;
 CREATE VIEW STANDARD_PASSWORDS AS SELECT PasswordID, PasswordID AS ENKRYPTKEY FROM Passwords WHERE Shared = 1;
 
 INSERT INTO [User] (UserID, Username, Password) VALUES (1, 'Administrator', '');
