@@ -95,13 +95,23 @@ namespace AccessManager.Tests
 						handled.Add(form);
 						// A dialog shown again, as FormInput is for a second question, is answered again.
 						form.VisibleChanged += delegate { if (!form.Visible) handled.Remove(form); };
-						if (form is FormMessage)
+						FormMessage message = form as FormMessage;
+						if (message != null)
 						{
-							Messages.Add(((FormMessage)form).lbl.Text);
+							Messages.Add(message.lbl.Text);
+							// A notice shows OK alone, a question Yes and No alone.
+							if (message.tbOk.Available == message.tbYes.Available || message.tbYes.Available != message.tbNo.Available)
+							{
+								failure = failure ?? new InvalidOperationException("Message shown with OK " + message.tbOk.Available + ", Yes " + message.tbYes.Available + ", No " + message.tbNo.Available + ": " + message.lbl.Text);
+							}
 						}
 						if (queue.Count > 0)
 						{
 							queue.Dequeue()(form);
+						}
+						else if (message != null && message.tbOk.Available)
+						{
+							Reply(DialogResult.OK)(form);
 						}
 						else
 						{
@@ -113,9 +123,28 @@ namespace AccessManager.Tests
 			timer.Start();
 		}
 
+		/// <summary>
+		/// Ends a dialog with the result given; on a message, presses the button of that result,
+		/// which must be one that the message shows.
+		/// </summary>
 		public static Action<Form> Reply(DialogResult result)
 		{
-			return delegate(Form form) { form.DialogResult = result; };
+			return delegate(Form form)
+			{
+				FormMessage message = form as FormMessage;
+				if (message == null)
+				{
+					form.DialogResult = result;
+					return;
+				}
+				ToolStripItem button = result == DialogResult.OK ? message.tbOk : result == DialogResult.Yes ? message.tbYes : message.tbNo;
+				if (!button.Available)
+				{
+					failure = failure ?? new InvalidOperationException("Message shows no " + result + " button: " + message.lbl.Text);
+					form.DialogResult = DialogResult.Cancel;
+				}
+				button.PerformClick();
+			};
 		}
 
 		public static Action<Form> Type(string text)

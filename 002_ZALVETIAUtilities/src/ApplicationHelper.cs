@@ -36,6 +36,7 @@ namespace ZALVETIA.Utilities
 			frmMsg.TopMost = true;
 			frmMsg.Text = _strApplicationName;
 			frmMsg.barMenu.Visible = false;
+			frmMsg.tbOk.Visible = false;
 			frmMsg.tbNo.Visible = true;
 			frmMsg.tbYes.Visible = true;
 			frmMsg.lbl.Text = msg;
@@ -59,6 +60,7 @@ namespace ZALVETIA.Utilities
 			frmMsg.TopMost = true;
 			frmMsg.Text = _strApplicationName;
 			frmMsg.barMenu.Visible = false;
+			frmMsg.tbOk.Visible = false;
 			frmMsg.tbNo.Visible = true;
 			frmMsg.tbYes.Visible = true;
 			frmMsg.lbl.Text = msg;

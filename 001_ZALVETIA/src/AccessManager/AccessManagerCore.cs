@@ -207,7 +207,7 @@ namespace ZALVETIA.AccessManager
 			string[] files = null;
 			if (fileList == "")
 			{
-				Messenger.ShowMessage(LookupResource("5010"));
+				Messenger.ShowLinkMessage(LookupResource("5010"));
 				return "";
 			}
 			files = fileList.Split(separator);
@@ -215,7 +215,7 @@ namespace ZALVETIA.AccessManager
 			{
 				if (useLocation1)
 				{
-					Messenger.ShowMessage(LookupResource("5020"));
+					Messenger.ShowLinkMessage(LookupResource("5020"));
 					return "";
 				}
 			}
@@ -223,7 +223,7 @@ namespace ZALVETIA.AccessManager
 			{
 				if (useLocation2)
 				{
-					Messenger.ShowMessage(LookupResource("5030"));
+					Messenger.ShowLinkMessage(LookupResource("5030"));
 					return "";
 				}
 			}
@@ -242,7 +242,7 @@ namespace ZALVETIA.AccessManager
 				}
 				catch (IOException ex)
 				{
-					Messenger.ShowMessage(ex.Message);
+					Messenger.ShowLinkMessage(ex.Message);
 				}
 				catch (Exception ex2)
 				{
@@ -271,7 +271,7 @@ namespace ZALVETIA.AccessManager
 				}
 				catch (IOException ex3)
 				{
-					Messenger.ShowMessage(ex3.Message);
+					Messenger.ShowLinkMessage(ex3.Message);
 				}
 				catch (Exception ex4)
 				{
@@ -292,7 +292,7 @@ namespace ZALVETIA.AccessManager
 				new WebClient().DownloadFile(updateUrl, fileName);
 				if (!File.Exists(fileName))
 				{
-					Messenger.ShowMessage(LookupResource("5070") + doubleLineBreak + LookupResource("5080"), f);
+					Messenger.ShowLinkMessage(LookupResource("5070") + doubleLineBreak + LookupResource("5080"), f);
 					return;
 				}
 				DataSet dataSet = new DataSet();
@@ -309,12 +309,12 @@ namespace ZALVETIA.AccessManager
 				if (string.Compare(currentVersion, latestVersion) == 0 && manualUpdate)
 				{
 					message = message + LookupResource("5100");
-					Messenger.ShowMessage(message, f);
+					Messenger.ShowLinkMessage(message, f);
 				}
 				if (string.Compare(currentVersion, latestVersion) > 0 && manualUpdate)
 				{
 					message = message + LookupResource("5110") + latestVersion + ".";
-					Messenger.ShowMessage(message, f);
+					Messenger.ShowLinkMessage(message, f);
 				}
 				if (string.Compare(currentVersion, latestVersion) < 0)
 				{
@@ -332,12 +332,12 @@ namespace ZALVETIA.AccessManager
 							}
 							else
 							{
-								Messenger.ShowMessage(LookupResource("0400"));
+								Messenger.ShowLinkMessage(LookupResource("0400"));
 							}
 						}
 						catch (Win32Exception)
 						{
-							Messenger.ShowMessage(LookupResource("0400"));
+							Messenger.ShowLinkMessage(LookupResource("0400"));
 						}
 						catch (Exception e)
 						{
@@ -352,13 +352,13 @@ namespace ZALVETIA.AccessManager
 				switch (ex.Message)
 				{
 				case "The remote server returned an error: (404) Not Found.":
-					Messenger.ShowMessage(LookupResource("5070") + doubleLineBreak + LookupResource("5130"), f);
+					Messenger.ShowLinkMessage(LookupResource("5070") + doubleLineBreak + LookupResource("5130"), f);
 					break;
 				case "The underlying connection was closed: An unexpected error occurred on a receive.":
-					Messenger.ShowMessage(LookupResource("5070") + doubleLineBreak + LookupResource("5140"), f);
+					Messenger.ShowLinkMessage(LookupResource("5070") + doubleLineBreak + LookupResource("5140"), f);
 					break;
 				default:
-					Messenger.ShowMessage(LookupResource("5070") + doubleLineBreak + ex.Message, f);
+					Messenger.ShowLinkMessage(LookupResource("5070") + doubleLineBreak + ex.Message, f);
 					break;
 				}
 			}
@@ -413,7 +413,7 @@ namespace ZALVETIA.AccessManager
 				}
 				catch (Win32Exception)
 				{
-					Messenger.ShowMessage(LookupResource("0400"));
+					Messenger.ShowLinkMessage(LookupResource("0400"));
 				}
 				catch (Exception e)
 				{
@@ -557,7 +557,7 @@ namespace ZALVETIA.AccessManager
 		{
 			if (!File.Exists(Application.StartupPath + "\\Help\\" + fileName))
 			{
-				Messenger.ShowMessage(LookupResource("5730"));
+				Messenger.ShowLinkMessage(LookupResource("5730"));
 				return;
 			}
 			Cursor.Current = Cursors.WaitCursor;
@@ -567,7 +567,7 @@ namespace ZALVETIA.AccessManager
 			}
 			catch (Win32Exception)
 			{
-				Messenger.ShowMessage(LookupResource("0400"));
+				Messenger.ShowLinkMessage(LookupResource("0400"));
 			}
 			catch (Exception e)
 			{
@@ -602,11 +602,11 @@ namespace ZALVETIA.AccessManager
 			{
 				if (lowerText.StartsWith("mailto:"))
 				{
-					Messenger.ShowMessage(LookupResource("0570"));
+					Messenger.ShowLinkMessage(LookupResource("0570"));
 				}
 				else
 				{
-					Messenger.ShowMessage(LookupResource("0400"));
+					Messenger.ShowLinkMessage(LookupResource("0400"));
 				}
 			}
 			catch (Exception e)
@@ -721,7 +721,7 @@ namespace ZALVETIA.AccessManager
 			}
 			else
 			{
-				Messenger.ShowMessage(LookupResource("3630"), form);
+				Messenger.ShowLinkMessage(LookupResource("3630"), form);
 				result = false;
 			}
 			formInput.Dispose();

@@ -139,7 +139,7 @@ namespace ZALVETIA.AccessManager
             {
                 // Clipboard access throws ExternalException when the clipboard cannot be opened,
                 // for example while another process holds it.
-                cx.ShowMessage("Cannot access Clipboard.");
+                cx.ShowLinkMessage("Cannot access Clipboard.");
             }
             catch (Exception ex)
             {

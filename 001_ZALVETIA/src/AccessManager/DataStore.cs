@@ -138,13 +138,13 @@ namespace ZALVETIA.AccessManager
                         if (PackDatabase() == true)
                         {
                             System.Windows.Forms.Cursor.Current = System.Windows.Forms.Cursors.Default;
-                            be.ShowMessage(AccessManagerCore.LookupResource("5230"));
+                            be.ShowLinkMessage(AccessManagerCore.LookupResource("5230"));
                         }
                     }
                 }
                 else
                 {
-                    be.ShowMessage(AccessManagerCore.LookupResource("5240") + " (" + e.ErrorCode(0).errorCode + ")");
+                    be.ShowLinkMessage(AccessManagerCore.LookupResource("5240") + " (" + e.ErrorCode(0).errorCode + ")");
                 }
 
                 initialized = true;
@@ -238,7 +238,7 @@ namespace ZALVETIA.AccessManager
             }
             catch (VistaDB.VistaDBException e)
             {
-                be.ShowMessage(AccessManagerCore.LookupResource("5280") + " (" + e.ErrorCode(0).errorCode + ")");
+                be.ShowLinkMessage(AccessManagerCore.LookupResource("5280") + " (" + e.ErrorCode(0).errorCode + ")");
                 return false;
             }
             catch (Exception ex)
@@ -425,7 +425,7 @@ namespace ZALVETIA.AccessManager
 
             if (b_ValidFile == false)
             {
-                be.ShowMessage(AccessManagerCore.LookupResource("5290") + AccessManagerCore.doubleLineBreak + s_filename);
+                be.ShowLinkMessage(AccessManagerCore.LookupResource("5290") + AccessManagerCore.doubleLineBreak + s_filename);
                 sr_IE.Close();
                 return 0;
             }
@@ -449,7 +449,7 @@ namespace ZALVETIA.AccessManager
                 string[] fieldValues = s_Buffer.Split('¬');
                 if (fieldValues.Length != fieldMap.Length)
                 {
-                    be.ShowMessage(AccessManagerCore.LookupResource("5300") + AccessManagerCore.doubleLineBreak + fieldValues[0].ToString());
+                    be.ShowLinkMessage(AccessManagerCore.LookupResource("5300") + AccessManagerCore.doubleLineBreak + fieldValues[0].ToString());
                     continue;
                 }
 
@@ -1053,7 +1053,7 @@ namespace ZALVETIA.AccessManager
                 }
                 catch (System.Data.DBConcurrencyException)
                 {
-                    be.ShowMessage(AccessManagerCore.LookupResource("5310"));
+                    be.ShowLinkMessage(AccessManagerCore.LookupResource("5310"));
                 }
                 catch (Exception e)
                 {
@@ -1076,7 +1076,7 @@ namespace ZALVETIA.AccessManager
                 }
                 catch (System.Data.DBConcurrencyException)
                 {
-                    be.ShowMessage(AccessManagerCore.LookupResource("5310"));
+                    be.ShowLinkMessage(AccessManagerCore.LookupResource("5310"));
                 }
                 catch (Exception e)
                 {
@@ -1099,7 +1099,7 @@ namespace ZALVETIA.AccessManager
                 }
                 catch (System.Data.DBConcurrencyException)
                 {
-                    be.ShowMessage(AccessManagerCore.LookupResource("5310"));
+                    be.ShowLinkMessage(AccessManagerCore.LookupResource("5310"));
                 }
                 catch (Exception e)
                 {
@@ -1122,7 +1122,7 @@ namespace ZALVETIA.AccessManager
                 }
                 catch (System.Data.DBConcurrencyException)
                 {
-                    be.ShowMessage(AccessManagerCore.LookupResource("5310"));
+                    be.ShowLinkMessage(AccessManagerCore.LookupResource("5310"));
                 }
                 catch (Exception e)
                 {

@@ -229,20 +229,20 @@ namespace ZALVETIA.AccessManager
             // A backup needs at least one file, and a path for every checked location.
             if (m_lbxFiles.Items.Count == 0)
             {
-                m_messenger.ShowMessage(AccessManagerCore.LookupResource("1220"));
+                m_messenger.ShowLinkMessage(AccessManagerCore.LookupResource("1220"));
                 return;
             }
 
             if (m_tbxBackupFolder1.Text == "" && this.m_chkUse1.Checked)
             {
-                m_messenger.ShowMessage(AccessManagerCore.LookupResource("1230"));
+                m_messenger.ShowLinkMessage(AccessManagerCore.LookupResource("1230"));
                 m_tbxBackupFolder1.Focus();
                 return;
             }
 
             if (m_tbxBackupFolder2.Text == "" && this.m_chkUse2.Checked)
             {
-                m_messenger.ShowMessage(AccessManagerCore.LookupResource("1240"));
+                m_messenger.ShowLinkMessage(AccessManagerCore.LookupResource("1240"));
                 m_tbxBackupFolder2.Focus();
                 return;
             }
@@ -285,7 +285,7 @@ namespace ZALVETIA.AccessManager
             string sError = AccessManagerCore.BackupFiles();
 
                 if (sError != "")
-                      m_messenger.ShowMessage(sError);
+                      m_messenger.ShowLinkMessage(sError);
 
             // Closing writes the settings again, and also stores BackupOnClosing.
             this.Close();
@@ -297,14 +297,14 @@ namespace ZALVETIA.AccessManager
             // These are the same path checks as OK, but Cancel does not start a backup.
             if (m_tbxBackupFolder1.Text == "" && this.m_chkUse1.Checked)
             {
-                m_messenger.ShowMessage(AccessManagerCore.LookupResource("1230"));
+                m_messenger.ShowLinkMessage(AccessManagerCore.LookupResource("1230"));
                 m_tbxBackupFolder1.Focus();
                 return;
             }
 
             if (m_tbxBackupFolder2.Text == "" && this.m_chkUse2.Checked)
             {
-                m_messenger.ShowMessage(AccessManagerCore.LookupResource("1240"));
+                m_messenger.ShowLinkMessage(AccessManagerCore.LookupResource("1240"));
                 m_tbxBackupFolder2.Focus();
                 return;
             }
@@ -378,7 +378,7 @@ namespace ZALVETIA.AccessManager
         {
             if (m_lbxFiles.Items.Count == 0)
             {
-                m_messenger.ShowMessage(AccessManagerCore.LookupResource("1250"));
+                m_messenger.ShowLinkMessage(AccessManagerCore.LookupResource("1250"));
                 return;
             }
 

@@ -505,7 +505,7 @@ namespace ZALVETIA.AccessManager
 			}
 			catch(System.InvalidOperationException)
 			{
-				csDB.ShowMessage(AccessManagerCore.LookupResource("1410"));
+				csDB.ShowLinkMessage(AccessManagerCore.LookupResource("1410"));
 			}
 			catch(Exception ex)
 			{

@@ -559,7 +559,7 @@ namespace ZALVETIA.AccessManager
 			}
 			catch (System.Runtime.InteropServices.ExternalException)
 			{
-				oStandardLibrary.ShowMessage(AccessManagerCore.LookupResource("0010"));
+				oStandardLibrary.ShowLinkMessage(AccessManagerCore.LookupResource("0010"));
 			}
 			catch (Exception error0)
 			{
@@ -582,7 +582,7 @@ namespace ZALVETIA.AccessManager
 			}
 			catch (System.Runtime.InteropServices.ExternalException)
 			{
-				oStandardLibrary.ShowMessage(AccessManagerCore.LookupResource("0010"));
+				oStandardLibrary.ShowLinkMessage(AccessManagerCore.LookupResource("0010"));
 			}
 			catch (Exception error0)
 			{

@@ -33,7 +33,7 @@ namespace ZALVETIA.AccessManager
 		{
 			if (AccessManagerCore.IsAlreadyRunning())
 			{
-				AccessManagerCore.Messenger.ShowMessage("Access Manager is already running.");
+				AccessManagerCore.Messenger.ShowLinkMessage("Access Manager is already running.");
 				return;
 			}
 			AccessManagerCore.LoadSettings();
@@ -199,7 +199,7 @@ namespace ZALVETIA.AccessManager
 				string result = AccessManagerCore.BackupFiles();
 				if (result != "")
 				{
-					AccessManagerCore.Messenger.ShowMessage(result);
+					AccessManagerCore.Messenger.ShowLinkMessage(result);
 				}
 			}
 			AccessManagerCore.SettingsStore.Save();
@@ -272,7 +272,7 @@ namespace ZALVETIA.AccessManager
 			progressImport.Visible = false;
 			Cursor.Current = Cursors.Default;
 			ListPasswords();
-			AccessManagerCore.Messenger.ShowMessage(count + " entries imported.", this);
+			AccessManagerCore.Messenger.ShowLinkMessage(count + " entries imported.", this);
 		}
 
 		private void Backup_Activate(object sender, EventArgs e)

@@ -287,7 +287,7 @@ namespace ZALVETIA.AccessManager
 			// lookup.
 			if (txtNewOwner.Text ==  "")
 			{
-				wd.ShowMessage (
+				wd.ShowLinkMessage (
 					AccessManagerCore.LookupResource("2810"));
 				txtNewOwner.Focus ();
 				return;
@@ -298,7 +298,7 @@ namespace ZALVETIA.AccessManager
 				ZALVETIA.AccessManager.DataStore.users, "Username", txtNewOwner.Text
 				) == null)
 			{
-				wd.ShowMessage (txtNewOwner.Text + 
+				wd.ShowLinkMessage (txtNewOwner.Text + 
 					AccessManagerCore.LookupResource ("2820"));
 				return;
 			}

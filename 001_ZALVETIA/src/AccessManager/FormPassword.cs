@@ -310,7 +310,7 @@ namespace ZALVETIA.AccessManager
 			if (txtExpires.Text != "" && !messenger.IsDate(txtExpires.Text))
 			{
 				// Invalid date.
-				messenger.ShowMessage(AccessManagerCore.LookupResource("3010"));
+				messenger.ShowLinkMessage(AccessManagerCore.LookupResource("3010"));
 				txtExpires.Focus();
 				return;
 			}
@@ -318,7 +318,7 @@ namespace ZALVETIA.AccessManager
 			if (txtTitle.Text == "")
 			{
 				// Blank describing field.
-				messenger.ShowMessage(AccessManagerCore.LookupResource("3020"));
+				messenger.ShowLinkMessage(AccessManagerCore.LookupResource("3020"));
 				txtTitle.Focus();
 				return;
 			}
@@ -459,7 +459,7 @@ namespace ZALVETIA.AccessManager
 			}
 			catch (ExternalException)
 			{
-				messenger.ShowMessage(AccessManagerCore.LookupResource("3030"));
+				messenger.ShowLinkMessage(AccessManagerCore.LookupResource("3030"));
 			}
 			catch (Exception ex)
 			{
@@ -626,7 +626,7 @@ namespace ZALVETIA.AccessManager
 
 			if (docPath == "")
 			{
-				messenger.ShowMessage(AccessManagerCore.LookupResource("3120"));
+				messenger.ShowLinkMessage(AccessManagerCore.LookupResource("3120"));
 				return;
 			}
 
@@ -634,7 +634,7 @@ namespace ZALVETIA.AccessManager
 			{
 				if (!File.Exists(this.txtDocument.Text))
 				{
-					messenger.ShowMessage(string.Concat(AccessManagerCore.LookupResource("3060"), AccessManagerCore.doubleLineBreak, this.txtDocument.Text));
+					messenger.ShowLinkMessage(string.Concat(AccessManagerCore.LookupResource("3060"), AccessManagerCore.doubleLineBreak, this.txtDocument.Text));
 					return;
 				}
 
@@ -662,7 +662,7 @@ namespace ZALVETIA.AccessManager
 			}
 			catch (Win32Exception)
 			{
-				messenger.ShowMessage(string.Concat(AccessManagerCore.LookupResource("3140"), AccessManagerCore.doubleLineBreak, this.txtDocument.Text));
+				messenger.ShowLinkMessage(string.Concat(AccessManagerCore.LookupResource("3140"), AccessManagerCore.doubleLineBreak, this.txtDocument.Text));
 			}
 			catch (Exception ex)
 			{
@@ -819,11 +819,11 @@ namespace ZALVETIA.AccessManager
 			{
 				if (e.LinkText.StartsWith("mailto:"))
 				{
-					messenger.ShowMessage(AccessManagerCore.LookupResource("0570"));
+					messenger.ShowLinkMessage(AccessManagerCore.LookupResource("0570"));
 				}
 				else
 				{
-					messenger.ShowMessage(AccessManagerCore.LookupResource("0400"));
+					messenger.ShowLinkMessage(AccessManagerCore.LookupResource("0400"));
 				}
 			}
 			catch (Exception ex)
@@ -849,13 +849,13 @@ namespace ZALVETIA.AccessManager
 			// Encrypt the linked document, or decrypt it if it is already encrypted.
 			if (txtDocument.Text == "")
 			{
-				messenger.ShowMessage(AccessManagerCore.LookupResource("3050"));
+				messenger.ShowLinkMessage(AccessManagerCore.LookupResource("3050"));
 				return;
 			}
 
 			if (!File.Exists(txtDocument.Text))
 			{
-				messenger.ShowMessage(string.Concat(AccessManagerCore.LookupResource("3060"), AccessManagerCore.doubleLineBreak, txtDocument.Text));
+				messenger.ShowLinkMessage(string.Concat(AccessManagerCore.LookupResource("3060"), AccessManagerCore.doubleLineBreak, txtDocument.Text));
 				return;
 			}
 
@@ -880,7 +880,7 @@ namespace ZALVETIA.AccessManager
 				else
 				{
 					string		strCannot			= string.Concat(AccessManagerCore.LookupResource("3080"), AccessManagerCore.doubleLineBreak, sourcePath);
-					messenger.ShowMessage(strCannot);
+					messenger.ShowLinkMessage(strCannot);
 					messenger.DeleteFile(newPath);
 				}
 			}
@@ -899,7 +899,7 @@ namespace ZALVETIA.AccessManager
 				else
 				{
 					string		strCannot			= string.Concat(AccessManagerCore.LookupResource("3070"), AccessManagerCore.doubleLineBreak, sourcePath);
-					messenger.ShowMessage(strCannot);
+					messenger.ShowLinkMessage(strCannot);
 					messenger.DeleteFile(newPath);
 				}
 			}

@@ -111,7 +111,7 @@ namespace ZALVETIA.AccessManager
 			AccessManagerCore.ValidateLicense();
 			if ((AccessManagerCore.isEvaluationUser && (this.textBoxKey.Text != "")))
 			{
-				this.UpdateUtils.ShowMessage(AccessManagerCore.LookupResource("5740"));
+				this.UpdateUtils.ShowLinkMessage(AccessManagerCore.LookupResource("5740"));
 				return;
 			}
 			if ((AccessManagerCore.showUpgradePrompt != this.OwnerAllowEvaluationBeforeForm) || (AccessManagerCore.isEvaluationUser != this.OwnerKeyBeforeForm))
@@ -120,12 +120,12 @@ namespace ZALVETIA.AccessManager
 				{
 					AccessManagerCore.isEvaluationUser = this.OwnerKeyBeforeForm;
 					AccessManagerCore.showUpgradePrompt = this.OwnerAllowEvaluationBeforeForm;
-					this.UpdateUtils.ShowMessage(AccessManagerCore.LookupResource("5750"));
+					this.UpdateUtils.ShowLinkMessage(AccessManagerCore.LookupResource("5750"));
 					return;
 				}
 				FormProgress progress = new FormProgress();
 				progress.ShowDialog(this);
-				this.UpdateUtils.ShowMessage(AccessManagerCore.LookupResource("3310"));
+				this.UpdateUtils.ShowLinkMessage(AccessManagerCore.LookupResource("3310"));
 				DataStore.SavePasswords();
 				AccessManagerCore.SettingsStore.Save();
 				Application.Exit();

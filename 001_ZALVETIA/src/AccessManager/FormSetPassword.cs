@@ -122,25 +122,25 @@ namespace ZALVETIA.AccessManager
 			DataRow drowPassword;
 			if (drowUser==null)
 			{
-				acmLocal.ShowMessage(AccessManagerCore.LookupResource("3610") + AccessManagerCore.doubleLineBreak + AccessManagerCore.userName);
+				acmLocal.ShowLinkMessage(AccessManagerCore.LookupResource("3610") + AccessManagerCore.doubleLineBreak + AccessManagerCore.userName);
 				return;
 			}
 			if (txtNew.Text=="<None>" || txtNew.Text=="<Leer>")
 			{
 				// Disabled password used when locked
-				acmLocal.ShowMessage(AccessManagerCore.LookupResource("3620"));
+				acmLocal.ShowLinkMessage(AccessManagerCore.LookupResource("3620"));
 				return;
 			}
 			else if (txtPassword.Text!=drowUser["Password"].ToString())
 			{
 				// invalid password, tell user
-				acmLocal.ShowMessage(AccessManagerCore.LookupResource("3630"));
+				acmLocal.ShowLinkMessage(AccessManagerCore.LookupResource("3630"));
 				this.txtPassword.Focus();
 				return;
 			}
 			if (txtNew.Text != txtConfirm.Text)
 			{
-				acmLocal.ShowMessage(AccessManagerCore.LookupResource("3640"));
+				acmLocal.ShowLinkMessage(AccessManagerCore.LookupResource("3640"));
 				this.txtNew.Focus();
 				return;
 			}

@@ -96,7 +96,7 @@ namespace ZALVETIA.AccessManager
 				{
 					if(dataViewTypes[intExisting]["FieldValue"].ToString().ToLower()==frmInput.InputBox.Text.ToLower())
 					{
-						acmLocal.ShowMessage(AccessManagerCore.LookupResource("5770") + acmLocal.DoubleNewLine + frmInput.InputBox.Text);
+						acmLocal.ShowLinkMessage(AccessManagerCore.LookupResource("5770") + acmLocal.DoubleNewLine + frmInput.InputBox.Text);
 						return;
 					}
 				}
@@ -138,7 +138,7 @@ namespace ZALVETIA.AccessManager
 			// First check that atleast one item left in listbox after deletion
 			if(lstTypes.Items.Count==1)
 			{
-				acmLocal.ShowMessage(AccessManagerCore.LookupResource("3820"));
+				acmLocal.ShowLinkMessage(AccessManagerCore.LookupResource("3820"));
 				return;
 			}
 			if(acmLocal.ShowMessage(AccessManagerCore.LookupResource("3830"))==DialogResult.Yes)

@@ -115,7 +115,7 @@ namespace ZALVETIA.AccessManager
                 {
                     if (this.userView[i]["Username"].ToString().ToLower() == input.InputBox.Text.ToLower())
                     {
-                        this.messenger.ShowMessage(AccessManagerCore.LookupResource("4020") + AccessManagerCore.doubleLineBreak + input.InputBox.Text);
+                        this.messenger.ShowLinkMessage(AccessManagerCore.LookupResource("4020") + AccessManagerCore.doubleLineBreak + input.InputBox.Text);
                         return;
                     }
                 }
@@ -157,7 +157,7 @@ namespace ZALVETIA.AccessManager
             // confirmation is asked.
             if (this.userList.Text == "Administrator")
             {
-                this.messenger.ShowMessage(AccessManagerCore.LookupResource("4030"));
+                this.messenger.ShowLinkMessage(AccessManagerCore.LookupResource("4030"));
             }
             else if (this.messenger.ShowMessage(AccessManagerCore.LookupResource("4040")) == DialogResult.Yes)
             {

@@ -106,7 +106,7 @@ namespace ZALVETIA.AccessManager
 
 			if (AccessManagerCore.isEvaluationUser && sendPasswordTextBox.Text != "")
 			{
-                messenger.ShowMessage("Subscribe to the Professional edition.");
+                messenger.ShowLinkMessage("Subscribe to the Professional edition.");
 				return;
 			}
 
@@ -116,14 +116,14 @@ namespace ZALVETIA.AccessManager
 				{
 					AccessManagerCore.isEvaluationUser = originalEditionFlag;
 					AccessManagerCore.showUpgradePrompt = originalOnlineFlag;
-	                messenger.ShowMessage("Cannot access web server.");
+	                messenger.ShowLinkMessage("Cannot access web server.");
 	                return;
 				}
 
 				FormProgress updateForm = new FormProgress();
 				updateForm.MessageLabel.Text = "Updating, please wait...";
 				updateForm.ShowDialog(this);
-				messenger.ShowMessage("Please re-start Access Manager to complete the update process.");
+				messenger.ShowLinkMessage("Please re-start Access Manager to complete the update process.");
 				DataStore.SavePasswords();
 
 				AccessManagerCore.SettingsStore.Save();

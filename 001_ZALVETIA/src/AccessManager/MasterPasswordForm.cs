@@ -116,26 +116,26 @@ namespace ZALVETIA.AccessManager
 		{
 			if (userRow == null)
 			{
-                messenger.ShowMessage("Cannot find user '" + AccessManagerCore.userName + "'.");
+                messenger.ShowLinkMessage("Cannot find user '" + AccessManagerCore.userName + "'.");
 				return;
 			}
 
 			if (newPasswordTextBox.Text == "<None>")
 			{
-                messenger.ShowMessage("Master Password cannot be '<None>'.");
+                messenger.ShowLinkMessage("Master Password cannot be '<None>'.");
 				return;
 			}
 
 			if (userRow["Master Password"].ToString() != currentPasswordTextBox.Text)
 			{
-                messenger.ShowMessage("Incorrect password.");
+                messenger.ShowLinkMessage("Incorrect password.");
 				currentPasswordTextBox.Focus();
 				return;
 			}
 
 			if (newPasswordTextBox.Text != confirmPasswordTextBox.Text)
 			{
-                messenger.ShowMessage("Confirm Master Password do not match.");
+                messenger.ShowLinkMessage("Confirm Master Password do not match.");
 				newPasswordTextBox.Focus();
 				return;
 			}

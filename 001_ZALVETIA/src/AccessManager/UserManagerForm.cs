@@ -100,7 +100,7 @@ namespace ZALVETIA.AccessManager
 				{
 					if (usersView[r]["Username"].ToString().ToLower() == dialog.InputBox.Text.ToLower())
 					{
-                        messenger.ShowMessage("The user '" + dialog.InputBox.Text + "' already exists.");
+                        messenger.ShowLinkMessage("The user '" + dialog.InputBox.Text + "' already exists.");
 						return;
 					}
 				}
@@ -141,7 +141,7 @@ namespace ZALVETIA.AccessManager
 
 			if (selectedName == "Administrator")
 			{
-				messenger.ShowMessage("Cannot delete the user 'Administrator'.");
+				messenger.ShowLinkMessage("Cannot delete the user 'Administrator'.");
 				return;
 			}
 
