@@ -2,7 +2,9 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Data;
+using System.Drawing;
 using System.IO;
+using System.Reflection;
 using System.Windows.Forms;
 using TD.SandBar;
 using Xunit;
@@ -335,6 +337,9 @@ namespace AccessManager.Tests
 			List<int> pages = new List<int>();
 			float zoom = 0;
 			string print = null;
+			// A letter sheet at 72 dpi: its pixels are points, the unit Mono's print graphics places text in.
+			Bitmap sheet = new Bitmap(612, 792);
+			sheet.SetResolution(72, 72);
 			FromMainWindow(delegate(Form form)
 			{
 				Ui.Get<RichTextBox>(form, "txtNotes").Text = new string('x', 6000);
@@ -343,6 +348,11 @@ namespace AccessManager.Tests
 					DataDynamics.ActiveReports.Viewer.ReportViewer viewer = ((FormReport)report).reportViewer.ReportViewer;
 					Assert.StartsWith(AccessManagerCore.LookupResource("5410") + " Free Edition version ", ((FormReport)report).reportViewer.Document.Pages[0].Lines[0]);
 					pages.Add(((FormReport)report).reportViewer.Document.Pages.Count);
+					using (Graphics graphics = Graphics.FromImage(sheet))
+					{
+						graphics.Clear(Color.White);
+						typeof(DataDynamics.ActiveReports.Document.Document).GetMethod("PrintPage", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, new object[] { graphics, ((FormReport)report).reportViewer.Document.Pages[1], new Rectangle(100, 100, 650, 900) });
+					}
 					foreach (string button in new[] { "ButtonViewNextPage", "ButtonViewPreviousPage", "ButtonViewLastPage", "ButtonViewFirstPage" })
 					{
 						Ui.Press(report, button);
@@ -371,8 +381,21 @@ namespace AccessManager.Tests
 				}));
 				Ui.Press(form, "bitemUpdate");
 			});
+			Rectangle ink = Rectangle.Empty;
+			for (int x = 0; x < sheet.Width; x++)
+			{
+				for (int y = 0; y < sheet.Height; y++)
+				{
+					if (sheet.GetPixel(x, y).ToArgb() != Color.White.ToArgb())
+					{
+						ink = ink.IsEmpty ? new Rectangle(x, y, 1, 1) : Rectangle.Union(ink, new Rectangle(x, y, 1, 1));
+					}
+				}
+			}
 			try
 			{
+				// Printed inside the margins of an inch, the footer on the last of the page's 66 lines.
+				Assert.True(new Rectangle(72, 72, 468, 648).Contains(ink) && ink.Bottom > 710, ink.ToString());
 				Assert.Equal(new[] { 2, 2, 1, 2, 1, 2, 1 }, pages);
 				Assert.Equal(1.1f, zoom, 3);
 				Assert.Equal("Print", print);

@@ -36,7 +36,7 @@ namespace DataDynamics.ActiveReports.Document
                 printDocument.BeginPrint += (sender, e) => index = 0;
                 printDocument.PrintPage += (sender, e) =>
                 {
-                    DrawPage(e.Graphics, this.Pages[index], e.MarginBounds, 0.72f);
+                    PrintPage(e.Graphics, this.Pages[index], e.MarginBounds);
                     index++;
                     e.HasMorePages = index < this.Pages.Count;
                 };
@@ -63,14 +63,28 @@ namespace DataDynamics.ActiveReports.Document
         }
 
         /// <summary>
-        /// Draws a page's lines into a rectangle given in the graphics' page units; pointsPerUnit
-        /// turns those units into the font's points.
+        /// Draws a page inside the margins, which printing gives in hundredths of an inch. It draws in
+        /// points scaled to hundredths: Mono's print graphics places text in points whatever its page
+        /// unit says (and hands every page the same graphics).
         /// </summary>
-        internal static void DrawPage(Graphics graphics, Page page, RectangleF area, float pointsPerUnit)
+        internal static void PrintPage(Graphics graphics, Page page, Rectangle margins)
+        {
+            graphics.PageUnit = GraphicsUnit.Point;
+            graphics.ResetTransform();
+            graphics.ScaleTransform(0.72f, 0.72f);
+            DrawPage(graphics, page, margins);
+        }
+
+        /// <summary>
+        /// Draws a page's lines into a rectangle given in the graphics' units, in a font sized in
+        /// those units (Mono's print graphics draws a font sized in points a third too large), its
+        /// characters a whole number of units wide (Mono rounds each character's width to a unit).
+        /// </summary>
+        internal static void DrawPage(Graphics graphics, Page page, RectangleF area)
         {
             float lineHeight = area.Height / ActiveReport.LinesPerPage;
-            float size = Math.Max(1f, Math.Min(lineHeight / 1.2f, area.Width / (ActiveReport.PageWidth * 0.6f)) * pointsPerUnit);
-            using (Font font = new Font(FontFamily.GenericMonospace, size, GraphicsUnit.Point))
+            float size = Math.Max(1f, Math.Min(lineHeight / 1.2f, (float) Math.Floor(area.Width / ActiveReport.PageWidth) / 0.6f));
+            using (Font font = new Font(FontFamily.GenericMonospace, size, GraphicsUnit.World))
             {
                 float y = area.Top;
                 foreach (string line in page.Lines)

@@ -62,7 +62,7 @@ namespace DataDynamics.ActiveReports.Viewer
             e.Graphics.FillRectangle(Brushes.White, sheet);
             e.Graphics.DrawRectangle(Pens.Black, sheet.X, sheet.Y, sheet.Width, sheet.Height);
             sheet.Inflate(-SheetMargin * zoom, -SheetMargin * zoom);
-            DataDynamics.ActiveReports.Document.Document.DrawPage(e.Graphics, this.document.Pages[this.ReportViewer.CurrentPage - 1], sheet, 72f / e.Graphics.DpiY);
+            DataDynamics.ActiveReports.Document.Document.DrawPage(e.Graphics, this.document.Pages[this.ReportViewer.CurrentPage - 1], sheet);
         }
     }
 
