@@ -220,7 +220,8 @@ namespace AccessManager.Tests
 				notes.Text = "Bank http://bank.example\nmail bob@example.org";
 				Ui.Get<TD.SandBar.ToolBar>(form, "toolbarMain").Items[5].PerformClick();
 				DropDownMenuItem links = Ui.Get<DropDownMenuItem>(form, "popupLinks");
-				links.DropDown.Close();
+				links.DropDown.Refresh();
+				Assert.True(links.DropDown.Visible);
 				Assert.Equal(new[] { "http://bank.example", "bob@example.org" }, new[] { links.Items[0].Text, links.Items[1].Text });
 				Ui.Answer();
 				links.Items[0].PerformClick();

@@ -187,19 +187,22 @@ namespace TD.SandBar
 	}
 
 	/// <summary>
-	/// A menu that pops up on its own, at the mouse or at a point of a control.
+	/// A menu that pops up on its own, at the mouse or at a point of a control. It sits on no tool strip,
+	/// so its drop-down is shown as a menu with no owner item.
 	/// </summary>
 	public class DropDownMenuItem : MenuButtonItem
 	{
 		public void Show()
 		{
 			RaisePopup();
+			DropDown.OwnerItem = null;
 			DropDown.Show(Cursor.Position);
 		}
 
 		public void Show(Control control, Point position)
 		{
 			RaisePopup();
+			DropDown.OwnerItem = null;
 			DropDown.Show(control, position);
 		}
 	}
