@@ -108,6 +108,7 @@ namespace TD.SandBar
 		public ToolbarItemBase()
 		{
 			items = new ItemCollection(this);
+			Overflow = ToolStripItemOverflow.AsNeeded;
 			DropDownOpening += delegate { RaisePopup(); };
 		}
 
@@ -160,8 +161,21 @@ namespace TD.SandBar
 			get { return items; }
 		}
 
+		/// <summary>
+		/// In a tool bar's overflow the item is drawn as a menu item: its text starts after the image margin.
+		/// </summary>
+		public override Size GetPreferredSize(Size constrainingSize)
+		{
+			Size size = base.GetPreferredSize(constrainingSize);
+			return GetCurrentParent() is ToolStripOverflow ? new Size(size.Width + 35, size.Height) : size;
+		}
+
 		protected override void OnClick(EventArgs e)
 		{
+			if (GetCurrentParent() is ToolStripOverflow)
+			{
+				((ToolStripOverflow)GetCurrentParent()).Close();
+			}
 			base.OnClick(e);
 			if (Activate != null)
 			{
