@@ -108,6 +108,7 @@ namespace TD.SandBar
 		public ToolbarItemBase()
 		{
 			items = new ItemCollection(this);
+			Overflow = ToolStripItemOverflow.AsNeeded;
 			DropDownOpening += delegate { RaisePopup(); };
 		}
 
@@ -160,8 +161,21 @@ namespace TD.SandBar
 			get { return items; }
 		}
 
+		/// <summary>
+		/// In a tool bar's overflow the item is drawn as a menu item: its text starts after the image margin.
+		/// </summary>
+		public override Size GetPreferredSize(Size constrainingSize)
+		{
+			Size size = base.GetPreferredSize(constrainingSize);
+			return GetCurrentParent() is ToolStripOverflow ? new Size(size.Width + 35, size.Height) : size;
+		}
+
 		protected override void OnClick(EventArgs e)
 		{
+			if (GetCurrentParent() is ToolStripOverflow)
+			{
+				((ToolStripOverflow)GetCurrentParent()).Close();
+			}
 			base.OnClick(e);
 			if (Activate != null)
 			{
@@ -187,19 +201,22 @@ namespace TD.SandBar
 	}
 
 	/// <summary>
-	/// A menu that pops up on its own, at the mouse or at a point of a control.
+	/// A menu that pops up on its own, at the mouse or at a point of a control. It sits on no tool strip,
+	/// so its drop-down is shown as a menu with no owner item.
 	/// </summary>
 	public class DropDownMenuItem : MenuButtonItem
 	{
 		public void Show()
 		{
 			RaisePopup();
+			DropDown.OwnerItem = null;
 			DropDown.Show(Cursor.Position);
 		}
 
 		public void Show(Control control, Point position)
 		{
 			RaisePopup();
+			DropDown.OwnerItem = null;
 			DropDown.Show(control, position);
 		}
 	}
