@@ -142,6 +142,7 @@ namespace AccessManager.Tests
 				{
 					failure = failure ?? new InvalidOperationException("Message shows no " + result + " button: " + message.lbl.Text);
 					form.DialogResult = DialogResult.Cancel;
+					return;
 				}
 				button.PerformClick();
 			};
