@@ -445,7 +445,7 @@ namespace ZALVETIA.Utilities
 
 		public bool IsMouseInside (Control control, MouseEventArgs e)
 		{
-			if ((e.X > 0) && (e.X < control.Width) && (e.Y > 0) && (e.Y < control.Height))
+			if ((e.X >= 0) && (e.X < control.Width) && (e.Y >= 0) && (e.Y < control.Height))
 			{
 				return true;
 			}
@@ -539,35 +539,35 @@ namespace ZALVETIA.Utilities
 		{
 			Microsoft.Win32.RegistryKey myKey = Microsoft.Win32.Registry.CurrentUser.OpenSubKey ("Software\\Callaria-Software\\" + strApplicationName + "\\" + strSectionName);
 			if (myKey == null) {myKey = Microsoft.Win32.Registry.CurrentUser.CreateSubKey ("Software\\Callaria-Software\\" + strApplicationName + "\\" + strSectionName);}
-			return Convert.ToString(myKey.GetValue (strValueName, strDefaultValue));
+			using (myKey) {return Convert.ToString(myKey.GetValue (strValueName, strDefaultValue));}
 		}
 
 		public int ReadRegistryValue (string strApplicationName, string strSectionName, string strValueName, int intDefaultValue)
 		{
 			Microsoft.Win32.RegistryKey myKey = Microsoft.Win32.Registry.CurrentUser.OpenSubKey ("Software\\Callaria-Software\\" + strApplicationName + "\\" + strSectionName);
 			if (myKey == null) {myKey = Microsoft.Win32.Registry.CurrentUser.CreateSubKey ("Software\\Callaria-Software\\" + strApplicationName + "\\" + strSectionName);}
-			return Convert.ToInt32 (myKey.GetValue (strValueName, intDefaultValue));
+			using (myKey) {return Convert.ToInt32 (myKey.GetValue (strValueName, intDefaultValue));}
 		}
 
 		public bool ReadRegistryValue (string strApplicationName, string strSectionName, string strValueName, bool blnDefaultValue)
 		{
 			Microsoft.Win32.RegistryKey myKey = Microsoft.Win32.Registry.CurrentUser.OpenSubKey ("Software\\Callaria-Software\\" + strApplicationName + "\\" + strSectionName);
 			if (myKey == null) {myKey = Microsoft.Win32.Registry.CurrentUser.CreateSubKey ("Software\\Callaria-Software\\" + strApplicationName + "\\" + strSectionName);}
-			return Convert.ToBoolean (myKey.GetValue (strValueName, blnDefaultValue));
+			using (myKey) {return Convert.ToBoolean (myKey.GetValue (strValueName, blnDefaultValue));}
 		}
 
 		public object ReadRegistryValue (string strApplicationName, string strSectionName, string strValueName, object objDefaultValue)
 		{
 			Microsoft.Win32.RegistryKey myKey = Microsoft.Win32.Registry.CurrentUser.OpenSubKey ("Software\\Callaria-Software\\" + strApplicationName + "\\" + strSectionName);
 			if (myKey == null) {myKey = Microsoft.Win32.Registry.CurrentUser.CreateSubKey ("Software\\Callaria-Software\\" + strApplicationName + "\\" + strSectionName);}
-			return myKey.GetValue (strValueName, objDefaultValue);
+			using (myKey) {return myKey.GetValue (strValueName, objDefaultValue);}
 		}
 
 		public void WriteRegistryValue (string strApplicationName, string strSectionName, string strValueName, object objValue)
 		{
 			Microsoft.Win32.RegistryKey myKey = Microsoft.Win32.Registry.CurrentUser.OpenSubKey ("Software\\Callaria-Software\\" + strApplicationName + "\\" + strSectionName, true);
 			if (myKey == null) {myKey = Microsoft.Win32.Registry.CurrentUser.CreateSubKey ("Software\\Callaria-Software\\" + strApplicationName + "\\" + strSectionName);}
-			myKey.SetValue (strValueName, objValue);
+			using (myKey) {myKey.SetValue (strValueName, objValue);}
 		}
 		#endregion
 
