@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.IO;
+using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using Xunit;
 using ZALVETIA.AccessManager;
@@ -148,7 +149,8 @@ namespace AccessManager.Tests
 			List<string> lines = Lines(form, page);
 			Assert.StartsWith(title, lines[0]);
 			Assert.EndsWith("Entries: " + count, lines[0]);
-			Assert.StartsWith(footer, lines[lines.Count - 1]);
+			// The footer's caption and date, then the time once.
+			Assert.Matches("^" + Regex.Escape(footer) + " \\S+$", lines[lines.Count - 1]);
 		}
 
 		[Fact]
@@ -247,6 +249,36 @@ namespace AccessManager.Tests
 					Assert.StartsWith("Alpha", lines[4]);
 					Assert.Equal("Total entries:".PadRight(41) + "2", lines[5]);
 				});
+			}
+		}
+
+		[Fact]
+		public void ReportsOfSeveralPagesShowThePrintTimeOnceInEachFooter()
+		{
+			Program.Start();
+			string csv = "\"Title\",\"Username\",\"AccessedDate\"\r\n";
+			for (int i = 0; i < 70; i++)
+			{
+				csv += "\"Entry" + i + "\",\"kim\",\"2020-01-01\"\r\n";
+			}
+			ProgressBar progress = new ProgressBar();
+			progress.Maximum = 50;
+			DataStore.ImportCsv(Write("pages.csv", csv), false, progress);
+			string footer = "Access Manager".PadRight(55) + "Printed: " + DateTime.Now.ToString("ddd dd-MMM-yyyy");
+
+			using (FormMain main = new FormMain())
+			{
+				main.Show();
+				// The last page of each: all 71 entries, the 70 imported ones not opened since 2020.
+				foreach (string report in new[] { "&Password List", "&User List", "&Access Status", "&Inactive Passwords" })
+				{
+					ShowReport(main, report, delegate(FormReport form)
+					{
+						int last = form.reportViewer.Document.Pages.Count - 1;
+						Assert.NotEqual(0, last);
+						AssertPage(form, last, report.Substring(1), report == "&Inactive Passwords" ? 70 : 71, footer);
+					});
+				}
 			}
 		}
 	}

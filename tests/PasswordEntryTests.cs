@@ -349,6 +349,9 @@ namespace AccessManager.Tests
 					DataDynamics.ActiveReports.Viewer.ReportViewer viewer = ((FormReport)report).reportViewer.ReportViewer;
 					Assert.StartsWith(AccessManagerCore.LookupResource("5410") + " Free Edition version ", ((FormReport)report).reportViewer.Document.Pages[0].Lines[0]);
 					pages.Add(((FormReport)report).reportViewer.Document.Pages.Count);
+					// The second page's footer: its caption, the date and the time once.
+					IList<string> second = ((FormReport)report).reportViewer.Document.Pages[1].Lines;
+					Assert.Matches("Printed: " + DateTime.Now.ToString("ddd dd-MMM-yyyy") + " \\S+$", second[second.Count - 1]);
 					using (Graphics graphics = Graphics.FromImage(sheet))
 					{
 						graphics.Clear(Color.White);

@@ -100,8 +100,7 @@ namespace DataDynamics.ActiveReports
 
         /// <summary>
         /// Puts back the texts the controls had before the first section was formatted, so the
-        /// next run starts afresh (text appended in Format or BeforePrint does not pile up) while
-        /// text set before Run, such as a footer caption, stays.
+        /// next run starts afresh while text set before Run, such as a footer caption, stays.
         /// </summary>
         private void RestoreTexts()
         {
@@ -216,9 +215,10 @@ namespace DataDynamics.ActiveReports
         }
 
         /// <summary>
-        /// Formats one section for the current row: the texts go back to what they were after
-        /// ReportStart, bound fields are filled, Format is raised, sub-reports run, BeforePrint is
-        /// raised, and the controls are written out row by row, each sub-report's lines under its row.
+        /// Formats one section for the current row: bound fields are filled (the other controls
+        /// keep the text they had, as on the last page), Format is raised, sub-reports run,
+        /// BeforePrint is raised, and the controls are written out row by row, each sub-report's
+        /// lines under its row.
         /// </summary>
         private List<string> Render(Section section)
         {
@@ -229,7 +229,6 @@ namespace DataDynamics.ActiveReports
             }
             foreach (ARControl control in section.Controls)
             {
-                control.Text = control.StartText;
                 if (!string.IsNullOrEmpty(control.DataField))
                 {
                     control.Fill(this.ValueOf(control.DataField));

@@ -22,7 +22,8 @@ namespace ZALVETIA.AccessManager
 		{
 			// Uses the same footer timestamp format as the inactive-user report, so both reports
 			// print the time alike.
-			this.Label10.Text = this.Label10.Text + System.DateTime.Now.ToString("ddd dd-MMM-yyyy h:mmtt");
+			this.printedCaption = this.printedCaption ?? this.Label10.Text;
+			this.Label10.Text = this.printedCaption + System.DateTime.Now.ToString("ddd dd-MMM-yyyy h:mmtt");
 		}
 
 		private void Detail_Format(object sender, EventArgs e)
@@ -70,6 +71,7 @@ namespace ZALVETIA.AccessManager
 		private Picture Image2 = null;
 		private Line Line2 = null;
 		private Label Label10 = null;
+		private string printedCaption = null;
 		private ReportFooter reportFooter1 = null;
 		private TextBox TextBox10 = null;
 		private Label Label120 = null;

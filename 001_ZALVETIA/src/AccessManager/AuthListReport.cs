@@ -35,6 +35,7 @@ namespace ZALVETIA.AccessManager
         private PageFooter pageFooter = null;
         internal Label footerLabel = null;
         private Label printedLabel = null;
+        private string printedCaption = null;
         private Line footerLine = null;
         private Picture logoPicture = null;
         private ReportFooter reportFooter = null;
@@ -55,11 +56,12 @@ namespace ZALVETIA.AccessManager
         }
 
         /// <summary>
-        /// Appends to the label's current text on each footer format rather than replacing it.
+        /// Sets the label to its caption, as the first footer found it, and the print time.
         /// </summary>
         private void PageFooter_Format(object sender, EventArgs e)
         {
-            this.printedLabel.Text = this.printedLabel.Text + DateTime.Now.ToString("ddd dd-MMM-yyyy h:mmtt");
+            this.printedCaption = this.printedCaption ?? this.printedLabel.Text;
+            this.printedLabel.Text = this.printedCaption + DateTime.Now.ToString("ddd dd-MMM-yyyy h:mmtt");
         }
 
         /// <summary>

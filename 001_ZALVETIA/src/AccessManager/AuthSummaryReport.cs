@@ -58,6 +58,7 @@ namespace ZALVETIA.AccessManager
         private Picture logoPicture = null;
         private Line footerLine = null;
         private Label printedLabel = null;
+        private string printedCaption = null;
 
         public AuthSummaryReport()
         {
@@ -77,14 +78,15 @@ namespace ZALVETIA.AccessManager
         }
 
         /// <summary>
-        /// Appends to the label's current text, so the timestamp is added on top of whatever text
-        /// the label already holds each time a footer is formatted.
+        /// Sets the label to its caption, as the first footer found it, and the print time, so each
+        /// page shows the time once.
         /// </summary>
         private void PageFooter_Format(object sender, EventArgs e)
         {
             // Prints a format like "Mon 05-Feb-2024 3:07PM" using the current culture's day and
             // month names.
-            this.printedLabel.Text = this.printedLabel.Text + DateTime.Now.ToString("ddd dd-MMM-yyyy h:mmtt");
+            this.printedCaption = this.printedCaption ?? this.printedLabel.Text;
+            this.printedLabel.Text = this.printedCaption + DateTime.Now.ToString("ddd dd-MMM-yyyy h:mmtt");
         }
 
         /// <summary>

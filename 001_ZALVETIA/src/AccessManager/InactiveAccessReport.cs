@@ -21,9 +21,10 @@ namespace ZALVETIA.AccessManager
 		}
 		private void PageFooter_BeforePrint(object sender, System.EventArgs eArgs)
 		{
-			// Appends the print time, for example "Mon 05-Mar-2012 3:07PM", to the caption text
-			// taken from the layout. Day and month names follow the current culture.
-			this.Label10.Text = this.Label10.Text + System.DateTime.Now.ToString("ddd dd-MMM-yyyy h:mmtt");
+			// Puts the print time, for example "Mon 05-Mar-2012 3:07PM", after the caption text
+			// the layout gave the first page. Day and month names follow the current culture.
+			this.printedCaption = this.printedCaption ?? this.Label10.Text;
+			this.Label10.Text = this.printedCaption + System.DateTime.Now.ToString("ddd dd-MMM-yyyy h:mmtt");
 		}
 		private void ReportInactive_ReportStart(object sender, System.EventArgs eArgs)
 		{
@@ -59,6 +60,7 @@ namespace ZALVETIA.AccessManager
 		private Picture Image2 = null;
 		private Line Line2 = null;
 		private Label Label10 = null;
+		private string printedCaption = null;
 		private ReportFooter reportFooter1 = null;
 		private TextBox TextBox10 = null;
 		private Label Label120 = null;

@@ -26,6 +26,7 @@ namespace ZALVETIA.AccessManager
         private Picture logoPicture = null;
         private Line footerLine = null;
         private Label printedLabel = null;
+        private string printedCaption = null;
         private ReportFooter reportFooter = null;
         private TextBox totalTextBox = null;
         private Label totalLabel = null;
@@ -36,11 +37,12 @@ namespace ZALVETIA.AccessManager
         }
 
         /// <summary>
-        /// Appends to the label's current text each time a footer is formatted.
+        /// Sets the label to its caption, as the first footer found it, and the print time.
         /// </summary>
         private void PageFooter_Format(object sender, EventArgs e)
         {
-            this.printedLabel.Text = this.printedLabel.Text + DateTime.Now.ToString("ddd dd-MMM-yyyy h:mmtt");
+            this.printedCaption = this.printedCaption ?? this.printedLabel.Text;
+            this.printedLabel.Text = this.printedCaption + DateTime.Now.ToString("ddd dd-MMM-yyyy h:mmtt");
         }
 
         /// <summary>
