@@ -454,6 +454,9 @@ namespace AccessManager.Tests
 				Assert.Equal(new string[] { version + Text("5110") + "0." + current + "." }, Ui.Messages.ToArray());
 				CheckForUpdates(main, current + ".1", true, Ui.Reply(DialogResult.No));
 				Assert.Equal(new string[] { version + Text("5120") }, Ui.Messages.ToArray());
+				// Versions compare part by part, as numbers: 10.0 comes after 2.0.
+				CheckForUpdates(main, "10.0", true, Ui.Reply(DialogResult.No));
+				Assert.Equal(new string[] { version + Text("5120") }, Ui.Messages.ToArray());
 				CheckForUpdates(main, null, true);
 				Assert.Equal(new string[] { head + Text("5130") }, Ui.Messages.ToArray());
 				CheckForUpdates(main, null, false);

@@ -306,17 +306,17 @@ namespace ZALVETIA.AccessManager
 				currentVersion = currentVersion.Substring(0, length);
 				string message = LookupResource("5070") + doubleLineBreak + LookupResource("5090") + currentVersion + ".  ";
 				SettingsStore.SetValue("Options", "LastUpdateCheck", DateTime.Today.ToString());
-				if (string.Compare(currentVersion, latestVersion) == 0 && manualUpdate)
+				if (new Version(currentVersion).CompareTo(new Version(latestVersion)) == 0 && manualUpdate)
 				{
 					message = message + LookupResource("5100");
 					Messenger.ShowLinkMessage(message, f);
 				}
-				if (string.Compare(currentVersion, latestVersion) > 0 && manualUpdate)
+				if (new Version(currentVersion).CompareTo(new Version(latestVersion)) > 0 && manualUpdate)
 				{
 					message = message + LookupResource("5110") + latestVersion + ".";
 					Messenger.ShowLinkMessage(message, f);
 				}
-				if (string.Compare(currentVersion, latestVersion) < 0)
+				if (new Version(currentVersion).CompareTo(new Version(latestVersion)) < 0)
 				{
 					message = message + LookupResource("5120");
 					if (Messenger.ShowMessage(message, f) == DialogResult.Yes)
