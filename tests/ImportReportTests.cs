@@ -98,6 +98,10 @@ namespace AccessManager.Tests
 				Assert.Single(DataStore.lookup.Select("FieldValue = 'Mailbox'"));
 				Assert.Equal(3, Ui.Get<ListView>(main, "listPasswords").Items.Count);
 				Assert.Single(DataStore.systemItems.Select("Item = 'LastImport'"));
+
+				// Rows with a Description for their title.
+				Assert.Equal(1, DataStore.ImportXml(Write("description.xml", "<Passwords>\n<Passwords><Description>Shop</Description><Username>eve</Username></Passwords>\n</Passwords>\n"), false, new ProgressBar()));
+				Assert.Equal("eve", Entry("Shop")["Username"]);
 			}
 		}
 

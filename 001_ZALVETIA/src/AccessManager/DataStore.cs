@@ -720,17 +720,18 @@ namespace ZALVETIA.AccessManager
             System.Data.DataRow drNewPwd;
             bool b_OK = false;
             int n_lookupIndex = 0;
+            string s_titleColumn = dtPasswordsImport.Columns.Contains("Title") ? "Title" : "Description";
 
             for (int i = 0; i < dtPasswordsImport.Rows.Count; i++)
 			{
 				if (b_preventDupes == true || 
-					be.FindRowByValue(dtPasswordsCurrent, "Title", dtPasswordsImport.Rows[i]["Title"].ToString()) == null)
+					be.FindRowByValue(dtPasswordsCurrent, "Title", dtPasswordsImport.Rows[i][s_titleColumn].ToString()) == null)
 				{
                     drNewPwd = dtPasswordsCurrent.NewRow();
 
                     for (int j = 0; j < dtPasswordsImport.Columns.Count; j++)
                     {
-                        if (dtPasswordsImport.Rows[i]["Title"].ToString() == "")
+                        if (dtPasswordsImport.Rows[i][s_titleColumn].ToString() == "")
                         {
                             b_OK = false;
                             break;
@@ -751,7 +752,7 @@ namespace ZALVETIA.AccessManager
                                 break;
 
                             case 1:
-                                drNewPwd["Title"] = dtPasswordsImport.Rows[i]["Title"];
+                                drNewPwd["Title"] = dtPasswordsImport.Rows[i]["Description"];
                                 break;
 
                             case 2:
