@@ -390,7 +390,7 @@ namespace ZALVETIA.AccessManager
 			CurrentRecord["Type"]				= TypeCombo.Text;
 			CurrentRecord["Notes"]				= txtNotes.Text;
 			CurrentRecord["NotesHighlight"]		= chkHighlight.Checked;
-			CurrentRecord["Shared"]				= (cbxSharing.Text == "Shared");
+			CurrentRecord["Shared"]				= (cbxSharing.Text == AccessManagerCore.LookupResource("3210"));
 
 			CurrentRecord["ModifiedDate"]		= DateTime.Now;
 			CurrentRecord["ModifiedBy"]			= AccessManagerCore.userName;
