@@ -83,7 +83,7 @@ namespace ZALVETIA.AccessManager
 			toolTip.Active = AccessManagerCore.SettingsStore.GetValue("Options", "ShowTooltips", true);
 			userRow = messenger.FindRowByValue(DataStore.users, "Username", AccessManagerCore.userName);
 			
-			if (userRow["Master Password"].ToString() == "")
+			if (userRow != null && userRow["Master Password"].ToString() == "")
 			{
 				currentPasswordLabel.Enabled = false;
 				currentPasswordPicture.Visible = false;
