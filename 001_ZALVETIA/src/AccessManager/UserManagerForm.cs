@@ -156,7 +156,7 @@ namespace ZALVETIA.AccessManager
 
 			try
 			{
-				sessionState.ExecuteNonQuery("AccessID in (SELECT AccessID FROM Users INNER JOIN Passwords ON Passwords.UserID = Users.UserID WHERE Username = '" + userName.Replace("'", "''") + "'");
+				sessionState.ExecuteNonQuery("AccessID in (SELECT AccessID FROM Users INNER JOIN Passwords ON Passwords.UserID = Users.UserID WHERE Username = '" + userName.Replace("'", "''") + "')");
 
 				int selectedIndex = usersListBox.SelectedIndex;
 
