@@ -298,9 +298,9 @@ namespace ZALVETIA.AccessManager
             base.SuspendLayout();
             double freeWidth = listView.Width - AccessManagerCore.scrollBarExtent;
             int secondWidth = (int)(freeWidth / 2.5);
-            // This reads the second column's current width, before it is updated below. Given a
-            // 300-wide list with 20 subtracted, the second column becomes (int)(280 / 2.5) = 112.
-            int firstWidth = (int)(listView.Width - AccessManagerCore.scrollBarExtent - columnHeader2.Width);
+            // Given a 300-wide list with 20 subtracted, the second column becomes (int)(280 / 2.5) = 112
+            // and the first takes the other 168.
+            int firstWidth = (int)(listView.Width - AccessManagerCore.scrollBarExtent - secondWidth);
             // The panels follow the column edges, so they resize together with the columns.
             this.panel1.Width = firstWidth + 3;
             this.panel2.Left = firstWidth + 10;
