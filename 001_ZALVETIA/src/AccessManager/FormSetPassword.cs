@@ -88,7 +88,7 @@ namespace ZALVETIA.AccessManager
 			// Enable/Disable tooltips
 			ttiHints.Active=AccessManagerCore.SettingsStore.GetValue("Options","ShowTooltips",true);
 			drowUser=acmLocal.FindRowByValue(DataStore.users, "Username", AccessManagerCore.userName);
-			if (drowUser["Password"].ToString()=="")
+			if (drowUser!=null && drowUser["Password"].ToString()=="")
 			{
 				// File is unprotected, deactivate controls
 				label1.Enabled=false;
@@ -331,16 +331,16 @@ namespace ZALVETIA.AccessManager
 					lblCombs.Text ="1,160 million";
 					break;
 				case 6:
-					lblCombs.Text ="754 billion";
+					lblCombs.Text ="75 billion";
 					break;
 				case 7:
-					lblCombs.Text ="49,022 billion";
+					lblCombs.Text ="4,902 billion";
 					break;
 				case 8:
-					lblCombs.Text="31,864 trillion";
+					lblCombs.Text="319 trillion";
 					break;
 				case 9:
-					lblCombs.Text="2,071,191 trillion";
+					lblCombs.Text="20,712 trillion";
 					break;
 				case 10:
 					lblCombs.Text= "1.35E + 18";

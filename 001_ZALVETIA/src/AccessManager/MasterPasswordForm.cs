@@ -176,10 +176,10 @@ namespace ZALVETIA.AccessManager
 				case 3: combinationsLabel.Text = "274,625"; break;
 				case 4: combinationsLabel.Text = "18 million"; break;
 				case 5: combinationsLabel.Text = "1,160 million"; break;
-				case 6: combinationsLabel.Text = "754 billion"; break;
-				case 7: combinationsLabel.Text = "49,022 billion"; break;
-				case 8: combinationsLabel.Text = "31,864 trillion"; break;
-				case 9: combinationsLabel.Text = "2,071,191 trillion"; break;
+				case 6: combinationsLabel.Text = "75 billion"; break;
+				case 7: combinationsLabel.Text = "4,902 billion"; break;
+				case 8: combinationsLabel.Text = "319 trillion"; break;
+				case 9: combinationsLabel.Text = "20,712 trillion"; break;
 				case 10: combinationsLabel.Text = "1.35E + 18"; break;
 				case 11: combinationsLabel.Text = "8.75E + 19"; break;
 				case 12: combinationsLabel.Text = "5.69E + 21"; break;
