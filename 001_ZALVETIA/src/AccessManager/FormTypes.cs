@@ -89,6 +89,7 @@ namespace ZALVETIA.AccessManager
 				// OK was pressed
 				if (frmInput.InputBox.Text=="")
 				{
+					frmInput.Dispose();
 					return;
 				}
 				// test that value does not alredy exist
@@ -97,6 +98,7 @@ namespace ZALVETIA.AccessManager
 					if(dataViewTypes[intExisting]["FieldValue"].ToString().ToLower()==frmInput.InputBox.Text.ToLower())
 					{
 						acmLocal.ShowLinkMessage(AccessManagerCore.LookupResource("5770") + acmLocal.DoubleNewLine + frmInput.InputBox.Text);
+						frmInput.Dispose();
 						return;
 					}
 				}

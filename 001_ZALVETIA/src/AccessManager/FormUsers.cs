@@ -108,6 +108,7 @@ namespace ZALVETIA.AccessManager
             {
                 if (input.InputBox.Text == "")
                 {
+                    input.Dispose();
                     return;
                 }
                 // Checks the sorted view, which holds every current user row, not the list box.
@@ -116,6 +117,7 @@ namespace ZALVETIA.AccessManager
                     if (this.userView[i]["Username"].ToString().ToLower() == input.InputBox.Text.ToLower())
                     {
                         this.messenger.ShowLinkMessage(AccessManagerCore.LookupResource("4020") + AccessManagerCore.doubleLineBreak + input.InputBox.Text);
+                        input.Dispose();
                         return;
                     }
                 }
@@ -142,7 +144,6 @@ namespace ZALVETIA.AccessManager
                 }
                 Cursor.Current = Cursors.Default;
             }
-            // Reached on every path but the two early returns inside the OK branch.
             input.Dispose();
         }
 

@@ -94,13 +94,17 @@ namespace ZALVETIA.AccessManager
 			if (dialog.ShowDialog(this) == DialogResult.OK)
 			{
 				if (dialog.InputBox.Text == "")
+				{
+					dialog.Dispose();
 					return;
+				}
 
 				for (int r = 0; r < usersView.Count; r++)
 				{
 					if (usersView[r]["Username"].ToString().ToLower() == dialog.InputBox.Text.ToLower())
 					{
                         messenger.ShowLinkMessage("The user '" + dialog.InputBox.Text + "' already exists.");
+						dialog.Dispose();
 						return;
 					}
 				}
