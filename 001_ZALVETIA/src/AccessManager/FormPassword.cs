@@ -433,6 +433,7 @@ namespace ZALVETIA.AccessManager
 
 			AccessManagerCore.LastActivity = System.DateTime.Now;
 			rpt.ShowDialog(this);
+			rpt.Dispose();
 
 			Cursor.Current					= Cursors.Default;
 		}

@@ -139,7 +139,7 @@ namespace ZALVETIA.Utilities
 
 		private void ButtonViewPreviousPage_Click(object sender, EventArgs e)
 		{
-			if ((this.reportViewer.ReportViewer.CurrentPage > 0))
+			if ((this.reportViewer.ReportViewer.CurrentPage > 1))
 			{
 				this.reportViewer.ReportViewer.CurrentPage -= 1;
 			}
