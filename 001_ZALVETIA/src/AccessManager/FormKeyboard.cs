@@ -187,6 +187,7 @@ namespace ZALVETIA.AccessManager
 			// constructor throws if that file cannot be opened.
 			cursor0= new Cursor(System.Windows.Forms.Application.StartupPath + "\\DragDrop.cur");
 			label_display.Cursor= cursor0;
+			label_display.Disposed+= delegate { cursor0.Dispose(); };
 
 			// Both key states live in the Tag as the strings "On" and "Off", and every shift, caps
 			// and key handler calls Tag.ToString(), so these tags must be set here before any key
