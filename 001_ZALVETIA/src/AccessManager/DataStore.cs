@@ -700,6 +700,7 @@ namespace ZALVETIA.AccessManager
                 fieldMap.Add("ModifiedCount", 17);
                 fieldMap.Add("AccessedDate", 18);
                 fieldMap.Add("AccessedBy", 19);
+                fieldMap.Add("AccessedCount", 20);
 
                 xmlColumnMap = fieldMap;
             }
@@ -825,6 +826,10 @@ namespace ZALVETIA.AccessManager
 
                             case 19:
                                 drNewPwd["AccessedBy"] = dtPasswordsImport.Rows[i]["AccessedBy"];
+                                break;
+
+                            case 20:
+                                drNewPwd["AccessedCount"] = dtPasswordsImport.Rows[i]["AccessedCount"];
                                 break;
 
                             default:
