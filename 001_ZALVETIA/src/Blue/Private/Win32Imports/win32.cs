@@ -223,10 +223,9 @@ namespace Blue.Private.Win32Imports
 			/// </summary>
 			public const int BottomRightEdge = 17;
 			/// <summary>
-			/// Value 19 sits between Border and Close in the hit-test codes. Callers compare it
-			/// against the result of a non-client hit test.
+			/// In a Minimize button (same as ReduceButton).
 			/// </summary>
-			public const int Reduce = 19;
+			public const int Reduce = 8;
 			/// <summary>
 			/// In a Close button.
 			/// </summary>
