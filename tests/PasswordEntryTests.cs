@@ -186,9 +186,9 @@ namespace AccessManager.Tests
 					}
 					seen[0] = keyboard.Text;
 					seen[1] = Ui.Get<Label>(keyboard, "label_display").Text + Ui.Get<Label>(keyboard, "label_count").Text;
-					Ui.Get<CheckBox>(keyboard, "checkbox_show").Checked = true;
 					Ui.Press(keyboard, "buttonCopy");
 					seen[2] = Clipboard.GetText();
+					Ui.Get<CheckBox>(keyboard, "checkbox_show").Checked = true;
 					Ui.Press(keyboard, "buttonOk");
 				});
 				tools[3].PerformClick();

@@ -577,9 +577,9 @@ namespace ZALVETIA.AccessManager
 		{
 			try
 			{
-				// This copies the display text, so when the characters are masked, the mask
-				// characters are what ends up on the clipboard.
-				System.Windows.Forms.Clipboard.SetDataObject(label_display.Text);
+				// This copies TypedText rather than the display text, so the real characters are
+				// copied even when they are masked.
+				System.Windows.Forms.Clipboard.SetDataObject(TypedText);
 			}
 			catch (System.Runtime.InteropServices.ExternalException)
 			{
