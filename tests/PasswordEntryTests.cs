@@ -253,8 +253,8 @@ namespace AccessManager.Tests
 		[Fact]
 		public void ExtractLinksKnowsEachKindOfLink()
 		{
-			ArrayList links = AccessManagerCore.ExtractLinks("see http://a.example ftp://f.example\nmailto:x@y.example, bob@example.org www.example.com example.com plain");
-			Assert.Equal(new object[] { "http://a.example", "ftp://f.example", "mailto:x@y.example", "bob@example.org", "www.example.com" }, links.ToArray());
+			ArrayList links = AccessManagerCore.ExtractLinks("see http://a.example https://s.example ftp://f.example\nmailto:x@y.example, bob@example.org www.example.com example.com plain");
+			Assert.Equal(new object[] { "http://a.example", "https://s.example", "ftp://f.example", "mailto:x@y.example", "bob@example.org", "www.example.com" }, links.ToArray());
 		}
 
 		[Fact]

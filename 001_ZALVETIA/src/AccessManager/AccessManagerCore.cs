@@ -506,7 +506,7 @@ namespace ZALVETIA.AccessManager
 			ArrayList arrayList = new ArrayList();
 			for (int i = 0; i < array.Length; i++)
 			{
-				if (array[i].ToLower().StartsWith("http:"))
+				if (array[i].ToLower().StartsWith("http:") || array[i].ToLower().StartsWith("https:"))
 				{
 					arrayList.Add(array[i]);
 				}
