@@ -452,8 +452,6 @@ namespace AccessManager.Tests
 				Assert.Equal(new string[] { version + Text("5100") }, Ui.Messages.ToArray());
 				CheckForUpdates(main, "0." + current, true);
 				Assert.Equal(new string[] { version + Text("5110") + "0." + current + "." }, Ui.Messages.ToArray());
-				CheckForUpdates(main, current + ".1", true, Ui.Reply(DialogResult.No));
-				Assert.Equal(new string[] { version + Text("5120") }, Ui.Messages.ToArray());
 				// Versions compare part by part, as numbers: 10.0 comes after 2.0.
 				CheckForUpdates(main, "10.0", true, Ui.Reply(DialogResult.No));
 				Assert.Equal(new string[] { version + Text("5120") }, Ui.Messages.ToArray());

@@ -216,7 +216,7 @@ namespace DataDynamics.ActiveReports
 
         /// <summary>
         /// Formats one section for the current row: bound fields are filled (the other controls
-        /// keep the text they had, as on the last page), Format is raised, sub-reports run,
+        /// keep the text the section before left them), Format is raised, sub-reports run,
         /// BeforePrint is raised, and the controls are written out row by row, each sub-report's
         /// lines under its row.
         /// </summary>
