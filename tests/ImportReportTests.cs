@@ -76,9 +76,9 @@ namespace AccessManager.Tests
 		public void ImportXmlFromTheMainWindowTakesAFileOfPasswordRows()
 		{
 			Program.Start();
-			// Rows as the Passwords table writes them: columns the import does not map come first and last.
+			// Rows as the Passwords table writes them, with one more column: columns the import does not map come first and last.
 			string xml = Write("import.xml", "<?xml version=\"1.0\" standalone=\"yes\"?>\n<Passwords>\n" +
-				"<Passwords><PasswordID>7</PasswordID><Title>Mail</Title><Type>Mailbox</Type><Username>dan</Username><ExpiryDate>2031-06-01T00:00:00</ExpiryDate><Shared>true</Shared><ModifiedCount>3</ModifiedCount><AccessedCount>4</AccessedCount></Passwords>\n" +
+				"<Passwords><PasswordID>7</PasswordID><Title>Mail</Title><Type>Mailbox</Type><Username>dan</Username><ExpiryDate>2031-06-01T00:00:00</ExpiryDate><Shared>true</Shared><ModifiedCount>3</ModifiedCount><AccessedCount>4</AccessedCount><Category>Web</Category></Passwords>\n" +
 				"<Passwords><PasswordID>8</PasswordID><Title>New Password</Title><Type>General</Type><AccessedCount>2</AccessedCount></Passwords>\n" +
 				"<Passwords><PasswordID>9</PasswordID><Title></Title><AccessedCount>1</AccessedCount></Passwords>\n</Passwords>\n");
 			using (FormMain main = new FormMain())
