@@ -401,7 +401,7 @@ namespace ZALVETIA.AccessManager
 
             System.IO.StreamReader sr_IE = new System.IO.StreamReader(s_filename);
             char[] delimArr = { ',' };
-            string[] fieldMap = sr_IE.ReadLine().Replace("\"", "").Split(delimArr);
+            string[] fieldMap = (sr_IE.ReadLine() ?? "").Replace("\"", "").Split(delimArr);
 
             bool b_ValidFile = false;
             int n_lookupIndex = 0;
