@@ -32,11 +32,11 @@ namespace ZALVETIA.AccessManager
         private GroupBox groupBox2;
         private Label label2;
         private IContainer components;
-        private AppMessenger cx;
+        private AppMessenger messenger;
 
         public AccessManagerForm() : base()
         {
-            cx = new AppMessenger("Access Manager");
+            messenger = new AppMessenger("Access Manager");
             InitializeComponent();
         }
 
@@ -139,11 +139,11 @@ namespace ZALVETIA.AccessManager
             {
                 // Clipboard access throws ExternalException when the clipboard cannot be opened,
                 // for example while another process holds it.
-                cx.ShowLinkMessage("Cannot access Clipboard.");
+                messenger.ShowLinkMessage("Cannot access Clipboard.");
             }
             catch (Exception ex)
             {
-                cx.ShowError(ex);
+                messenger.ShowError(ex);
             }
         }
 
@@ -151,7 +151,7 @@ namespace ZALVETIA.AccessManager
         {
             if (listView.SelectedIndices.Count == 0)
                 return;
-            if (cx.ShowMessage("Are you sure you want to delete this Authentication item?") == DialogResult.Yes)
+            if (messenger.ShowMessage("Are you sure you want to delete this Authentication item?") == DialogResult.Yes)
             {
                 // DoEvents lets the wait cursor paint before the delete work runs.
                 Cursor.Current = Cursors.WaitCursor;
@@ -179,7 +179,7 @@ namespace ZALVETIA.AccessManager
                 return;
             int index = listView.SelectedIndices[0];
             FormInput dialog = new FormInput();
-            dialog.Text = cx.ApplicationName;
+            dialog.Text = messenger.ApplicationName;
             dialog.ThemeName = AccessManagerCore.ThemeName;
             dialog.PromptLabel.Text = "Edit Challenge phrase.";
             dialog.InputBox.Text = listView.Items[index].SubItems[0].Text;
@@ -221,7 +221,7 @@ namespace ZALVETIA.AccessManager
             int index = listView.Items.Count;
 
             FormInput dialog = new FormInput();
-            dialog.Text = cx.ApplicationName;
+            dialog.Text = messenger.ApplicationName;
             dialog.ThemeName = AccessManagerCore.ThemeName;
             dialog.PromptLabel.Text = "Enter a Challenge phrase.";
             if (dialog.ShowDialog(this) == DialogResult.OK)

@@ -34,13 +34,13 @@ namespace ZALVETIA.AccessManager
         private static VistaDB.VistaDBCommandBuilder usersBuilder;
         private static VistaDB.VistaDBDataAdapter systemAdapter;
         private static VistaDB.VistaDBCommandBuilder systemBuilder;
-        private static ZALVETIA.Utilities.AppMessenger be;
+        private static ZALVETIA.Utilities.AppMessenger messenger;
         private static System.Collections.Hashtable csvColumnMap;
         private static System.Collections.Hashtable xmlColumnMap;
 
         static DataStore()
         {
-            be = new ZALVETIA.Utilities.AppMessenger("Access Manager");
+            messenger = new ZALVETIA.Utilities.AppMessenger("Access Manager");
             dataAccess = new ZALVETIA.Utilities.DataAccess();
             connection = new VistaDB.VistaDBConnection();
             dataSet = new System.Data.DataSet("Passwords");
@@ -64,7 +64,7 @@ namespace ZALVETIA.AccessManager
                 databasePath = AccessManagerCore.SettingsStore.GetValue("Main", "DataSource", (System.Windows.Forms.Application.StartupPath + @"\AccessManager.xdb"));
                 if (System.IO.File.Exists(databasePath) == false)
                 {
-                    if (be.ShowMessage(AccessManagerCore.LookupResource("5210") + AccessManagerCore.doubleLineBreak + databasePath) == System.Windows.Forms.DialogResult.No)
+                    if (messenger.ShowMessage(AccessManagerCore.LookupResource("5210") + AccessManagerCore.doubleLineBreak + databasePath) == System.Windows.Forms.DialogResult.No)
                     {
                         initialized = true;
                         return;
@@ -132,19 +132,19 @@ namespace ZALVETIA.AccessManager
                 if (e.IsErrorCodePresent(VistaDB.VistaDBErrorCodes.DatabaseVersionMismatch) == true)
                 {
                     string message = AccessManagerCore.LookupResource("5220");
-                    if (be.ShowMessage(message) == System.Windows.Forms.DialogResult.Yes)
+                    if (messenger.ShowMessage(message) == System.Windows.Forms.DialogResult.Yes)
                     {
                         connection.Close();
                         if (PackDatabase() == true)
                         {
                             System.Windows.Forms.Cursor.Current = System.Windows.Forms.Cursors.Default;
-                            be.ShowLinkMessage(AccessManagerCore.LookupResource("5230"));
+                            messenger.ShowLinkMessage(AccessManagerCore.LookupResource("5230"));
                         }
                     }
                 }
                 else
                 {
-                    be.ShowLinkMessage(AccessManagerCore.LookupResource("5240") + " (" + e.ErrorCode(0).errorCode + ")");
+                    messenger.ShowLinkMessage(AccessManagerCore.LookupResource("5240") + " (" + e.ErrorCode(0).errorCode + ")");
                 }
 
                 initialized = true;
@@ -152,7 +152,7 @@ namespace ZALVETIA.AccessManager
             }
             catch (Exception e)
             {
-                be.ShowError(e);
+                messenger.ShowError(e);
             }
 
             #endregion
@@ -219,7 +219,7 @@ namespace ZALVETIA.AccessManager
             }
             catch (Exception ex)
             {
-                be.ShowError(ex);
+                messenger.ShowError(ex);
             }
         }
 
@@ -238,12 +238,12 @@ namespace ZALVETIA.AccessManager
             }
             catch (VistaDB.VistaDBException e)
             {
-                be.ShowLinkMessage(AccessManagerCore.LookupResource("5280") + " (" + e.ErrorCode(0).errorCode + ")");
+                messenger.ShowLinkMessage(AccessManagerCore.LookupResource("5280") + " (" + e.ErrorCode(0).errorCode + ")");
                 return false;
             }
             catch (Exception ex)
             {
-                be.ShowError(ex);
+                messenger.ShowError(ex);
                 return false;
             }
         }
@@ -259,7 +259,7 @@ namespace ZALVETIA.AccessManager
         /// </summary>
         internal static bool SetUserEncryption(string userName)
         {
-            System.Data.DataRow dRow = be.FindRowByValue(users, "Username", userName);
+            System.Data.DataRow dRow = messenger.FindRowByValue(users, "Username", userName);
             if (dRow == null)
             {
                 return false;
@@ -331,7 +331,7 @@ namespace ZALVETIA.AccessManager
             }
             catch (Exception e)
             {
-                be.ShowError(e);
+                messenger.ShowError(e);
             }
         }
 
@@ -425,7 +425,7 @@ namespace ZALVETIA.AccessManager
 
             if (b_ValidFile == false)
             {
-                be.ShowLinkMessage(AccessManagerCore.LookupResource("5290") + AccessManagerCore.doubleLineBreak + s_filename);
+                messenger.ShowLinkMessage(AccessManagerCore.LookupResource("5290") + AccessManagerCore.doubleLineBreak + s_filename);
                 sr_IE.Close();
                 return 0;
             }
@@ -449,12 +449,12 @@ namespace ZALVETIA.AccessManager
                 string[] fieldValues = s_Buffer.Split('¬');
                 if (fieldValues.Length != fieldMap.Length)
                 {
-                    be.ShowLinkMessage(AccessManagerCore.LookupResource("5300") + AccessManagerCore.doubleLineBreak + fieldValues[0].ToString());
+                    messenger.ShowLinkMessage(AccessManagerCore.LookupResource("5300") + AccessManagerCore.doubleLineBreak + fieldValues[0].ToString());
                     continue;
                 }
 
 				if (b_preventDupes == true || 
-                    be.FindRowByValue(passwords, "Title", fieldValues[n_titleIndex]) == null)
+                    messenger.FindRowByValue(passwords, "Title", fieldValues[n_titleIndex]) == null)
 				{
                     System.Data.DataRow dRow = passwords.NewRow();
 
@@ -504,7 +504,7 @@ namespace ZALVETIA.AccessManager
                                 break;
 
                             case 8:
-                                dRow["ExpiryDate"] = be.ConvertToDateOrNull(fieldValues[i]);
+                                dRow["ExpiryDate"] = messenger.ConvertToDateOrNull(fieldValues[i]);
                                 break;
 
                             case 9:
@@ -524,7 +524,7 @@ namespace ZALVETIA.AccessManager
                                 break;
 
                             case 13:
-                                dRow["CreatedDate"] = be.ConvertToDateOrNull(fieldValues[i]);
+                                dRow["CreatedDate"] = messenger.ConvertToDateOrNull(fieldValues[i]);
                                 break;
 
                             case 14:
@@ -532,7 +532,7 @@ namespace ZALVETIA.AccessManager
                                 break;
 
                             case 15:
-                                dRow["ModifiedDate"] = be.ConvertToDateOrNull(fieldValues[i]);
+                                dRow["ModifiedDate"] = messenger.ConvertToDateOrNull(fieldValues[i]);
                                 break;
 
                             case 16:
@@ -544,7 +544,7 @@ namespace ZALVETIA.AccessManager
                                 break;
 
                             case 18:
-                                dRow["AccessedDate"] = be.ConvertToDateOrNull(fieldValues[i]);
+                                dRow["AccessedDate"] = messenger.ConvertToDateOrNull(fieldValues[i]);
                                 break;
 
                             case 19:
@@ -639,7 +639,7 @@ namespace ZALVETIA.AccessManager
                         if (b_OK == false && dRow["Type"].ToString() != "")
                         {
                             System.Data.DataRow newDR = lookup.NewRow();
-                            newDR["LookupID"] = be.GetNextIdentifier(lookup, "LookupID");
+                            newDR["LookupID"] = messenger.GetNextIdentifier(lookup, "LookupID");
                             newDR["TableName"] = "Passwords";
                             newDR["FieldName"] = "Type";
                             newDR["FieldValue"] = dRow["Type"].ToString();
@@ -726,7 +726,7 @@ namespace ZALVETIA.AccessManager
             for (int i = 0; i < dtPasswordsImport.Rows.Count; i++)
 			{
 				if (b_preventDupes == true || 
-					be.FindRowByValue(dtPasswordsCurrent, "Title", dtPasswordsImport.Rows[i][s_titleColumn].ToString()) == null)
+					messenger.FindRowByValue(dtPasswordsCurrent, "Title", dtPasswordsImport.Rows[i][s_titleColumn].ToString()) == null)
 				{
                     drNewPwd = dtPasswordsCurrent.NewRow();
 
@@ -916,7 +916,7 @@ namespace ZALVETIA.AccessManager
                         if (b_OK == false && drNewPwd["Type"].ToString() != "")
                         {
                             System.Data.DataRow newDR = lookup.NewRow();
-                            newDR["LookupID"] = be.GetNextIdentifier(lookup, "LookupID");
+                            newDR["LookupID"] = messenger.GetNextIdentifier(lookup, "LookupID");
                             newDR["TableName"] = "Passwords";
                             newDR["FieldName"] = "Type";
                             newDR["FieldValue"] = drNewPwd["Type"].ToString();
@@ -998,7 +998,7 @@ namespace ZALVETIA.AccessManager
             }
             catch (Exception ex)
             {
-                be.ShowError(ex);
+                messenger.ShowError(ex);
             }
 		}
         #endregion
@@ -1018,7 +1018,7 @@ namespace ZALVETIA.AccessManager
             }
             catch (Exception e)
             {
-                be.ShowError(e);
+                messenger.ShowError(e);
             }
         }
         #endregion
@@ -1038,7 +1038,7 @@ namespace ZALVETIA.AccessManager
 			}
 			catch (Exception e)
 			{
-				be.ShowError(e);
+				messenger.ShowError(e);
 			}
         }
         #endregion
@@ -1059,11 +1059,11 @@ namespace ZALVETIA.AccessManager
                 }
                 catch (System.Data.DBConcurrencyException)
                 {
-                    be.ShowLinkMessage(AccessManagerCore.LookupResource("5310"));
+                    messenger.ShowLinkMessage(AccessManagerCore.LookupResource("5310"));
                 }
                 catch (Exception e)
                 {
-                    be.ShowError(e);
+                    messenger.ShowError(e);
                 }
             }
         }
@@ -1082,11 +1082,11 @@ namespace ZALVETIA.AccessManager
                 }
                 catch (System.Data.DBConcurrencyException)
                 {
-                    be.ShowLinkMessage(AccessManagerCore.LookupResource("5310"));
+                    messenger.ShowLinkMessage(AccessManagerCore.LookupResource("5310"));
                 }
                 catch (Exception e)
                 {
-                    be.ShowError(e);
+                    messenger.ShowError(e);
                 }
             }
         }
@@ -1105,11 +1105,11 @@ namespace ZALVETIA.AccessManager
                 }
                 catch (System.Data.DBConcurrencyException)
                 {
-                    be.ShowLinkMessage(AccessManagerCore.LookupResource("5310"));
+                    messenger.ShowLinkMessage(AccessManagerCore.LookupResource("5310"));
                 }
                 catch (Exception e)
                 {
-                    be.ShowError(e);
+                    messenger.ShowError(e);
                 }
             }
         }
@@ -1128,11 +1128,11 @@ namespace ZALVETIA.AccessManager
                 }
                 catch (System.Data.DBConcurrencyException)
                 {
-                    be.ShowLinkMessage(AccessManagerCore.LookupResource("5310"));
+                    messenger.ShowLinkMessage(AccessManagerCore.LookupResource("5310"));
                 }
                 catch (Exception e)
                 {
-                    be.ShowError(e);
+                    messenger.ShowError(e);
                 }
             }
         }
@@ -1146,7 +1146,7 @@ namespace ZALVETIA.AccessManager
 		{
 			try
 			{
-				System.Data.DataRow drSysItem = be.FindRowByValue(systemItems, "Item", s_Item);
+				System.Data.DataRow drSysItem = messenger.FindRowByValue(systemItems, "Item", s_Item);
 				if (drSysItem != null)
 				{
 					drSysItem["Data"] = s_Value;
@@ -1155,7 +1155,7 @@ namespace ZALVETIA.AccessManager
 				else
 				{
 					System.Data.DataRow drNew = systemItems.NewRow();
-					drNew["SystemID"] = be.GetNextIdentifier(systemItems, "SystemID");
+					drNew["SystemID"] = messenger.GetNextIdentifier(systemItems, "SystemID");
 					drNew["Item"] = s_Item;
 					drNew["Data"] = s_Value;
 					systemItems.Rows.Add(drNew);
@@ -1166,7 +1166,7 @@ namespace ZALVETIA.AccessManager
 			}
 			catch (Exception e)
 			{
-				be.ShowError(e);
+				messenger.ShowError(e);
 			}
         }
         #endregion

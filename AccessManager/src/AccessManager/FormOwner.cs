@@ -16,7 +16,7 @@ namespace ZALVETIA.AccessManager
 		private System.Windows.Forms.Label lblInfo;
 		private System.Windows.Forms.RadioButton optThisPassword;
 		private System.Windows.Forms.RadioButton optAllPasswords;
-		private ZALVETIA.Utilities.AppMessenger wd;
+		private ZALVETIA.Utilities.AppMessenger messenger;
 		/// <summary>
 		///	Required designer variable.
 		/// </summary>
@@ -24,7 +24,7 @@ namespace ZALVETIA.AccessManager
 
 		public FormOwner()
 		{
-			wd = new ZALVETIA.Utilities.AppMessenger (
+			messenger = new ZALVETIA.Utilities.AppMessenger (
 				"Access Manager");
 			//
 			// Required for Windows Form Designer support
@@ -287,18 +287,18 @@ namespace ZALVETIA.AccessManager
 			// lookup.
 			if (txtNewOwner.Text ==  "")
 			{
-				wd.ShowLinkMessage (
+				messenger.ShowLinkMessage (
 					AccessManagerCore.LookupResource("2810"));
 				txtNewOwner.Focus ();
 				return;
 			}
 			// The new owner must match a Username in the users table. A null result is treated as
 			// an unknown user, and the dialog stays open.
-			if (wd.FindRowByValue(
+			if (messenger.FindRowByValue(
 				ZALVETIA.AccessManager.DataStore.users, "Username", txtNewOwner.Text
 				) == null)
 			{
-				wd.ShowLinkMessage (txtNewOwner.Text + 
+				messenger.ShowLinkMessage (txtNewOwner.Text + 
 					AccessManagerCore.LookupResource ("2820"));
 				return;
 			}
@@ -323,7 +323,7 @@ namespace ZALVETIA.AccessManager
 					"2830") + lblCurrentOwner.Text + "?";
 
 				// If the user declines, nothing is changed, but the dialog still closes with OK.
-				if (wd.ShowMessage (question) == 
+				if (messenger.ShowMessage (question) == 
 					System.Windows.Forms.DialogResult.Yes)
 				{
 					ZALVETIA.AccessManager.DataStore.ReassignOwner(lblCurrentOwner.Text, txtNewOwner.Text);

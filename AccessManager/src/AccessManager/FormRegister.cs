@@ -23,12 +23,12 @@ namespace ZALVETIA.AccessManager
 		private TextBox textBoxName;
 		private Label labelName;
 		private ButtonItem buttonClear;
-		private AppMessenger UpdateUtils;
+		private AppMessenger messenger;
 		private System.ComponentModel.Container components;
 
 		public FormRegister()
 		{
-			this.UpdateUtils = new AppMessenger("Access Manager");
+			this.messenger = new AppMessenger("Access Manager");
 			this.dataAccess = new DataAccess();
 			this.components = null;
 			this.InitializeComponent();
@@ -111,7 +111,7 @@ namespace ZALVETIA.AccessManager
 			AccessManagerCore.ValidateLicense();
 			if ((AccessManagerCore.isEvaluationUser && (this.textBoxKey.Text != "")))
 			{
-				this.UpdateUtils.ShowLinkMessage(AccessManagerCore.LookupResource("5740"));
+				this.messenger.ShowLinkMessage(AccessManagerCore.LookupResource("5740"));
 				return;
 			}
 			if ((AccessManagerCore.showUpgradePrompt != this.OwnerAllowEvaluationBeforeForm) || (AccessManagerCore.isEvaluationUser != this.OwnerKeyBeforeForm))
@@ -120,12 +120,12 @@ namespace ZALVETIA.AccessManager
 				{
 					AccessManagerCore.isEvaluationUser = this.OwnerKeyBeforeForm;
 					AccessManagerCore.showUpgradePrompt = this.OwnerAllowEvaluationBeforeForm;
-					this.UpdateUtils.ShowLinkMessage(AccessManagerCore.LookupResource("5750"));
+					this.messenger.ShowLinkMessage(AccessManagerCore.LookupResource("5750"));
 					return;
 				}
 				FormProgress progress = new FormProgress();
 				progress.ShowDialog(this);
-				this.UpdateUtils.ShowLinkMessage(AccessManagerCore.LookupResource("3310"));
+				this.messenger.ShowLinkMessage(AccessManagerCore.LookupResource("3310"));
 				DataStore.SavePasswords();
 				AccessManagerCore.SettingsStore.Save();
 				Application.Exit();

@@ -26,12 +26,12 @@ namespace ZALVETIA.Utilities
 		private ButtonItem ButtonViewZoomIn;
 		internal ButtonItem closeButton;
 		private Label LabelReportPages;
-		private AppMessenger Tracer;
+		private AppMessenger messenger;
 		private System.ComponentModel.IContainer components;
 
 		public FormReport()
 		{
-			this.Tracer = new AppMessenger();
+			this.messenger = new AppMessenger();
 			this.InitializeComponent();
 		}
 
@@ -113,7 +113,7 @@ namespace ZALVETIA.Utilities
 			{
 				return;
 			}
-			if (!this.Tracer.IsDigitsOnly(form.InputBox.Text) || form.InputBox.Text == "")
+			if (!this.messenger.IsDigitsOnly(form.InputBox.Text) || form.InputBox.Text == "")
 			{
 				form.InputBox.Text = "1";
 			}
