@@ -472,44 +472,44 @@ namespace ZALVETIA.AccessManager
 					break;
 			}
 			#endregion
-			AppMessenger csDB = new AppMessenger("Access Manager");
-			DataAccess datbas = new DataAccess();
+			AppMessenger messenger = new AppMessenger("Access Manager");
+			DataAccess dataAccess = new DataAccess();
 			try
 			{
 				FileInfo fiDatabase = new FileInfo(DataStore.databasePath);
 				System.IO.FileInfo oDatabase;
 				oDatabase = fiDatabase;
-				datbas.Provider = DataAccess.DataProvider.VistaDB;
-				datbas.ConnectionString = DataStore.ConnectionString;
+				dataAccess.Provider = DataAccess.DataProvider.VistaDB;
+				dataAccess.ConnectionString = DataStore.ConnectionString;
 				lblName.Text = Path.GetFileName(DataStore.databasePath);
 				lblLocation.Text = Path.GetDirectoryName(Path.GetFullPath(DataStore.databasePath));
 				DataRow oRow;
-				oRow = csDB.FindRowByValue(DataStore.systemItems, "Item", "LastFailedLogon");
+				oRow = messenger.FindRowByValue(DataStore.systemItems, "Item", "LastFailedLogon");
 				lblLastFailedLogon.Text = oRow != null? oRow["Data"].ToString() : "Not known";
-				oRow = csDB.FindRowByValue(DataStore.systemItems, "Item", "LastImport");
+				oRow = messenger.FindRowByValue(DataStore.systemItems, "Item", "LastImport");
 				lblLastImport.Text = oRow != null? oRow["Data"].ToString() : "Not known";
-				oRow = csDB.FindRowByValue(DataStore.systemItems, "Item", "LastExport");
+				oRow = messenger.FindRowByValue(DataStore.systemItems, "Item", "LastExport");
 				lblLastExport.Text = oRow != null? oRow["Data"].ToString() : "Not known";
 				lblSize.Text = (System.Convert.ToInt32(oDatabase.Length/1024)).ToString("#,###");
-				oRow = csDB.FindRowByValue(DataStore.systemItems, "Item", "DatabaseVersion");
+				oRow = messenger.FindRowByValue(DataStore.systemItems, "Item", "DatabaseVersion");
 				if(oRow != null)
 					lblVersion.Text = oRow["Data"].ToString();
-				lblTotalUsers.Text = datbas.ExecuteScalar("SELECT COUNT(DISTINCT LOGON) FROM USERS").ToString();
+				lblTotalUsers.Text = dataAccess.ExecuteScalar("SELECT COUNT(DISTINCT LOGON) FROM USERS").ToString();
 				lblCurrentUser.Text = AccessManagerCore.userName;
-				int iUsers = System.Convert.ToInt32(datbas.ExecuteScalar("SELECT COUNT(LOGON) FROM USERS"));
+				int iUsers = System.Convert.ToInt32(dataAccess.ExecuteScalar("SELECT COUNT(LOGON) FROM USERS"));
 				lblPrivatePasswords.Text = iUsers.ToString("#,##0");
-				int iSharedPasswords = System.Convert.ToInt32(datbas.ExecuteScalar("SELECT COUNT(ENKRYPTKEY) FROM STANDARD_PASSWORDS"));
+				int iSharedPasswords = System.Convert.ToInt32(dataAccess.ExecuteScalar("SELECT COUNT(ENKRYPTKEY) FROM STANDARD_PASSWORDS"));
 				lblSharedPasswords.Text = iSharedPasswords.ToString("#,##0");
 				lblTotalPasswords.Text = ((int)(iUsers + iSharedPasswords)).ToString("#,##0");
 				Cursor.Current = Cursors.Default;
 			}
 			catch(System.InvalidOperationException)
 			{
-				csDB.ShowLinkMessage(AccessManagerCore.LookupResource("1410"));
+				messenger.ShowLinkMessage(AccessManagerCore.LookupResource("1410"));
 			}
 			catch(Exception ex)
 			{
-				csDB.ShowError(ex);
+				messenger.ShowError(ex);
 			}
 		}
 

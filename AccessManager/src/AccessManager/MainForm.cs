@@ -10,7 +10,7 @@ namespace ZALVETIA.AccessManager
 	public partial class MainForm : Form
 	{
 		private AppMessenger messenger = new AppMessenger("Access Manager");
-		private DataAccess sessionState = new DataAccess();
+		private DataAccess dataAccess = new DataAccess();
 
 		private bool originalEditionFlag = false;
 		private bool originalOnlineFlag = false;

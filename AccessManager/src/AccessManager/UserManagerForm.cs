@@ -11,7 +11,7 @@ namespace ZALVETIA.AccessManager
 	public partial class UserManagerForm : Form
 	{
 	    private AppMessenger messenger = new AppMessenger("Access Manager");
-	    private DataAccess sessionState = new DataAccess();
+	    private DataAccess dataAccess = new DataAccess();
 		private DataView usersView;
 		internal bool UsersChanged = false;
 
@@ -76,8 +76,8 @@ namespace ZALVETIA.AccessManager
 				usersListBox.SelectedIndex = 0;
 			}
 
-			sessionState.Provider = DataAccess.DataProvider.VistaDB;
-			sessionState.ConnectionString = DataStore.ConnectionString;
+			dataAccess.Provider = DataAccess.DataProvider.VistaDB;
+			dataAccess.ConnectionString = DataStore.ConnectionString;
 		}
 
 		private void Add_Click(object sender, EventArgs e)
@@ -160,7 +160,7 @@ namespace ZALVETIA.AccessManager
 
 			try
 			{
-				sessionState.ExecuteNonQuery("AccessID in (SELECT AccessID FROM Users INNER JOIN Passwords ON Passwords.UserID = Users.UserID WHERE Username = '" + userName.Replace("'", "''") + "')");
+				dataAccess.ExecuteNonQuery("AccessID in (SELECT AccessID FROM Users INNER JOIN Passwords ON Passwords.UserID = Users.UserID WHERE Username = '" + userName.Replace("'", "''") + "')");
 
 				int selectedIndex = usersListBox.SelectedIndex;
 
