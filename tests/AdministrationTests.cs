@@ -91,7 +91,7 @@ namespace AccessManager.Tests
 				{
 					for (int i = 0; i < 6; i++)
 					{
-						Ui.Press(types, "barOpen");
+						Ui.Press(types, "btnDelete");
 					}
 					types.Close();
 				}), Ui.Reply(DialogResult.Yes), Ui.Reply(DialogResult.Yes), Ui.Reply(DialogResult.Yes), Ui.Reply(DialogResult.Yes), Ui.Reply(DialogResult.Yes));
@@ -112,11 +112,11 @@ namespace AccessManager.Tests
 				{
 					Set(form, "txtNew", "<None>");
 					Set(form, "txtConfirm", "<None>");
-					Ui.Press(form, "btiClose");
+					Ui.Press(form, "btiOK");
 					Set(form, "txtNew", "abc");
-					Ui.Press(form, "btiClose");
+					Ui.Press(form, "btiOK");
 					Set(form, "txtConfirm", "abc");
-					Ui.Press(form, "btiClose");
+					Ui.Press(form, "btiOK");
 				}));
 				Ui.Menu(main, "menuTools", "&Master Password...");
 				Assert.Equal(new string[] { Text("3620"), Text("3640") }, Ui.Messages.ToArray());
@@ -128,7 +128,7 @@ namespace AccessManager.Tests
 					Set(form, "txtPassword", "abd");
 					Set(form, "txtNew", "xyz");
 					Set(form, "txtConfirm", "xyz");
-					Ui.Press(form, "btiClose");
+					Ui.Press(form, "btiOK");
 					form.Close();
 				}));
 				Ui.Menu(main, "menuTools", "&Master Password...");

@@ -27,8 +27,8 @@ namespace ZALVETIA.AccessManager
 		private System.ComponentModel.IContainer components;
 		private	DataRow drowUser;
 		private TD.SandBar.ToolBar tbrMenu;
+		private TD.SandBar.ButtonItem btiOK;
 		private TD.SandBar.ButtonItem btiClose;
-		private TD.SandBar.ButtonItem barWord;
 		private TD.SandBar.ButtonItem btiHelp;
 		#region "Class code"
 		public FormSetPassword()
@@ -167,8 +167,8 @@ namespace ZALVETIA.AccessManager
 			TD.SandBar.ToolbarItemSettings toolbarItemSettings4 = new TD.SandBar.ToolbarItemSettings("btiClose", "&Close", "Close", 1, this.Icon, (int)System.Windows.Forms.Keys.Escape, false, TD.SandBar.ToolBarItemStyle.ImageAndTextOnRight, "");
 			System.Windows.Forms.Label label6 = new System.Windows.Forms.Label();
 			this.tbrMenu = new TD.SandBar.ToolBar();
+			this.btiOK = new TD.SandBar.ButtonItem();
 			this.btiClose = new TD.SandBar.ButtonItem();
-			this.barWord = new TD.SandBar.ButtonItem();
 			this.btiHelp = new TD.SandBar.ButtonItem();
 			label1 = new System.Windows.Forms.Label();
 			this.txtPassword = new System.Windows.Forms.TextBox();
@@ -199,8 +199,8 @@ namespace ZALVETIA.AccessManager
 			this.tbrMenu.AllowClickThrough = true;
 			this.tbrMenu.AllowDrop = true;
 			this.tbrMenu.Items.AddRange(new TD.SandBar.ToolbarItemBase[] {
+            this.btiOK,
             this.btiClose,
-            this.barWord,
             this.btiHelp});
 			resources.ApplyResources(this.tbrMenu, "tbrMenu");
 			this.tbrMenu.BarStyle = TD.SandBar.ToolBarStyleFlags.Standard;
@@ -208,14 +208,14 @@ namespace ZALVETIA.AccessManager
 			this.tbrMenu.IconSizeButton = TD.SandBar.ToolbarIconSize.Large;
 			this.tbrMenu.IconSizeMenu = TD.SandBar.ToolbarIconSize.Large;
 			toolbarItemSettings2.ItemId = "";
-			this.btiClose.Settings = toolbarItemSettings2;
-			this.btiClose.Click += new System.EventHandler(this.btiOK_Click);
+			this.btiOK.Settings = toolbarItemSettings2;
+			this.btiOK.Click += new System.EventHandler(this.btiOK_Click);
 			toolbarItemSettings4.ItemId = "";
-			this.barWord.Settings = toolbarItemSettings4;
-			this.barWord.Click += new System.EventHandler(this.btiClose_Click);
+			this.btiClose.Settings = toolbarItemSettings4;
+			this.btiClose.Click += new System.EventHandler(this.btiClose_Click);
 			this.btiHelp.BeginGroup = true;
-			resources.ApplyResources(this.btiHelp, "d10611392ea6cd9b");
-			this.btiHelp.Icon = ((System.Drawing.Icon)(resources.GetObject("d10611392ea6cd9b.Icon")));
+			resources.ApplyResources(this.btiHelp, "btiHelp");
+			this.btiHelp.Icon = ((System.Drawing.Icon)(resources.GetObject("btiHelp.Icon")));
 			this.btiHelp.Shortcuts.AddRange(new System.Windows.Forms.Keys[] {
             System.Windows.Forms.Keys.F1});
 			this.btiHelp.Click += new System.EventHandler(this.btiHelp_Click);

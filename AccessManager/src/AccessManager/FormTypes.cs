@@ -12,8 +12,8 @@ namespace ZALVETIA.AccessManager
 		private ZALVETIA.Utilities.AppMessenger acmLocal=new ZALVETIA.Utilities.AppMessenger("Access Manager");
 		private TD.SandBar.ToolBar tbrMenu;
 		private TD.SandBar.ButtonItem btiHelp;
-		private TD.SandBar.ButtonItem barOpen;
-		private TD.SandBar.ButtonItem barWord;
+		private TD.SandBar.ButtonItem btnDelete;
+		private TD.SandBar.ButtonItem btnClose;
 		private TD.SandBar.ButtonItem btiNew;
 		private System.ComponentModel.Container components = null;
 		#region "Class code"
@@ -171,8 +171,8 @@ namespace ZALVETIA.AccessManager
 			TD.SandBar.ToolbarItemSettings toolbarItemSettings5 = new TD.SandBar.ToolbarItemSettings("btnClose", "&Close", "Close", 2, this.Icon, (int)System.Windows.Forms.Keys.Escape, false, TD.SandBar.ToolBarItemStyle.ImageAndTextOnRight, "");
 			this.tbrMenu = new TD.SandBar.ToolBar();
 			this.btiHelp = new TD.SandBar.ButtonItem();
-			this.barOpen = new TD.SandBar.ButtonItem();
-			this.barWord = new TD.SandBar.ButtonItem();
+			this.btnDelete = new TD.SandBar.ButtonItem();
+			this.btnClose = new TD.SandBar.ButtonItem();
 			this.btiNew = new TD.SandBar.ButtonItem();
 			this.lstTypes = new System.Windows.Forms.ListBox();
 			((System.ComponentModel.ISupportInitialize)(this.tbrMenu)).BeginInit();
@@ -184,8 +184,8 @@ namespace ZALVETIA.AccessManager
 			this.tbrMenu.AllowDrop = true;
 			this.tbrMenu.Items.AddRange(new TD.SandBar.ToolbarItemBase[] {
 																			this.btiHelp,
-																			this.barOpen,
-																			this.barWord,
+																			this.btnDelete,
+																			this.btnClose,
 																			this.btiNew});
 			resources.ApplyResources(this.tbrMenu, "tbrMenu");
 			this.tbrMenu.BarStyle = TD.SandBar.ToolBarStyleFlags.Standard;
@@ -196,23 +196,23 @@ namespace ZALVETIA.AccessManager
 			// btiHelp
 			// 
 			this.btiHelp.BeginGroup = true;
-			resources.ApplyResources(this.btiHelp, "d10611392ea6cd9b");
-			this.btiHelp.Icon = ((System.Drawing.Icon)(resources.GetObject("d10611392ea6cd9b.Icon")));
+			resources.ApplyResources(this.btiHelp, "btiHelp");
+			this.btiHelp.Icon = ((System.Drawing.Icon)(resources.GetObject("btiHelp.Icon")));
 			this.btiHelp.Shortcuts.AddRange(new System.Windows.Forms.Keys[] {
 																						 System.Windows.Forms.Keys.F1});
 			this.btiHelp.Click += new System.EventHandler(this.barHelp_Click);
 			// 
-			// barOpen
+			// btnDelete
 			// 
 			toolbarItemSettings4.ItemId = "";
-			this.barOpen.Settings = toolbarItemSettings4;
-			this.barOpen.Click += new System.EventHandler(this.btnDelete_Click);
+			this.btnDelete.Settings = toolbarItemSettings4;
+			this.btnDelete.Click += new System.EventHandler(this.btnDelete_Click);
 			// 
-			// barWord
+			// btnClose
 			// 
 			toolbarItemSettings5.ItemId = "";
-			this.barWord.Settings = toolbarItemSettings5;
-			this.barWord.Click += new System.EventHandler(this.btnClose_Click);
+			this.btnClose.Settings = toolbarItemSettings5;
+			this.btnClose.Click += new System.EventHandler(this.btnClose_Click);
 			// 
 			// btiNew
 			// 
