@@ -182,12 +182,12 @@ namespace ZALVETIA.AccessManager
 
 			checkbox_show.Checked= AccessManagerCore.SettingsStore.GetValue("Keyboard", "CharactersVisible", true);
 			checkbox_OnTop.Checked= AccessManagerCore.SettingsStore.GetValue("Keyboard", "WindowOnTop", true);
-			Cursor cursor0;
+			Cursor dragCursor;
 			// The drag cursor is read from a file beside the executable, and the Cursor
 			// constructor throws if that file cannot be opened.
-			cursor0= new Cursor(System.Windows.Forms.Application.StartupPath + "\\DragDrop.cur");
-			label_display.Cursor= cursor0;
-			label_display.Disposed+= delegate { cursor0.Dispose(); };
+			dragCursor= new Cursor(System.Windows.Forms.Application.StartupPath + "\\DragDrop.cur");
+			label_display.Cursor= dragCursor;
+			label_display.Disposed+= delegate { dragCursor.Dispose(); };
 
 			// Both key states live in the Tag as the strings "On" and "Off", and every shift, caps
 			// and key handler calls Tag.ToString(), so these tags must be set here before any key
@@ -562,9 +562,9 @@ namespace ZALVETIA.AccessManager
 			{
 				oStandardLibrary.ShowLinkMessage(AccessManagerCore.LookupResource("0010"));
 			}
-			catch (Exception error0)
+			catch (Exception ex)
 			{
-				oStandardLibrary.ShowError(error0);
+				oStandardLibrary.ShowError(ex);
 			}
 		}
 
@@ -585,9 +585,9 @@ namespace ZALVETIA.AccessManager
 			{
 				oStandardLibrary.ShowLinkMessage(AccessManagerCore.LookupResource("0010"));
 			}
-			catch (Exception error0)
+			catch (Exception ex)
 			{
-				oStandardLibrary.ShowError(error0);
+				oStandardLibrary.ShowError(ex);
 			}
 		}
 
@@ -620,7 +620,7 @@ namespace ZALVETIA.AccessManager
 			// go back to lower case.
 			if (buttonShift.Tag.ToString() == "On")
 			{
-				scramble();
+				unshiftKeys();
 				buttonShift.Tag= "Off";
 				buttonShift.BackColor= SystemColors.ControlLightLight;
 			}
@@ -656,10 +656,10 @@ namespace ZALVETIA.AccessManager
 			// "5" and then the text of resource 2210.
 			label_count.Text= TypedText.Length.ToString() + AccessManagerCore.LookupResource("2210");
 			// A held shift is released after one character, but caps lock stays on, because
-			// scramble is reached here only when shift is on.
+			// unshiftKeys is reached here only when shift is on.
 			if (buttonShift.Tag.ToString() == "On")
 			{
-				scramble();
+				unshiftKeys();
 				buttonShift.Tag= "Off";
 				buttonShift.BackColor= SystemColors.ControlLightLight;
 			}
@@ -683,14 +683,14 @@ namespace ZALVETIA.AccessManager
 			// The first press shows the shifted captions and holds shift for one key.
 			if (buttonShift.Tag.ToString() == "Off")
 			{
-				descramble();
+				shiftKeys();
 				buttonShift.Tag= "On";
 				buttonShift.BackColor= Color.LightSteelBlue;
 				return;
 			}
 
 			// A second press of shift restores the plain captions and releases both keys.
-			scramble();
+			unshiftKeys();
 		}
 		
 		private void onButtonCapsClick(object sender, System.EventArgs e)
@@ -708,7 +708,7 @@ namespace ZALVETIA.AccessManager
 
 			if (buttonCapsLock.Tag.ToString() == "Off")
 			{
-				descramble();
+				shiftKeys();
 				buttonCapsLock.Tag= "On";
 				buttonCapsLock.BackColor= Color.LightSteelBlue;
 				return;
@@ -716,13 +716,13 @@ namespace ZALVETIA.AccessManager
 
 			// Pressing caps lock while it is on restores the plain captions and releases both
 			// keys.
-			scramble();
+			unshiftKeys();
 		}
 
 		///<summary>
 		///	Restores the unshifted key captions and releases both the shift and the caps lock keys.
 		///</summary>
-		private void scramble()
+		private void unshiftKeys()
 		{
 			buttonBacktick.Text= "`";
 			buttonDigit1.Text= "1";
@@ -781,7 +781,7 @@ namespace ZALVETIA.AccessManager
 		///<summary>
 		///	Implementation of the shift key that shifts symbols and uppercases letters.
 		///</summary>
-		private void descramble()
+		private void shiftKeys()
 		{
 			buttonBacktick.Text= "¬";
 			buttonDigit1.Text= "!";

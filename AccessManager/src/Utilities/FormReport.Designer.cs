@@ -61,7 +61,7 @@ namespace ZALVETIA.Utilities
 			// 
 			this.ButtonViewFirstPage.BeginGroup = true;
 			this.ButtonViewFirstPage.Text = "&First Page";
-			this.ButtonViewFirstPage.Activate += new System.EventHandler(this.ButtonFilePrint_Click);
+			this.ButtonViewFirstPage.Activate += new System.EventHandler(this.ButtonViewFirstPage_Click);
 			// 
 			// ButtonViewPreviousPage
 			// 

@@ -98,7 +98,7 @@ namespace ZALVETIA.Utilities
 			form.Dispose();
 		}
 
-		private void ButtonFilePrint_Click(object sender, EventArgs e)
+		private void ButtonViewFirstPage_Click(object sender, EventArgs e)
 		{
 			this.reportViewer.ReportViewer.CurrentPage = 1;
 		}
