@@ -80,8 +80,7 @@ namespace ZALVETIA.AccessManager
 
         private void AccessManagerForm_Load(object sender, EventArgs e)
         {
-            string style = AccessManagerCore.ThemeName;
-            switch (style)
+            switch (AccessManagerCore.ThemeName)
             {
                 case "Office 2002":
                     toolBar.Renderer = new Office2002Renderer();
@@ -300,7 +299,7 @@ namespace ZALVETIA.AccessManager
             int secondWidth = (int)(freeWidth / 2.5);
             // Given a 300-wide list with 20 subtracted, the second column becomes (int)(280 / 2.5) = 112
             // and the first takes the other 168.
-            int firstWidth = (int)(listView.Width - AccessManagerCore.scrollBarExtent - secondWidth);
+            int firstWidth = listView.Width - AccessManagerCore.scrollBarExtent - secondWidth;
             // The panels follow the column edges, so they resize together with the columns.
             this.panel1.Width = firstWidth + 3;
             this.panel2.Left = firstWidth + 10;

@@ -97,8 +97,7 @@ namespace ZALVETIA.AccessManager
 
             dataSet.Tables.Add("Passwords");
             dataSet.Tables.Add("Authenticate");
-            System.Data.DataTableCollection dtc = dataSet.Tables;
-            dtc.Add("Lookup");
+            dataSet.Tables.Add("Lookup");
             dataSet.Tables.Add("User");
             dataSet.Tables.Add("System");
 

@@ -207,11 +207,8 @@ namespace ZALVETIA.AccessManager
             // With Multiselect on, all picked files are added. Duplicates are not filtered out.
             if(openFileDialog.ShowDialog() == System.Windows.Forms.DialogResult.OK )
             {
-                string sPath;
-
-                foreach (string sFFM in openFileDialog.FileNames)
+                foreach (string sPath in openFileDialog.FileNames)
                 {
-                    sPath = sFFM;
                     m_lbxFiles.Items.Add(sPath);
                 }
 
@@ -316,9 +313,7 @@ namespace ZALVETIA.AccessManager
 
             if (!(m_tbxBackupFolder2.Text == "" || m_tbxBackupFolder2.Text.EndsWith(@"\")))
             {
-                string sPath = m_tbxBackupFolder2.Text;
-                
-                m_tbxBackupFolder2.Text = sPath + @"\";
+                m_tbxBackupFolder2.Text = m_tbxBackupFolder2.Text + @"\";
             }          
 
             this.Close();

@@ -477,8 +477,6 @@ namespace ZALVETIA.AccessManager
 			try
 			{
 				FileInfo fiDatabase = new FileInfo(DataStore.databasePath);
-				System.IO.FileInfo oDatabase;
-				oDatabase = fiDatabase;
 				dataAccess.Provider = DataAccess.DataProvider.VistaDB;
 				dataAccess.ConnectionString = DataStore.ConnectionString;
 				lblName.Text = Path.GetFileName(DataStore.databasePath);
@@ -490,7 +488,7 @@ namespace ZALVETIA.AccessManager
 				lblLastImport.Text = oRow != null? oRow["Data"].ToString() : "Not known";
 				oRow = messenger.FindRowByValue(DataStore.systemItems, "Item", "LastExport");
 				lblLastExport.Text = oRow != null? oRow["Data"].ToString() : "Not known";
-				lblSize.Text = (System.Convert.ToInt32(oDatabase.Length/1024)).ToString("#,###");
+				lblSize.Text = (System.Convert.ToInt32(fiDatabase.Length/1024)).ToString("#,###");
 				oRow = messenger.FindRowByValue(DataStore.systemItems, "Item", "DatabaseVersion");
 				if(oRow != null)
 					lblVersion.Text = oRow["Data"].ToString();
@@ -500,7 +498,7 @@ namespace ZALVETIA.AccessManager
 				lblPrivatePasswords.Text = iUsers.ToString("#,##0");
 				int iSharedPasswords = System.Convert.ToInt32(dataAccess.ExecuteScalar("SELECT COUNT(ENKRYPTKEY) FROM STANDARD_PASSWORDS"));
 				lblSharedPasswords.Text = iSharedPasswords.ToString("#,##0");
-				lblTotalPasswords.Text = ((int)(iUsers + iSharedPasswords)).ToString("#,##0");
+				lblTotalPasswords.Text = (iUsers + iSharedPasswords).ToString("#,##0");
 				Cursor.Current = Cursors.Default;
 			}
 			catch(System.InvalidOperationException)

@@ -121,7 +121,7 @@ namespace ZALVETIA.AccessManager
 			// time; both default to true when nothing has been saved yet.
 			AccessManagerCore.SettingsStore.SetValue("Keyboard", "CharactersVisible", checkbox_show.Checked);
 			AccessManagerCore.SettingsStore.SetValue("Keyboard", "WindowOnTop", checkbox_OnTop.Checked);
-			((System.Windows.Forms.Form)this.Owner).Visible= true;
+			this.Owner.Visible= true;
 		}
 
 		///<summary>
@@ -217,12 +217,12 @@ namespace ZALVETIA.AccessManager
 			// shown, and 2230 means it is hidden.
 			if (ToggleWindowItem.Text == AccessManagerCore.LookupResource("2220"))
 			{
-				((System.Windows.Forms.Form)this.Owner).Visible= false;
+				this.Owner.Visible= false;
 				ToggleWindowItem.Text= AccessManagerCore.LookupResource("2230");
 			}
 			else
 			{
-				((System.Windows.Forms.Form)this.Owner).Visible= true;
+				this.Owner.Visible= true;
 				// The dialog is activated again after the owner reappears, so that it stays in
 				// front of it.
 				this.Activate();
@@ -255,17 +255,11 @@ namespace ZALVETIA.AccessManager
 			}
 			else
 			{
-				char char0;
-				char0= '•';
-
-				int int0;
-				int0= TypedText.Length;
-
 				// With no typed text the display is left as it is; otherwise it shows one mask per
 				// character, for example a length of 3 gives "•••".
-				if (int0 > 0)
+				if (TypedText.Length > 0)
 				{
-					label_display.Text= "".PadRight(int0, char0);
+					label_display.Text= "".PadRight(TypedText.Length, '•');
 				}
 			}
 		}

@@ -119,7 +119,6 @@ namespace ZALVETIA.AccessManager
 		
 		private void btiOK_Click(object sender, System.EventArgs e)
 		{
-			DataRow drowPassword;
 			if (drowUser==null)
 			{
 				acmLocal.ShowLinkMessage(AccessManagerCore.LookupResource("3610") + AccessManagerCore.doubleLineBreak + AccessManagerCore.userName);
@@ -145,9 +144,8 @@ namespace ZALVETIA.AccessManager
 				return;
 			}
 			Cursor.Current = Cursors.WaitCursor;
-			drowPassword = drowUser;
 			// Write new password
-			drowPassword["Password"]=txtNew.Text;
+			drowUser["Password"]=txtNew.Text;
 			// Save changes to Data set
 			DataStore.SaveUsers();
 			Cursor.Current = Cursors.Default;
@@ -307,9 +305,7 @@ namespace ZALVETIA.AccessManager
 		}
 		private void txtNew_TextChanged(object sender, System.EventArgs e)
 		{
-			System.Int32 lngChars;
-			lngChars=Math.Min(txtNew.Text.Length, 10);
-			progBarSecurity.Value=lngChars; 
+			progBarSecurity.Value=Math.Min(txtNew.Text.Length, 10);
 			switch(txtNew.Text.Length)
 			{
 				case 0:

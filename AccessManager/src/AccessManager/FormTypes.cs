@@ -69,9 +69,7 @@ namespace ZALVETIA.AccessManager
 			dataViewTypes.Sort="FieldValue";
 			// Populate listbox
 			ListTypes();
-			int intCount=lstTypes.Items.Count;
-			int intAccessed=0;
-			if(intCount>intAccessed)
+			if(lstTypes.Items.Count>0)
 				lstTypes.SelectedIndex=0;
 			
 		}

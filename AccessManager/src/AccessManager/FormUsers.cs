@@ -165,12 +165,12 @@ namespace ZALVETIA.AccessManager
                 Cursor.Current = Cursors.WaitCursor;
                 // Single quotes are doubled because the name is placed inside a quoted string
                 // literal in the command text.
-                string m = this.userList.Text.Replace("'", "''");
+                string userName = this.userList.Text.Replace("'", "''");
                 try
                 {
                     // Access entries are removed first; if this throws, the user row is left
                     // untouched and the error is shown.
-                    this.dataAccess.ExecuteNonQuery(string.Intern(StringDecoder.Decode("썭쩫텯𩝱\uE65F\uED37\uF45Aﮃɽॸဨ\u1755ṣ╲Ɐ㍰㩥䅥䡔你嘊崾搬欦爰礠翸蜤蹉锽鰱ꌻꧦ넀럠뻤", 1601356585)) + m + "'");
+                    this.dataAccess.ExecuteNonQuery(string.Intern(StringDecoder.Decode("썭쩫텯𩝱\uE65F\uED37\uF45Aﮃɽॸဨ\u1755ṣ╲Ɐ㍰㩥䅥䡔你嘊崾搬欦爰礠翸蜤蹉锽鰱ꌻꧦ넀럠뻤", 1601356585)) + userName + "'");
                     int index = this.userList.SelectedIndex;
                     // Find relies on the view being sorted on Username; -1 means no row, and the
                     // delete is then skipped while the list entry is still removed.

@@ -156,11 +156,9 @@ namespace ZALVETIA.AccessManager
 
 			Cursor.Current = Cursors.WaitCursor;
 
-			string userName = usersListBox.Text;
-
 			try
 			{
-				dataAccess.ExecuteNonQuery("AccessID in (SELECT AccessID FROM Users INNER JOIN Passwords ON Passwords.UserID = Users.UserID WHERE Username = '" + userName.Replace("'", "''") + "')");
+				dataAccess.ExecuteNonQuery("AccessID in (SELECT AccessID FROM Users INNER JOIN Passwords ON Passwords.UserID = Users.UserID WHERE Username = '" + selectedName.Replace("'", "''") + "')");
 
 				int selectedIndex = usersListBox.SelectedIndex;
 

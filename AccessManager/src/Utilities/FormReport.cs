@@ -54,13 +54,9 @@ namespace ZALVETIA.Utilities
 
 		private void FormReport_Load(object sender, EventArgs e)
 		{
-			int max = 860;
-			Rectangle workingArea = SystemInformation.WorkingArea;
-			this.Width = Math.Min(max, workingArea.Width);
-			workingArea = SystemInformation.WorkingArea;
-			this.Height = workingArea.Height;
-			workingArea = SystemInformation.WorkingArea;
-			this.Left = (workingArea.Width - this.Width) / 2;
+			this.Width = Math.Min(860, SystemInformation.WorkingArea.Width);
+			this.Height = SystemInformation.WorkingArea.Height;
+			this.Left = (SystemInformation.WorkingArea.Width - this.Width) / 2;
 			this.Top = 0;
 			switch (this.themeName)
 			{

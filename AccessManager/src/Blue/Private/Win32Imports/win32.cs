@@ -249,7 +249,7 @@ namespace Blue.Private.Win32Imports
 				// Shifting right by 16 moves the high word down, and masking with 0xffff drops any
 				// sign bits the shift carried in. The result is always in 0..65535. For example,
 				// 0x00050003 gives 5, and a negative input such as -1 gives 65535 rather than -1.
-				return ( ( ( System.Int32 )( m ) >> 16 ) & 0xffff );
+				return ( ( m >> 16 ) & 0xffff );
 			}
 
 			/// <summary>
@@ -261,7 +261,7 @@ namespace Blue.Private.Win32Imports
 				// example, 0x00050003 gives 3, and 0xFFFF8000 as an int gives 32768, not -32768.
 				// Signed coordinates packed into a message parameter would need a cast to short to
 				// recover the sign.
-				return ( ( System.Int32 )( m ) & 0xffff );
+				return ( m & 0xffff );
 			}
 		}
 	}
