@@ -244,9 +244,9 @@ namespace ZALVETIA.AccessManager
 				{
 					Messenger.ShowLinkMessage(ex.Message);
 				}
-				catch (Exception ex2)
+				catch (Exception ex)
 				{
-					Messenger.ShowError(ex2);
+					Messenger.ShowError(ex);
 				}
 			}
 			if (useLocation2)
@@ -269,13 +269,13 @@ namespace ZALVETIA.AccessManager
 						result = LookupResource("5060");
 					}
 				}
-				catch (IOException ex3)
+				catch (IOException ex)
 				{
-					Messenger.ShowLinkMessage(ex3.Message);
+					Messenger.ShowLinkMessage(ex.Message);
 				}
-				catch (Exception ex4)
+				catch (Exception ex)
 				{
-					Messenger.ShowError(ex4);
+					Messenger.ShowError(ex);
 				}
 			}
 			Cursor.Current = Cursors.Default;
@@ -321,8 +321,7 @@ namespace ZALVETIA.AccessManager
 					message = message + LookupResource("5120");
 					if (Messenger.ShowMessage(message, f) == DialogResult.Yes)
 					{
-						Cursor cursor = Cursors.WaitCursor;
-						Cursor.Current = cursor;
+						Cursor.Current = Cursors.WaitCursor;
 						try
 						{
 							Uri updateUri;
@@ -362,9 +361,9 @@ namespace ZALVETIA.AccessManager
 					break;
 				}
 			}
-			catch (Exception e2)
+			catch (Exception e)
 			{
-				Messenger.ShowError(e2, f);
+				Messenger.ShowError(e, f);
 			}
 			finally
 			{
@@ -498,10 +497,10 @@ namespace ZALVETIA.AccessManager
 			ShowEvaluationDelay();
 		}
 
-		internal static ArrayList ExtractLinks(string m)
+		internal static ArrayList ExtractLinks(string text)
 		{
 			char separator = ',';
-			string value = m.Replace(" ", ",");
+			string value = text.Replace(" ", ",");
 			string[] array = value.Replace("\n", ",").Split(separator);
 			ArrayList arrayList = new ArrayList();
 			for (int i = 0; i < array.Length; i++)
@@ -533,13 +532,13 @@ namespace ZALVETIA.AccessManager
 		internal static ArrayList GetDistinctValues(DataTable dt, string fieldName)
 		{
 			ArrayList arrayList = new ArrayList();
-			string empty = string.Empty;
+			string value = string.Empty;
 			for (int i = 0; i < dt.Rows.Count; i++)
 			{
-				empty = dt.Rows[i][fieldName].ToString();
-				if (arrayList.IndexOf(empty) == -1)
+				value = dt.Rows[i][fieldName].ToString();
+				if (arrayList.IndexOf(value) == -1)
 				{
-					arrayList.Add(empty);
+					arrayList.Add(value);
 				}
 			}
 			return arrayList;
