@@ -21,7 +21,7 @@ namespace ZALVETIA.AccessManager
         internal static string initVector;
         internal static byte[] ivBytes;
         internal static byte[] saltBytes;
-        internal static bool initialized;
+        internal static bool openFailed;
         private static ZALVETIA.Utilities.DataAccess dataAccess;
         private static VistaDB.VistaDBConnection connection;
         private static VistaDB.VistaDBDataAdapter passwordsAdapter;
@@ -44,7 +44,7 @@ namespace ZALVETIA.AccessManager
             dataAccess = new ZALVETIA.Utilities.DataAccess();
             connection = new VistaDB.VistaDBConnection();
             dataSet = new System.Data.DataSet("Passwords");
-            initialized = false;
+            openFailed = false;
         }
 
         private DataStore()
@@ -66,7 +66,7 @@ namespace ZALVETIA.AccessManager
                 {
                     if (messenger.ShowMessage(AccessManagerCore.LookupResource("5210") + AccessManagerCore.doubleLineBreak + databasePath) == System.Windows.Forms.DialogResult.No)
                     {
-                        initialized = true;
+                        openFailed = true;
                         return;
                     }
                     else
@@ -83,7 +83,7 @@ namespace ZALVETIA.AccessManager
                         }
                         else
                         {
-                            initialized = true;
+                            openFailed = true;
                             return;
                         }
                     }
@@ -146,7 +146,7 @@ namespace ZALVETIA.AccessManager
                     messenger.ShowLinkMessage(AccessManagerCore.LookupResource("5240") + " (" + e.ErrorCode(0).errorCode + ")");
                 }
 
-                initialized = true;
+                openFailed = true;
                 return;
             }
             catch (Exception e)

@@ -41,7 +41,7 @@ namespace ZALVETIA.AccessManager
 			splash.Show();
 			Application.DoEvents();
 			DataStore.OpenDatabase();
-			if (DataStore.initialized)
+			if (DataStore.openFailed)
 			{
 				// The database could not be opened, and the user has been told why.
 				return;

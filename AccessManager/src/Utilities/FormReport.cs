@@ -88,7 +88,7 @@ namespace ZALVETIA.Utilities
 		private void ButtonFileExport_Click(object sender, EventArgs e)
 		{
 			FormReportExport form = new FormReportExport();
-			form.ReservedText = this.exportFileName;
+			form.FileName = this.exportFileName;
 			form.ReportDocument = this.report;
 			form.ShowDialog(this);
 			form.Dispose();

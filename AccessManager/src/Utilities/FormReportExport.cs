@@ -6,12 +6,12 @@ namespace ZALVETIA.Utilities
 	using DataDynamics.ActiveReports.Document;
 
 	/// <summary>
-	/// Saves a report to a text file: proposes ReservedText as the file name, lets the user edit
+	/// Saves a report to a text file: proposes FileName, lets the user edit
 	/// it or choose another with Browse, and on OK writes the report's pages, line by line.
 	/// </summary>
 	public class FormReportExport : Form
 	{
-		internal string ReservedText;
+		internal string FileName;
 		internal DataDynamics.ActiveReports.ActiveReport ReportDocument;
 		private Label LabelFileName;
 		private TextBox TextBoxFileName;
@@ -36,7 +36,7 @@ namespace ZALVETIA.Utilities
 
 		private void FormReportExport_Load(object sender, EventArgs e)
 		{
-			this.TextBoxFileName.Text = this.ReservedText;
+			this.TextBoxFileName.Text = this.FileName;
 		}
 
 		private void ButtonBrowse_Click(object sender, EventArgs e)
