@@ -38,13 +38,13 @@ namespace AccessManager.Tests
 			{
 				Ui.Answer(Ui.Later(delegate(Form users)
 				{
-					Ui.Press(users, "buttonItem2");
-					Ui.Press(users, "buttonItem2");
-					Ui.Press(users, "buttonItem2");
+					Ui.Press(users, "addButton");
+					Ui.Press(users, "addButton");
+					Ui.Press(users, "addButton");
 					Ui.Get<ListBox>(users, "userList").SelectedItem = "Administrator";
-					Ui.Press(users, "buttonItem3");
+					Ui.Press(users, "deleteButton");
 					Ui.Get<ListBox>(users, "userList").SelectedItem = "Bob";
-					Ui.Press(users, "buttonItem3");
+					Ui.Press(users, "deleteButton");
 					users.Close();
 				}), Ui.Type("Bob"), Ui.Type(""), Ui.Type("bob"), Ui.Reply(DialogResult.OK), Ui.Reply(DialogResult.OK), Ui.Reply(DialogResult.Yes));
 				Ui.Menu(main, "menuTools", "&Users...");
@@ -473,7 +473,7 @@ namespace AccessManager.Tests
 				Ui.Answer();
 				Ui.Call(main, "FormMain_KeyDown", main, new KeyEventArgs(Keys.F1));
 				reported += Ui.Messages.FindAll(delegate(string message) { return message == Text("5730"); }).Count;
-				string[,] buttons = { { "menuTools", "&Users...", "buttonItem1" }, { "menuTools", "&Types...", "btiHelp" }, { "menuTools", "&Master Password...", "btiHelp" }, { "menuTools", "Change &Owner...", "btnHelp" }, { "menuFile", "&Backup...", "m_btnHelp" }, { "menuHelp", "&Register...", "buttonHelp" } };
+				string[,] buttons = { { "menuTools", "&Users...", "helpButton" }, { "menuTools", "&Types...", "btiHelp" }, { "menuTools", "&Master Password...", "btiHelp" }, { "menuTools", "Change &Owner...", "btnHelp" }, { "menuFile", "&Backup...", "m_btnHelp" }, { "menuHelp", "&Register...", "buttonHelp" } };
 				Ui.Get<ListView>(main, "listPasswords").Items[0].Selected = true;
 				for (int i = 0; i < buttons.GetLength(0); i++)
 				{

@@ -306,16 +306,16 @@ namespace AccessManager.Tests
 					Ui.Answer(Ui.Later(delegate(Form items)
 					{
 						Ui.Answer(Ui.Type("Mother's name?"), Ui.Type("Smith"));
-						Ui.Press(items, "buttonItem1");
+						Ui.Press(items, "addButton");
 						Ui.Answer(Ui.Type("First pet?"), Ui.Type("Rex"));
-						Ui.Press(items, "buttonItem1");
+						Ui.Press(items, "addButton");
 						Ui.Answer(Ui.Type("First pet?"), Ui.Type("Fido"));
-						Ui.Press(items, "buttonItem2");
-						Ui.Press(items, "buttonItem4");
+						Ui.Press(items, "editButton");
+						Ui.Press(items, "copyButton");
 						Assert.Equal("Fido", Clipboard.GetText());
 						Ui.Get<ListView>(items, "listView").Items[0].Selected = true;
 						Ui.Answer(Ui.Reply(DialogResult.Yes));
-						Ui.Press(items, "buttonItem3");
+						Ui.Press(items, "deleteButton");
 						Assert.Equal(1, Ui.Get<ListView>(items, "listView").Items.Count);
 					}));
 					Ui.Get<MenuButtonItem>(form, "MenuItemTools").Items[5].PerformClick();

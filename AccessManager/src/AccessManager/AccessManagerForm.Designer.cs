@@ -17,12 +17,12 @@ namespace ZALVETIA.AccessManager
         {
             this.components = new System.ComponentModel.Container();
             this.toolBar = new TD.SandBar.ToolBar();
-            this.buttonItem1 = new TD.SandBar.ButtonItem();
-            this.buttonItem2 = new TD.SandBar.ButtonItem();
-            this.buttonItem3 = new TD.SandBar.ButtonItem();
-            this.buttonItem4 = new TD.SandBar.ButtonItem();
-            this.buttonItem5 = new TD.SandBar.ButtonItem();
-            this.buttonItem6 = new TD.SandBar.ButtonItem();
+            this.addButton = new TD.SandBar.ButtonItem();
+            this.editButton = new TD.SandBar.ButtonItem();
+            this.deleteButton = new TD.SandBar.ButtonItem();
+            this.copyButton = new TD.SandBar.ButtonItem();
+            this.helpButton = new TD.SandBar.ButtonItem();
+            this.closeButton = new TD.SandBar.ButtonItem();
             this.imageList = new System.Windows.Forms.ImageList(this.components);
             this.listView = new System.Windows.Forms.ListView();
             this.columnHeader1 = new System.Windows.Forms.ColumnHeader();
@@ -41,49 +41,49 @@ namespace ZALVETIA.AccessManager
             // toolBar
             // 
             this.toolBar.Items.AddRange(new TD.SandBar.ToolbarItemBase[] {
-                                                                              this.buttonItem1,
-                                                                              this.buttonItem2,
-                                                                              this.buttonItem3,
-                                                                              this.buttonItem4,
-                                                                              this.buttonItem5,
-                                                                              this.buttonItem6});
+                                                                              this.addButton,
+                                                                              this.editButton,
+                                                                              this.deleteButton,
+                                                                              this.copyButton,
+                                                                              this.helpButton,
+                                                                              this.closeButton});
             this.toolBar.Location = new System.Drawing.Point(0, 0);
             this.toolBar.Name = "toolBar";
             this.toolBar.Size = new System.Drawing.Size(293, 25);
             this.toolBar.TabIndex = 0;
             this.toolBar.Text = "";
             // 
-            // buttonItem1
+            // addButton
             // 
-            this.buttonItem1.Text = "&Add";
-            this.buttonItem1.Activate += new System.EventHandler(this.AddButton_Click);
+            this.addButton.Text = "&Add";
+            this.addButton.Activate += new System.EventHandler(this.AddButton_Click);
             // 
-            // buttonItem2
+            // editButton
             // 
-            this.buttonItem2.Text = "&Edit";
-            this.buttonItem2.Activate += new System.EventHandler(this.EditButton_Click);
+            this.editButton.Text = "&Edit";
+            this.editButton.Activate += new System.EventHandler(this.EditButton_Click);
             // 
-            // buttonItem3
+            // deleteButton
             // 
-            this.buttonItem3.Text = "&Delete";
-            this.buttonItem3.Activate += new System.EventHandler(this.DeleteButton_Click);
+            this.deleteButton.Text = "&Delete";
+            this.deleteButton.Activate += new System.EventHandler(this.DeleteButton_Click);
             // 
-            // buttonItem4
+            // copyButton
             // 
-            this.buttonItem4.BeginGroup = true;
-            this.buttonItem4.Text = "C&opy";
-            this.buttonItem4.Activate += new System.EventHandler(this.CopyButton_Click);
+            this.copyButton.BeginGroup = true;
+            this.copyButton.Text = "C&opy";
+            this.copyButton.Activate += new System.EventHandler(this.CopyButton_Click);
             // 
-            // buttonItem5
+            // helpButton
             // 
-            this.buttonItem5.BeginGroup = true;
-            this.buttonItem5.Text = "&Help";
-            this.buttonItem5.Activate += new System.EventHandler(this.HelpButton_Click);
+            this.helpButton.BeginGroup = true;
+            this.helpButton.Text = "&Help";
+            this.helpButton.Activate += new System.EventHandler(this.HelpButton_Click);
             // 
-            // buttonItem6
+            // closeButton
             // 
-            this.buttonItem6.Text = "&Close";
-            this.buttonItem6.Activate += new System.EventHandler(this.CloseButton_Click);
+            this.closeButton.Text = "&Close";
+            this.closeButton.Activate += new System.EventHandler(this.CloseButton_Click);
             // 
             // panel1
             // 

@@ -15,16 +15,16 @@ namespace ZALVETIA.AccessManager
     {
         internal string PasswordId;
         private TD.SandBar.ToolBar toolBar;
-        private ButtonItem buttonItem1;
+        private ButtonItem addButton;
         private ImageList imageList;
         private ListView listView;
         private ColumnHeader columnHeader1;
         private ColumnHeader columnHeader2;
-        private ButtonItem buttonItem2;
-        private ButtonItem buttonItem3;
-        private ButtonItem buttonItem4;
-        private ButtonItem buttonItem5;
-        private ButtonItem buttonItem6;
+        private ButtonItem editButton;
+        private ButtonItem deleteButton;
+        private ButtonItem copyButton;
+        private ButtonItem helpButton;
+        private ButtonItem closeButton;
         private Panel panel1;
         private Panel panel2;
         private GroupBox groupBox1;

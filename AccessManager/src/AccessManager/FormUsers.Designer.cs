@@ -13,10 +13,10 @@ namespace ZALVETIA.AccessManager
         private void InitializeComponent()
         {
             this.toolBar = new TD.SandBar.ToolBar();
-            this.buttonItem2 = new TD.SandBar.ButtonItem();
-            this.buttonItem3 = new TD.SandBar.ButtonItem();
-            this.buttonItem4 = new TD.SandBar.ButtonItem();
-            this.buttonItem1 = new TD.SandBar.ButtonItem();
+            this.addButton = new TD.SandBar.ButtonItem();
+            this.deleteButton = new TD.SandBar.ButtonItem();
+            this.closeButton = new TD.SandBar.ButtonItem();
+            this.helpButton = new TD.SandBar.ButtonItem();
             this.captionLabel = new System.Windows.Forms.Label();
             this.userList = new System.Windows.Forms.ListBox();
             ((System.ComponentModel.ISupportInitialize)(this.toolBar)).BeginInit();
@@ -25,37 +25,37 @@ namespace ZALVETIA.AccessManager
             // toolBar
             // 
             this.toolBar.Items.AddRange(new TD.SandBar.ToolbarItemBase[] {
-                                                                             this.buttonItem2,
-                                                                             this.buttonItem3,
-                                                                             this.buttonItem4,
-                                                                             this.buttonItem1});
+                                                                             this.addButton,
+                                                                             this.deleteButton,
+                                                                             this.closeButton,
+                                                                             this.helpButton});
             this.toolBar.Location = new System.Drawing.Point(0, 0);
             this.toolBar.Name = "toolBar";
             this.toolBar.Size = new System.Drawing.Size(250, 25);
             this.toolBar.TabIndex = 0;
             this.toolBar.Text = "";
             // 
-            // buttonItem2
+            // addButton
             // 
-            this.buttonItem2.Text = "&Add";
-            this.buttonItem2.Activate += new System.EventHandler(this.AddUser);
+            this.addButton.Text = "&Add";
+            this.addButton.Activate += new System.EventHandler(this.AddUser);
             // 
-            // buttonItem3
+            // deleteButton
             // 
-            this.buttonItem3.Text = "&Delete";
-            this.buttonItem3.Activate += new System.EventHandler(this.DeleteUser);
+            this.deleteButton.Text = "&Delete";
+            this.deleteButton.Activate += new System.EventHandler(this.DeleteUser);
             // 
-            // buttonItem4
+            // closeButton
             // 
-            this.buttonItem4.BeginGroup = true;
-            this.buttonItem4.Text = "&Close";
-            this.buttonItem4.Activate += new System.EventHandler(this.CloseForm);
+            this.closeButton.BeginGroup = true;
+            this.closeButton.Text = "&Close";
+            this.closeButton.Activate += new System.EventHandler(this.CloseForm);
             // 
-            // buttonItem1
+            // helpButton
             // 
-            this.buttonItem1.BeginGroup = true;
-            this.buttonItem1.Text = "&Help";
-            this.buttonItem1.Activate += new System.EventHandler(this.ShowHelp);
+            this.helpButton.BeginGroup = true;
+            this.helpButton.Text = "&Help";
+            this.helpButton.Activate += new System.EventHandler(this.ShowHelp);
             // 
             // captionLabel
             // 

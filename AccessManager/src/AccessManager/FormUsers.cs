@@ -12,11 +12,11 @@ namespace ZALVETIA.AccessManager
         private DataView userView;
         internal bool accessChanged;
         private TD.SandBar.ToolBar toolBar;
-        private ButtonItem buttonItem1;
+        private ButtonItem helpButton;
         private ListBox userList;
-        private ButtonItem buttonItem2;
-        private ButtonItem buttonItem3;
-        private ButtonItem buttonItem4;
+        private ButtonItem addButton;
+        private ButtonItem deleteButton;
+        private ButtonItem closeButton;
         private Label captionLabel;
         private AppMessenger messenger;
         private System.ComponentModel.Container components;
