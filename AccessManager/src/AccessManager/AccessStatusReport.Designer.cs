@@ -37,7 +37,7 @@ namespace ZALVETIA.AccessManager
 			// Handlers are attached only after every field is bound, so no handler can see a null control.
 			this.pageFooter1.BeforePrint += new System.EventHandler(this.PageFooter_BeforePrint);
 			this.detail.Format += new System.EventHandler(this.Detail_Format);
-			this.ReportStart += new System.EventHandler(this.ReportInactive_ReportStart);
+			this.ReportStart += new System.EventHandler(this.ReportAccessStatus_ReportStart);
 		}
 	}
 }

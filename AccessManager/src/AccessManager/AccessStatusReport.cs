@@ -34,7 +34,7 @@ namespace ZALVETIA.AccessManager
 		/// Runs once at report start, before any section is formatted, so the captions apply to
 		/// every page.
 		/// </summary>
-		private void ReportInactive_ReportStart(object sender, System.EventArgs eArgs)
+		private void ReportAccessStatus_ReportStart(object sender, System.EventArgs eArgs)
 		{
 			// The caption becomes a literal prefix of the count format, for example caption text
 			// followed by 1,234.
