@@ -119,8 +119,8 @@ namespace ZALVETIA.AccessManager
 
         private void FormBackup_Load(object sender, System.EventArgs e)
         {
-            const string SECTION = "LastBackup";
-            const string SECTION1 = "Backup";
+            const string ITEM = "LastBackup";
+            const string SECTION = "Backup";
             ConfigStore m_cfile = AccessManagerCore.SettingsStore;
 
             // An unknown theme name keeps the toolbar's default renderer.
@@ -137,7 +137,7 @@ namespace ZALVETIA.AccessManager
                     break;
             }
 
-            System.Data.DataRow dr = m_messenger.FindRowByValue(DataStore.systemItems,"Item",SECTION);
+            System.Data.DataRow dr = m_messenger.FindRowByValue(DataStore.systemItems,"Item",ITEM);
 
             // Shows the stored last-backup text, or a resource text when no backup has been
             // recorded.
@@ -146,7 +146,7 @@ namespace ZALVETIA.AccessManager
             char separator = '|';
             string sFiles;
 
-            sFiles = m_cfile.GetValue(SECTION1, "Files", "");
+            sFiles = m_cfile.GetValue(SECTION, "Files", "");
             // With nothing stored, the list starts with the database and the application's config
             // file.
             if (sFiles == "")
@@ -167,21 +167,21 @@ namespace ZALVETIA.AccessManager
 
 
 
-            if (m_cfile.GetValue(SECTION1, "UseLocation2",false))
+            if (m_cfile.GetValue(SECTION, "UseLocation2",false))
                 m_chkUse2.Checked = true;
             else
                 m_chkUse2.Checked = false;
 
-            if (m_cfile.GetValue(SECTION1, "UseLocation1",true))
+            if (m_cfile.GetValue(SECTION, "UseLocation1",true))
                 m_chkUse1.Checked = true;
             else
                 m_chkUse1.Checked = false;
 
             // These defaults apply only when no path has been saved yet.
-            this.m_tbxBackupFolder1.Text = m_cfile.GetValue(SECTION1,"Path1","E:\\Backup\\");
-            this.m_tbxBackupFolder2.Text = m_cfile.GetValue(SECTION1,"Path2","A:\\Backup\\");
+            this.m_tbxBackupFolder1.Text = m_cfile.GetValue(SECTION,"Path1","E:\\Backup\\");
+            this.m_tbxBackupFolder2.Text = m_cfile.GetValue(SECTION,"Path2","A:\\Backup\\");
 
-            if (m_cfile.GetValue(SECTION1, "BackupOnClosing", false))
+            if (m_cfile.GetValue(SECTION, "BackupOnClosing", false))
                 this.m_chkOnClosing.Checked = true;
             else
                 this.m_chkOnClosing.Checked = false;

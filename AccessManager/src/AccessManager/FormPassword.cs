@@ -402,25 +402,25 @@ namespace ZALVETIA.AccessManager
 			CurrentRecord.EndEdit();
 			DataStore.SavePasswords();
 
-			AuthSummaryReport				ds		= new AuthSummaryReport();
+			AuthSummaryReport				report	= new AuthSummaryReport();
 
 			if (AccessManagerCore.isEvaluationUser)
 			{
 				// Free version.
-				ds.ReportStart				+= delegate { ds.titleLabel.Text = string.Concat(ds.titleLabel.Text, " Free Edition version ", AccessManagerCore.baseVersion); };
+				report.ReportStart			+= delegate { report.titleLabel.Text = string.Concat(report.titleLabel.Text, " Free Edition version ", AccessManagerCore.baseVersion); };
 			}
 			else
 			{
 				// Professional version.
-				ds.ReportStart				+= delegate { ds.titleLabel.Text = string.Concat(ds.titleLabel.Text, " Professional Edition version ", AccessManagerCore.baseVersion, " licensed to ", AccessManagerCore.ownerName); };
+				report.ReportStart			+= delegate { report.titleLabel.Text = string.Concat(report.titleLabel.Text, " Professional Edition version ", AccessManagerCore.baseVersion, " licensed to ", AccessManagerCore.ownerName); };
 			}
 
-			DataRow[]						dra		= new DataRow[1];
+			DataRow[]						rows	= new DataRow[1];
 
-			dra[0]							= CurrentRecord;
+			rows[0]							= CurrentRecord;
 
-			ds.DataSource					= dra;
-			ds.Run();
+			report.DataSource				= rows;
+			report.Run();
 
 			ZALVETIA.Utilities.FormReport			rpt		= new ZALVETIA.Utilities.FormReport();
 
@@ -429,7 +429,7 @@ namespace ZALVETIA.AccessManager
 			rpt.Icon						= this.Icon;
 			rpt.themeName					= AccessManagerCore.ThemeName;
 			rpt.exportFileName				= messenger.ReportFileName;
-			rpt.report						= ds;
+			rpt.report						= report;
 
 			AccessManagerCore.LastActivity = System.DateTime.Now;
 			rpt.ShowDialog(this);
