@@ -358,10 +358,10 @@ namespace ZALVETIA.AccessManager
         /// Process a comma-delimited text import (CSV)
         /// </summary>
         /// <param name="s_filename">The filename containing data to import</param>
-        /// <param name="b_preventDupes">Flag indicating whether entries are imported without checking the current database for duplicate titles.</param>
+        /// <param name="b_allowDupes">Flag indicating whether entries are imported without checking the current database for duplicate titles.</param>
         /// <param name="pb_import">The progress gauge to update with import status</param>
         /// <returns>The number of records imported</returns>
-        internal static int ImportCsv(string s_filename, bool b_preventDupes, System.Windows.Forms.ProgressBar pb_import)
+        internal static int ImportCsv(string s_filename, bool b_allowDupes, System.Windows.Forms.ProgressBar pb_import)
         {
             #region Prepare Map
 
@@ -403,7 +403,7 @@ namespace ZALVETIA.AccessManager
             string[] fieldMap = (sr_IE.ReadLine() ?? "").Replace("\"", "").Split(delimArr);
 
             bool b_ValidFile = false;
-            int n_lookupIndex = 0;
+            int n_importCount = 0;
             int n_titleIndex = 0;
 
             if (System.Array.IndexOf(fieldMap, "Title") >= 0 ||
@@ -452,7 +452,7 @@ namespace ZALVETIA.AccessManager
                     continue;
                 }
 
-				if (b_preventDupes == true || 
+				if (b_allowDupes == true || 
                     messenger.FindRowByValue(passwords, "Title", fieldValues[n_titleIndex]) == null)
 				{
                     System.Data.DataRow dRow = passwords.NewRow();
@@ -647,7 +647,7 @@ namespace ZALVETIA.AccessManager
                             SaveLookup();
                         }
 
-                        n_lookupIndex++;
+                        n_importCount++;
                     }
                 }
 
@@ -661,17 +661,17 @@ namespace ZALVETIA.AccessManager
 
 			sr_IE.Close();
             
-            return n_lookupIndex;
+            return n_importCount;
         }
 
         /// <summary>
         /// Process an XML-based import of password data
         /// </summary>
         /// <param name="s_filename">The filename containing data to import</param>
-        /// <param name="b_preventDupes">Flag indicating whether entries are imported without checking the current database for duplicate titles.</param>
+        /// <param name="b_allowDupes">Flag indicating whether entries are imported without checking the current database for duplicate titles.</param>
         /// <param name="pb_import">The progress gauge to update with import status</param>
         /// <returns>The number of records imported</returns>
-        internal static int ImportXml(string s_filename, bool b_preventDupes, System.Windows.Forms.ProgressBar pb_import)
+        internal static int ImportXml(string s_filename, bool b_allowDupes, System.Windows.Forms.ProgressBar pb_import)
         {
             #region Prepare Map
 
@@ -719,12 +719,12 @@ namespace ZALVETIA.AccessManager
             System.Data.DataTable dtPasswordsCurrent = passwords;
             System.Data.DataRow drNewPwd;
             bool b_OK = false;
-            int n_lookupIndex = 0;
+            int n_importCount = 0;
             string s_titleColumn = dtPasswordsImport.Columns.Contains("Title") ? "Title" : "Description";
 
             for (int i = 0; i < dtPasswordsImport.Rows.Count; i++)
 			{
-				if (b_preventDupes == true || 
+				if (b_allowDupes == true || 
 					messenger.FindRowByValue(dtPasswordsCurrent, "Title", dtPasswordsImport.Rows[i][s_titleColumn].ToString()) == null)
 				{
                     drNewPwd = dtPasswordsCurrent.NewRow();
@@ -924,7 +924,7 @@ namespace ZALVETIA.AccessManager
                             SaveLookup();
                         }
 
-                        n_lookupIndex++;
+                        n_importCount++;
 					}
 				}
 
@@ -936,7 +936,7 @@ namespace ZALVETIA.AccessManager
                 pb_import.Refresh();
 			} // for
 
-            return n_lookupIndex;
+            return n_importCount;
         }
 		#endregion
 
