@@ -383,7 +383,7 @@ namespace AccessManager.Tests
 					});
 					Ui.Press(report, "ButtonFileExport");
 				}));
-				Ui.Press(form, "bitemUpdate");
+				Ui.Press(form, "bitemPreview");
 			});
 			Rectangle ink = Rectangle.Empty;
 			for (int x = 0; x < sheet.Width; x++)

@@ -49,7 +49,7 @@ namespace ZALVETIA.AccessManager
 			this.bitemCut = new TD.SandBar.ButtonItem();
 			this.bitemCopy = new TD.SandBar.ButtonItem();
 			this.bitemAccessDocumentNow = new TD.SandBar.ButtonItem();
-			this.bitemUpdate = new TD.SandBar.ButtonItem();
+			this.bitemPreview = new TD.SandBar.ButtonItem();
 			this.mnubarMain = new TD.SandBar.MenuBar();
 			this.MenuItemFile = new TD.SandBar.MenuButtonItem();
 			this.bitemEncryptDocument = new TD.SandBar.MenuButtonItem();
@@ -81,7 +81,7 @@ namespace ZALVETIA.AccessManager
 			this.lblDocument = new System.Windows.Forms.Label();
 			this.txtDocument = new System.Windows.Forms.TextBox();
 			this.btnOpenFileDialog = new System.Windows.Forms.Button();
-			this.picGenerateDocument = new System.Windows.Forms.PictureBox();
+			this.picEncryptDocument = new System.Windows.Forms.PictureBox();
 			this.picCopyDocument = new System.Windows.Forms.PictureBox();
 			this.lblExpires = new System.Windows.Forms.Label();
 			this.txtExpires = new System.Windows.Forms.TextBox();
@@ -107,7 +107,7 @@ namespace ZALVETIA.AccessManager
 				this.bitemCut,
 				this.bitemCopy,
 				this.bitemAccessDocumentNow,
-				this.bitemUpdate,
+				this.bitemPreview,
 				bitemLinks,
 				bitemMenu});
 			this.toolbarMain.Location = new System.Drawing.Point(0, 24);
@@ -138,10 +138,10 @@ namespace ZALVETIA.AccessManager
 			this.bitemAccessDocumentNow.Text = "&Open Document";
 			this.bitemAccessDocumentNow.Activate += new System.EventHandler(this.btnAccess_Click);
 			// 
-			// bitemUpdate
+			// bitemPreview
 			// 
-			this.bitemUpdate.Text = "Pre&view";
-			this.bitemUpdate.Activate += new System.EventHandler(this.bitemPreview_Click);
+			this.bitemPreview.Text = "Pre&view";
+			this.bitemPreview.Activate += new System.EventHandler(this.bitemPreview_Click);
 			// 
 			// bitemLinks
 			// 
@@ -197,7 +197,7 @@ namespace ZALVETIA.AccessManager
 			// bitemEncryptDocument
 			// 
 			this.bitemEncryptDocument.Text = "&Encrypt Document";
-			this.bitemEncryptDocument.Activate += new System.EventHandler(this.picGenerateDocument_Click);
+			this.bitemEncryptDocument.Activate += new System.EventHandler(this.picEncryptDocument_Click);
 			// 
 			// menuFileClose
 			// 
@@ -570,15 +570,15 @@ namespace ZALVETIA.AccessManager
 			this.btnOpenFileDialog.Text = "...";
 			this.btnOpenFileDialog.Click += new System.EventHandler(this.btnOpenFileDialog_Click);
 			// 
-			// picGenerateDocument
+			// picEncryptDocument
 			// 
-			this.picGenerateDocument.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
-			this.picGenerateDocument.Location = new System.Drawing.Point(424, 187);
-			this.picGenerateDocument.Name = "picGenerateDocument";
-			this.picGenerateDocument.Size = new System.Drawing.Size(16, 16);
-			this.picGenerateDocument.TabStop = false;
-			this.picGenerateDocument.Visible = false;
-			this.picGenerateDocument.Click += new System.EventHandler(this.picGenerateDocument_Click);
+			this.picEncryptDocument.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
+			this.picEncryptDocument.Location = new System.Drawing.Point(424, 187);
+			this.picEncryptDocument.Name = "picEncryptDocument";
+			this.picEncryptDocument.Size = new System.Drawing.Size(16, 16);
+			this.picEncryptDocument.TabStop = false;
+			this.picEncryptDocument.Visible = false;
+			this.picEncryptDocument.Click += new System.EventHandler(this.picEncryptDocument_Click);
 			// 
 			// picCopyDocument
 			// 
@@ -716,7 +716,7 @@ namespace ZALVETIA.AccessManager
 				this.txtExpires,
 				this.lblExpires,
 				this.picCopyDocument,
-				this.picGenerateDocument,
+				this.picEncryptDocument,
 				this.btnOpenFileDialog,
 				this.txtDocument,
 				this.lblDocument,

@@ -52,7 +52,7 @@ namespace ZALVETIA.AccessManager
 		private MenuButtonItem		MenuItemEdit;
 		private MenuButtonItem		MenuItemTools;
 		private MenuButtonItem		MenuItemView;
-		private ButtonItem			bitemUpdate;
+		private ButtonItem			bitemPreview;
 		private TD.SandBar.ToolBar	toolbarMain;
 		private ButtonItem			bitemSave;
 		private ImageList			imageList16x16;
@@ -72,7 +72,7 @@ namespace ZALVETIA.AccessManager
 		private PictureBox			picCopyPassword;
 		private PictureBox			picCopyUsername;
 		private PictureBox			picCopyDocument;
-		private PictureBox			picGenerateDocument;
+		private PictureBox			picEncryptDocument;
 		private System.ComponentModel.IContainer components;
 		private ZALVETIA.Utilities.AppMessenger messenger;
 
@@ -268,7 +268,7 @@ namespace ZALVETIA.AccessManager
 			// Load the password's authentication records.
 			DataStore.LoadAuthenticate(CurrentRecord["PasswordID"].ToString());
 			picOpenDocument.Visible				= DataStore.authenticate.Rows.Count > 0;
-			picGenerateDocument.Visible			= txtDocument.Text.EndsWith(".enc");
+			picEncryptDocument.Visible			= txtDocument.Text.EndsWith(".enc");
 
 			#endregion
 		}
@@ -585,14 +585,14 @@ namespace ZALVETIA.AccessManager
 
 					if (messenger.ShowMessage(question) == DialogResult.Yes)
 					{
-						picGenerateDocument_Click(sender, e);
+						picEncryptDocument_Click(sender, e);
 					}
 				}
 
 				txtDocument.Text					= dlgOpenFile.FileName;
 			}
 
-			picGenerateDocument.Visible				= txtDocument.Text.EndsWith(".enc");
+			picEncryptDocument.Visible				= txtDocument.Text.EndsWith(".enc");
 			txtDocument.Focus();
 		}
 
@@ -647,7 +647,7 @@ namespace ZALVETIA.AccessManager
 					return;
 				}
 
-				picGenerateDocument_Click(sender, e);
+				picEncryptDocument_Click(sender, e);
 			}
 
 			Cursor.Current									= Cursors.WaitCursor;
@@ -845,7 +845,7 @@ namespace ZALVETIA.AccessManager
 		}
 
 
-		private void picGenerateDocument_Click(object sender, EventArgs e)
+		private void picEncryptDocument_Click(object sender, EventArgs e)
 		{
 			// Encrypt the linked document, or decrypt it if it is already encrypted.
 			if (txtDocument.Text == "")
@@ -876,7 +876,7 @@ namespace ZALVETIA.AccessManager
 					this.txtDocument.Text				= newPath;
 					this.CurrentRecord["Document"]		= newPath;
 					DataStore.SavePasswords();
-					this.picGenerateDocument.Visible	= false;
+					this.picEncryptDocument.Visible		= false;
 				}
 				else
 				{
@@ -895,7 +895,7 @@ namespace ZALVETIA.AccessManager
 					this.txtDocument.Text				= newPath;
 					this.CurrentRecord["Document"]		= newPath;
 					DataStore.SavePasswords();
-					this.picGenerateDocument.Visible	= true;
+					this.picEncryptDocument.Visible		= true;
 				}
 				else
 				{
