@@ -303,10 +303,6 @@ namespace ZALVETIA.AccessManager
 				return;
 			}
 
-			// The cursor is set back to Default afterwards, not to whatever it was before.
-			System.Windows.Forms.Cursor defaultCursor = 
-				System.Windows.Forms.Cursors.Default;
-
 			System.Windows.Forms.Cursor.Current = 
 				System.Windows.Forms.Cursors.WaitCursor;
 
@@ -330,7 +326,9 @@ namespace ZALVETIA.AccessManager
 				}
 			}
 
-			System.Windows.Forms.Cursor.Current = defaultCursor;
+			// The cursor is set back to Default, not to whatever it was before.
+			System.Windows.Forms.Cursor.Current = 
+				System.Windows.Forms.Cursors.Default;
 
 
 			DialogResult = System.Windows.Forms.DialogResult.OK;

@@ -325,10 +325,8 @@ namespace ZALVETIA.AccessManager
 
 			Cursor.Current						= Cursors.WaitCursor;
 
-			Control			c					= this.ActiveControl;
-
 			// Switch controls with focus so that changes are saved in case last control.
-			this.SelectNextControl(c, true, true, true, true);
+			this.SelectNextControl(this.ActiveControl, true, true, true, true);
 
 			if (CurrentRecord["Type"].ToString() != TypeCombo.Text)
 			{
@@ -374,10 +372,8 @@ namespace ZALVETIA.AccessManager
 		{
 			Cursor.Current						= Cursors.WaitCursor;
 
-			Control			c					= this.ActiveControl;
-
 			// Validate controls to ensure data is transferred to DataSource.
-			this.SelectNextControl(c, true, true, true, true);
+			this.SelectNextControl(this.ActiveControl, true, true, true, true);
 			this.SelectNextControl(this.ActiveControl, false, true, true, true);
 
 			CurrentRecord["Title"]				= txtTitle.Text;
