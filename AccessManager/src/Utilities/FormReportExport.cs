@@ -6,8 +6,8 @@ namespace ZALVETIA.Utilities
 	using DataDynamics.ActiveReports.Document;
 
 	/// <summary>
-	/// Saves a report to a text file: proposes FileName, lets the user edit
-	/// it or choose another with Browse, and on OK writes the report's pages, line by line.
+	/// Saves a report to a text file: proposes FileName, lets the user edit it or choose another
+	/// with Browse, and on OK writes the report's pages, line by line.
 	/// </summary>
 	public class FormReportExport : Form
 	{
